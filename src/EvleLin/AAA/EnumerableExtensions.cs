@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace EvleLin.Utils
+{
+    public static class EnumerableExtensions
+    {
+        public static IEnumerable<T> OrderedMismatch<T>(this IEnumerable<T> source, IEnumerable<T> other)
+        {
+            using (var e = other.GetEnumerator())
+                return source.SkipWhile(i =>
+                {
+                    e.MoveNext();
+                    return e.Current != null && e.Current.Equals(i);
+                }).ToArray();
+        }
+    }
+}

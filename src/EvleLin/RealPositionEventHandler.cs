@@ -1,0 +1,4 @@
+namespace EvleLin
+{
+    public delegate void RealPositionEventHandler(object sender, RealPositionEventArgs e);
+}

@@ -1,0 +1,6 @@
+using AnalyzerInterface;
+
+namespace EvleLin
+{
+    public delegate void RemoveOrderLegEventHandler(object sender, ISpreadLeg leg);
+}

@@ -1,0 +1,4 @@
+namespace EvleLin
+{
+    public delegate void RollPositionEventHandler(object sender, RollPositionEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace EvleLin
+{
+    public delegate void SendOrderEventHandler(object sender, SpreadClickEventArgs orderEvent);
+}

@@ -1,0 +1,4 @@
+namespace EvleLin
+{
+  public delegate void SpreadClickEventHandler(object sender, SpreadClickEventArgs e);
+}
