@@ -4,9 +4,6 @@ namespace EvleLin.Controls.SymbolSearchControl{
     using System.Resources;
     using System.Xml.Serialization;
     using AnalyzerInterface;
-    using DevExpress.XtraEditors;
-    using DevExpress.XtraEditors.DXErrorProvider;
-    using DevExpress.XtraEditors.Repository;
 
 	/// <summary>
 	/// Symbol search filter settings.
