@@ -77,11 +77,15 @@ namespace EvleLin
             return row as PositionsRow;
         }
 
+        // a column with a default is never null: rows read from a file that lacks it get the default
         private static DataColumn AddColumn(DataTable table, string name, Type type, object defaultValue = null)
         {
             DataColumn col = table.Columns.Add(name, type);
             if (defaultValue != null)
+            {
                 col.DefaultValue = defaultValue;
+                col.AllowDBNull = false;
+            }
             return col;
         }
 
