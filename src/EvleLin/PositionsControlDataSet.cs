@@ -244,7 +244,6 @@ namespace EvleLin
             public bool Locked { get { return (bool)this["Locked"]; } set { this["Locked"] = value; } }
             public string FDCNKey { get { return (string)this["FDCNKey"]; } set { this["FDCNKey"] = value; } }
             public DateTime Expiration { get { return (DateTime)this["Expiration"]; } set { this["Expiration"] = value; } }
-            public string CustomNote { get { return (string)this["CustomNote"]; } set { this["CustomNote"] = value; } }
             public int VisiblePosition { get { return (int)this["VisiblePosition"]; } set { this["VisiblePosition"] = value; } }
             public double UserPrice { get { return (double)this["UserPrice"]; } set { this["UserPrice"] = value; } }
             public bool UserPriceLocked { get { return (bool)this["UserPriceLocked"]; } set { this["UserPriceLocked"] = value; } }
