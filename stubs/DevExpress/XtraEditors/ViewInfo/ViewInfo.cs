@@ -1,0 +1,87 @@
+// Stand-in for DevExpress.XtraEditors.ViewInfo (DevExpress can't be had): plain WinForms, only what EvleLin uses.
+using System.Collections.ObjectModel;
+using System.Drawing;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Drawing;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    /// <summary>Where the parts of a control are, for painting and hit-testing.</summary>
+    public class BaseControlViewInfo
+    {
+        public Rectangle Bounds { get; set; }
+
+        public virtual void CalcViewInfo(Graphics g)
+        {
+        }
+    }
+
+    public class BaseEditViewInfo : BaseControlViewInfo
+    {
+        public BaseEditViewInfo(RepositoryItem item)
+        {
+            Item = item;
+        }
+
+        public RepositoryItem Item { get; private set; }
+        public BaseEdit OwnerEdit { get; set; }
+    }
+
+    /// <summary>The bounds of a button editor's buttons: taken from the editor, or laid out at the right of Bounds.</summary>
+    public class ButtonEditViewInfo : BaseEditViewInfo
+    {
+        private static readonly EditorButtonPainter _painter = new EditorButtonPainter();
+
+        public ButtonEditViewInfo(RepositoryItemButtonEdit item) : base(item)
+        {
+            RightButtons = new EditorButtonObjectCollection();
+        }
+
+        public new RepositoryItemButtonEdit Item
+        {
+            get { return (RepositoryItemButtonEdit)base.Item; }
+        }
+
+        public EditorButtonObjectCollection RightButtons { get; private set; }
+
+        public override void CalcViewInfo(Graphics g)
+        {
+            RightButtons.Clear();
+            int right = Bounds.Right;
+            for (int i = Item.Buttons.Count - 1; i >= 0; i--)
+            {
+                EditorButton button = Item.Buttons[i];
+                if (!button.Visible)
+                {
+                    continue;
+                }
+                int width = button.Width > 0 ? button.Width : 18;
+                right -= width;
+                RightButtons.Insert(0, new EditorButtonObjectInfoArgs(button, new Rectangle(right, Bounds.Top, width, Bounds.Height)));
+            }
+        }
+
+        public EditorButtonObjectInfoArgs ButtonInfoByButton(EditorButton button)
+        {
+            foreach (EditorButtonObjectInfoArgs info in RightButtons)
+            {
+                if (info.Button == button)
+                {
+                    return info;
+                }
+            }
+            return null;
+        }
+
+        public ObjectPainter GetButtonPainter(EditorButtonObjectInfoArgs info)
+        {
+            return _painter;
+        }
+    }
+
+    public class EditorButtonObjectCollection : Collection<EditorButtonObjectInfoArgs>
+    {
+    }
+}
