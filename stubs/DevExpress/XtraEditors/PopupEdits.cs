@@ -115,6 +115,7 @@ namespace DevExpress.XtraEditors
         private void DropDown_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
             _openPopups.Remove(this);
+            _openPopups.FindAll(p => _host.Control.Contains(p)).ForEach(p => p.ClosePopup());
             OnPopupClosed(_host.Control);
         }
 

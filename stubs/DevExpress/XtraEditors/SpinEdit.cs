@@ -14,6 +14,8 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class SpinEdit : ButtonEdit
     {
+        private static readonly EditorButtonCollection _defaultButtons = new EditorButtonCollection { new EditorButton() };
+
         public SpinEdit()
         {
             TextBox.KeyDown += (s, e) =>
@@ -85,6 +87,11 @@ namespace DevExpress.XtraEditors
             }
             CommitText();
             OnUserEdit(Properties.Clamp(Value + (up ? Properties.Increment : -Properties.Increment)));
+        }
+
+        internal override EditorButtonCollection GetButtons()
+        {
+            return Properties.Buttons.Count > 0 ? Properties.Buttons : _defaultButtons;
         }
 
         internal override Control CreateButtonControl(EditorButton button)

@@ -197,7 +197,7 @@ namespace DevExpress.XtraLayout
                 {
                     var itemText = new Rectangle(item.Bounds.X + item.Padding.Left, item.Bounds.Y, item is LayoutControlItem
                         ? Math.Max(item.TextSize.Width, 1) : item.Bounds.Width, item.Bounds.Height);
-                    TextRenderer.DrawText(g, item.Text, font, itemText, foreColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    TextRenderer.DrawText(g, item.Text, font, itemText, foreColor, TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
                 }
             }
         }
