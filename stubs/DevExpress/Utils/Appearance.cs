@@ -6,11 +6,11 @@ using DevExpress.Utils.Drawing;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
+    public enum DefaultBoolean { Default, True, False }
 
     public enum HorzAlignment { Default, Near, Center, Far }
 
-    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum WordWrap { Default, NoWrap }
 
     /// <summary>Colours, font and text options of a painted element.</summary>
     public class AppearanceObject

@@ -9,7 +9,7 @@ namespace DevExpress.Utils
 {
     public enum ToolTipStyle { Default, WindowsXP, Windows7 }
 
-    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+    public enum ToolTipType { Default, Standard, SuperTip }
 
     public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 
@@ -84,12 +84,6 @@ namespace DevExpress.Utils
             control.MouseLeave += Client_MouseLeave;
         }
 
-        public void RemoveClientControl(Control control)
-        {
-            control.MouseMove -= Client_MouseMove;
-            control.MouseLeave -= Client_MouseLeave;
-        }
-
         public void ShowHint(ToolTipControlInfo info)
         {
             if (_activeControl == null || _activeControl.IsDisposed)
@@ -99,7 +93,7 @@ namespace DevExpress.Utils
             Show(_activeControl, info, _activeControl.PointToClient(Control.MousePosition));
         }
 
-        public void HideHint()
+        private void HideHint()
         {
             if (_activeControl != null && _shownText != null)
             {

@@ -12,9 +12,9 @@ namespace DevExpress.XtraEditors
 {
     public enum ImageLocation { Default, MiddleCenter, MiddleLeft }
 
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LabelAutoSizeMode { Default, Vertical }
 
-    public enum LineLocation { Default, Top, Bottom, Left, Right, Center }
+    public enum LineLocation { Default, Top }
 
     /// <summary>A control that lends its look to editors (the stand-in's LayoutControl).</summary>
     public interface IStyleController
@@ -147,7 +147,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 _autoSizeMode = value;
-                AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical;
+                AutoSize = value != LabelAutoSizeMode.Vertical;
             }
         }
 

@@ -46,7 +46,7 @@ namespace DevExpress.XtraEditors
 
         public decimal Value
         {
-            get { return EditValue == null ? 0m : (decimal)EditValue; }
+            get { return EditValue is decimal ? (decimal)EditValue : 0m; }
             set { EditValue = value; }
         }
 
@@ -61,7 +61,7 @@ namespace DevExpress.XtraEditors
             {
                 return decimal.TryParse((string)value, NumberStyles.Any, CultureInfo.CurrentCulture, out number) ? (object)number : null;
             }
-            return Convert.ToDecimal(value, CultureInfo.CurrentCulture);
+            return value is IConvertible ? Convert.ToDecimal(value, CultureInfo.CurrentCulture) : value;
         }
 
         /// <summary>Typed text as a number (the display text of the current value keeps it).</summary>

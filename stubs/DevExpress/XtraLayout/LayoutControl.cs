@@ -10,7 +10,7 @@ using LayoutPadding = DevExpress.XtraLayout.Utils.Padding;
 
 namespace DevExpress.XtraLayout
 {
-    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+    public enum SizeConstraintsType { Default, Custom }
 
     public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize }
 

@@ -9,7 +9,7 @@ namespace DevExpress.XtraTab
 {
     public enum TabHeaderLocation { Top, Bottom, Left, Right }
 
-    public enum TabOrientation { Default, Horizontal, Vertical }
+    public enum TabOrientation { Default, Horizontal }
 
     public class PageAppearance
     {

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace DevExpress.Utils.Controls
 {
-    public enum SnapMode { None, OwnerControl, All }
+    public enum SnapMode { None }
 
     /// <summary>A control that tells its layout container its size limits.</summary>
     public interface IXtraResizableControl

@@ -36,7 +36,6 @@ namespace DevExpress.Utils.Menu
             Caption = caption;
             Image = image;
             Enabled = true;
-            Visible = true;
             if (click != null)
             {
                 Click += click;
@@ -49,7 +48,6 @@ namespace DevExpress.Utils.Menu
         public Image Image { get; set; }
         public object Tag { get; set; }
         public bool Enabled { get; set; }
-        public bool Visible { get; set; }
         public bool BeginGroup { get; set; }
 
         protected internal virtual void OnClick()
@@ -62,15 +60,11 @@ namespace DevExpress.Utils.Menu
             return new ToolStripMenuItem(Caption, Image, (s, e) => OnClick()) { Enabled = Enabled };
         }
 
-        /// <summary>Adds the visible items to a WinForms menu, with a separator before each group.</summary>
+        /// <summary>Adds the items to a WinForms menu, with a separator before each group.</summary>
         internal static void FillToolStrip(ToolStripItemCollection target, DXMenuItemCollection items)
         {
             foreach (DXMenuItem item in items)
             {
-                if (!item.Visible)
-                {
-                    continue;
-                }
                 if (item.BeginGroup && target.Count > 0)
                 {
                     target.Add(new ToolStripSeparator());

@@ -8,9 +8,9 @@ using DevExpress.XtraBars.Ribbon.Gallery;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum GallerySizeMode { None, Vertical, Both }
+    public enum GallerySizeMode { None, Vertical }
 
-    public enum GalleryItemGroupCaptionAlignment { Left, Center, Right, Stretch }
+    public enum GalleryItemGroupCaptionAlignment { Left, Center }
 
     public class RibbonControl : Control
     {
@@ -158,9 +158,9 @@ namespace DevExpress.XtraBars.Ribbon
 
         internal void OnItemClick(GalleryItem item)
         {
-            if (ItemCheckMode != ItemCheckMode.None)
+            if (ItemCheckMode == ItemCheckMode.SingleRadio)
             {
-                item.Checked = ItemCheckMode == ItemCheckMode.SingleRadio || !item.Checked;
+                item.Checked = true;
             }
             ItemClick?.Invoke(this, new GalleryItemClickEventArgs(item));
         }

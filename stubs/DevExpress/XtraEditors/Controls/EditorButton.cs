@@ -30,7 +30,6 @@ namespace DevExpress.XtraEditors.Controls
             Enabled = enabled;
             Visible = visible;
             Image = image;
-            ToolTip = toolTip;
             Tag = tag;
         }
 
@@ -42,7 +41,6 @@ namespace DevExpress.XtraEditors.Controls
         public bool Enabled { get; set; }
         public bool Visible { get; set; }
         public Image Image { get; set; }
-        public string ToolTip { get; set; }
         public object Tag { get; set; }
 
         public int Index

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.Controls (DevExpress can't be had): plain WinForms, only what EvleLin uses.
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BestFitMode { None, BestFit, BestFitResizePopup }
+    public enum BestFitMode { None, BestFitResizePopup }
 
     public enum BorderStyles { Default, NoBorder, Simple, Flat }
 
@@ -9,7 +9,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum CheckStyles { Standard, UserDefined }
 
-    public enum EditValueChangedFiringMode { Default, Buffered }
+    public enum EditValueChangedFiringMode { Default }
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 }

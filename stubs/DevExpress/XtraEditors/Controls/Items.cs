@@ -106,14 +106,12 @@ namespace DevExpress.XtraEditors.Controls
             Value = value;
             Description = description;
             _checkState = checkState;
-            Enabled = enabled;
         }
 
         internal CheckedListBoxItemCollection Collection { get; set; }
 
         public object Value { get; set; }
         public string Description { get; set; }
-        public bool Enabled { get; set; }
 
         public CheckState CheckState
         {
@@ -162,25 +160,16 @@ namespace DevExpress.XtraEditors.Controls
         public LookUpColumnInfo(string fieldName, int width, string caption)
         {
             FieldName = fieldName;
-            Width = width;
-            Caption = caption;
-            Visible = true;
         }
 
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString,
             bool visible, HorzAlignment alignment)
-            : this(fieldName, width, caption)
         {
-            FormatType = formatType;
+            FieldName = fieldName;
             FormatString = formatString;
-            Visible = visible;
         }
 
-        public string FieldName { get; set; }
-        public string Caption { get; set; }
-        public int Width { get; set; }
-        public bool Visible { get; set; }
-        public FormatType FormatType { get; set; }
+        public string FieldName { get; private set; }
         public string FormatString { get; set; }
     }
 

@@ -13,12 +13,10 @@ namespace DevExpress.XtraEditors.Drawing
         {
             ViewInfo = viewInfo;
             Cache = cache;
-            Bounds = bounds;
         }
 
         public BaseControlViewInfo ViewInfo { get; private set; }
         public GraphicsCache Cache { get; private set; }
-        public Rectangle Bounds { get; private set; }
     }
 
     public class EditorButtonObjectInfoArgs : StyleObjectInfoArgs

@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors.ViewInfo
             Item = item;
         }
 
-        public RepositoryItem Item { get; private set; }
+        internal RepositoryItem Item { get; private set; }
         public BaseEdit OwnerEdit { get; set; }
     }
 
@@ -39,7 +39,7 @@ namespace DevExpress.XtraEditors.ViewInfo
             RightButtons = new EditorButtonObjectCollection();
         }
 
-        public new RepositoryItemButtonEdit Item
+        internal new RepositoryItemButtonEdit Item
         {
             get { return (RepositoryItemButtonEdit)base.Item; }
         }
