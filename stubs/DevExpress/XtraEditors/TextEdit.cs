@@ -62,6 +62,7 @@ namespace DevExpress.XtraEditors
             TextBox.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
             TextBox.TextAlign = Properties.Appearance.GetHorizontalAlignment(HorizontalAlignment.Left);
             TextBox.BorderStyle = Properties.BorderStyle == BorderStyles.NoBorder ? BorderStyle.None : BorderStyle.FixedSingle;
+            TextBox.ContextMenu = Properties.ContextMenu;
         }
 
         private void TextBox_TextChanged(object sender, EventArgs e)
