@@ -80,5 +80,7 @@ namespace AnalyzerInterface
     /// </summary>
     public interface IInstrumentFilter
     {
+        /// <summary>true when the query takes the instrument</summary>
+        bool Accept(IInstrument instrument);
     }
 }

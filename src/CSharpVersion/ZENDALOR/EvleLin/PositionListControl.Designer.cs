@@ -26,7 +26,7 @@ using EvleLin.Controls;
 using EvleLin.Controls.PositionsControl;
 using EvleLin.Controls.RealPositionsControl;
 using OptionsCache;
-using OptionsCache.Queries;
+using static OptionsCache.Queries;
 
 namespace EvleLin
 {

@@ -11,7 +11,7 @@ using AnalyzerInterface;
 using log4net;
 using EvleLin.Controls.RealPositionsControl;
 using EvleLin.Controls.PositionsControl.SpreadClickHandling;
-using OptionsCache.Queries;
+using static OptionsCache.Queries;
 using OX.AnalyzerHelpers.UnitConversion;
 using OXDoc;
 using EvleLin.Properties;
