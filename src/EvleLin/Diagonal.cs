@@ -149,10 +149,10 @@ namespace EvleLin {
 						break;
 					var putLegH = nextExpGroupAr[putPosNext];
 					IPutCallSpreads pcs = new PutCallSpreads();
-					pcs.Put.Legs.Add(new Spread.Leg(callLegL, nSide));
-					pcs.Call.Legs.Add(new Spread.Leg(putLegH, nSide));
-					pcs.Put.Legs.Add(new Spread.Leg(callLegH, -1 * nSide));
-					pcs.Call.Legs.Add(new Spread.Leg(putLegL, -1 * nSide));
+					pcs.Call.Legs.Add(new Spread.Leg(callLegL, nSide));
+					pcs.Put.Legs.Add(new Spread.Leg(putLegH, nSide));
+					pcs.Call.Legs.Add(new Spread.Leg(callLegH, -1 * nSide));
+					pcs.Put.Legs.Add(new Spread.Leg(putLegL, -1 * nSide));
 					pcs.Put.Name = pcs.Call.Name = SpreadName;
 					pcs.Put.Side = pcs.Call.Side = bLong ? Side.Long : Side.Short;
 					spreads.Add(pcs);

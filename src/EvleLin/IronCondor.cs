@@ -168,12 +168,12 @@ namespace EvleLin
 			int legIndex2 = -1;
 			int legIndex3 = -1;
 			int legIndex4 = -1;
-			if (options[atmLegIndex].OptType.Value == OptionType.Call)
+			if (options[atmLegIndex].OptType.Value == OptionType.Put)
 			{
 				legIndex2 = atmLegIndex;
 				legIndex3 = legIndex2 + StrikeWidth * 2 + 1;
 			}
-			else if (options[atmLegIndex].OptType.Value == OptionType.Put)
+			else if (options[atmLegIndex].OptType.Value == OptionType.Call)
 			{
 				legIndex3 = atmLegIndex;
 				legIndex2 = legIndex3 - StrikeWidth * 2 - 1;

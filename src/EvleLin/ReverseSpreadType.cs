@@ -1,5 +1,5 @@
 using AnalyzerInterface;
-using MarketDataEngine;
+using StandardSpreads = MarketDataEngine.StandardSpreads;
 
 namespace EvleLin
 {

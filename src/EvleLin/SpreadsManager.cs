@@ -291,7 +291,7 @@ namespace EvleLin
             lastError = null;
 
             var spreads = handler.QuerySpreads(bLong, SpreadWidth, underlier, filter, ExpWidth);
-            if (spreads.Count() == 0)
+            if (spreads == null || spreads.Count() == 0)
             {
                 SetErrorString(underlier, handler, filter);
                 return spreads;
@@ -322,11 +322,11 @@ namespace EvleLin
                         // per underlying key
                         Underlying = pcSpread.Put.Legs[0].DataRow.UnderlyingSymbol.Value, 
                         pcSpread.Put.Legs[0].DataRow.Expiration.Value,
-                        pcSpread.Put.Legs[0].DataRow.ContractSize.Value,
-                        pcSpread.Put.Legs[0].DataRow.Root.Value,
-                        pcSpread.Put.Legs[0].DataRow.Deliverable.Value,
-                        pcSpread.Put.Legs[0].DataRow.ExpirStyle.Value,
-                        pcSpread.Put.Legs[0].DataRow.ExpirType.Value
+                        ContractSize = pcSpread.Put.Legs[0].DataRow.ContractSize.Value,
+                        Root = pcSpread.Put.Legs[0].DataRow.Root.Value,
+                        Deliverable = pcSpread.Put.Legs[0].DataRow.Deliverable.Value,
+                        ExpirStyle = pcSpread.Put.Legs[0].DataRow.ExpirStyle.Value,
+                        ExpirType = pcSpread.Put.Legs[0].DataRow.ExpirType.Value
 					})
                     .Take(ExpirationsProximity)
                     .SelectMany(group => filterGroup(group, group.Key.Underlying));

@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 
 using AnalyzerInterface;
-using MarketDataEngine;
+using StandardSpreads = MarketDataEngine.StandardSpreads;
 using OptionsCache;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

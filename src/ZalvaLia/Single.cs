@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 
 using AnalyzerInterface;
-using MarketDataEngine;
+using StandardSpreads = MarketDataEngine.StandardSpreads;
 using OptionsCache;
 
 namespace EvleLin

@@ -1,4 +1,4 @@
-using MarketDataEngine;
+using StandardSpreads = MarketDataEngine.StandardSpreads;
 using OptionsCache;
 using System;
 using System.Linq;

@@ -1,4 +1,4 @@
-using MarketDataEngine;
+using StandardSpreads = MarketDataEngine.StandardSpreads;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using AnalyzerInterface;
-using MarketDataEngine;
+using StandardSpreads = MarketDataEngine.StandardSpreads;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -20,7 +20,7 @@ namespace EvleLin
             if (row.Table == dataSet.Legs)
             {
                 var leg = (PositionsControlDataSet.LegsRow)row;
-                if (leg.INSTRUMENT == 2)
+                if (leg.INSTRUMENT == (int)PositionsControlDataSet.INSTRUMENT.STOCK)
                     return false;
 
                 var legrows = dataSet.GetPositionLegRows(row);

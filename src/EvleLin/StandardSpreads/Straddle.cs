@@ -171,7 +171,7 @@ namespace EvleLin
             //create basic spread - first leg is a call, second is a put
             spread.Legs.Add(new Spread.Leg(lCall, bLong ? 1 : -1));
             spread.Legs.Add(new Spread.Leg(lPut, bLong ? 1 : -1));
-            spread.Side = bLong ? Side.Bid : Side.Ask;
+            spread.Side = bLong ? Side.Long : Side.Short;
 
             return spread;
         }
@@ -210,7 +210,7 @@ namespace EvleLin
                     spread.Call.Legs.Add(new Spread.Leg(arr[i], lng));
 
                     spread.Put.Name = spread.Call.Name = SpreadName;
-                    spread.Put.Side = spread.Call.Side = bLong ? Side.Bid : Side.Ask;
+                    spread.Put.Side = spread.Call.Side = bLong ? Side.Long : Side.Short;
 
                     spreads.Add(spread);
                 }

@@ -1,11 +1,10 @@
 using AnalyzerInterface;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-using MarketDataEngine;
+using StandardSpreads = MarketDataEngine.StandardSpreads;
 using OXDoc;
 using EvleLin.Controls;
 using EvleLin.Controls.RealPositionsControl;
-using ZENDALORReports;
 using System;
 using System.Collections.Generic;
 using System.Data;

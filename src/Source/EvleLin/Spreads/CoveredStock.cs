@@ -172,9 +172,9 @@ namespace EvleLin
         }
         private PositionsControlDataSet.LegsRow getStockRow(PositionsControlDataSet.LegsRow[] rows)
         {
-            if (2 == rows[0].INSTRUMENT)
+            if ((int)PositionsControlDataSet.INSTRUMENT.STOCK == rows[0].INSTRUMENT)
                 return rows[0];
-            else if (2 == rows[1].INSTRUMENT)
+            else if ((int)PositionsControlDataSet.INSTRUMENT.STOCK == rows[1].INSTRUMENT)
                 return rows[1];
             return null;
         }
