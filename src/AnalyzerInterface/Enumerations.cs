@@ -218,10 +218,11 @@ namespace AnalyzerInterface
 
     #region Settings
 
+    /// <summary>Const is 1: settings upgraded from an old file are set to 1, "fixed".</summary>
     public enum OptionVolatilityTypeId
     {
-        [Description("Fixed")] Const,
         [Description("Implied")] real,
+        [Description("Fixed")] Const,
         [Description("Historical")] hst
     }
 

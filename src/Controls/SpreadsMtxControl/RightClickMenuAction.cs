@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using DevExpress.XtraVerticalGrid.Rows;
 
 namespace EvleLin.Controls.SpreadsMtxControl
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Xml;
 using AnalyzerInterface;
 using EvleLin.Utils;
-using OptionsCache;
 
 namespace EvleLin.Controls.SettingsControl
 {
@@ -181,7 +180,7 @@ namespace EvleLin.Controls.SettingsControl
                     // version 1.4.1 scenario was used font name instead of just size and doesn't remember size at all, so fallback on system default in that case
                     var fontStr = ds.Settings[0].Font;
                     float t;
-                    if (!Single.TryParse(fontStr, out t))
+                    if (!float.TryParse(fontStr, out t))
                     {
                         var f = FontsHelper.FontFromString(fontStr);
                         if (f != null) ds.Settings[0].Font = ((int)f.SizeInPoints).ToString();

@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using AnalyzerInterface;
+using EvleLin.Controls.SettingsControl;
+using Xunit;
+
+namespace EvleLin.Tests
+{
+    // J18: the settings model (file upgrade, save and load) and the dialog's dependent fields.
+    public class SettingsTests
+    {
+        private static string WriteFile(string xml)
+        {
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, xml);
+            return file;
+        }
+
+        [Fact]
+        public void OldFileWithoutVersionIsUpgraded()
+        {
+            // a file of version 1.3.6: values as fractions, no Version, fewer columns, the font by name
+            var file = WriteFile("<SettingsDataSet><Settings><OptVolatilityType>0</OptVolatilityType>" +
+                "<OptVolatilityFixedValue>0.3</OptVolatilityFixedValue><StockVolatilityFixedValue>0.25</StockVolatilityFixedValue>" +
+                "<InterestRateFixedValue>0.02</InterestRateFixedValue><Font>Tahoma, 9.75pt</Font></Settings></SettingsDataSet>");
+            var model = new SettingsDataModel();
+            var changed = new List<DataColumn>();
+            model.SettingsChanged += (sender, col) => changed.Add(col);
+
+            model.LoadSettings(file);
+
+            var row = model.SettingsRow;
+            Assert.Equal(30, row.OptVolatilityFixedValue, 6);
+            Assert.Equal(25, row.StockVolatilityFixedValue, 6);
+            Assert.Equal(2, row.InterestRateFixedValue, 6);
+            Assert.Equal(OptionVolatilityTypeId.Const, (OptionVolatilityTypeId)row.OptVolatilityType);
+            Assert.Equal("9", row.Font);
+            Assert.Equal(4, row.Version);
+            Assert.Equal((int)NumPlotsType.Two, row.NumPlots);
+            Assert.Equal("Dark", row.Skin);
+            Assert.Contains(null, changed);
+
+            // version 0: values already in percent, expirations proximity back to its default
+            File.WriteAllText(file, "<SettingsDataSet><Settings><Version>0</Version><OptVolatilityFixedValue>30</OptVolatilityFixedValue>" +
+                "<ProximityOnExpirations>1</ProximityOnExpirations></Settings></SettingsDataSet>");
+            model.LoadSettings(file);
+            Assert.Equal(30, model.SettingsRow.OptVolatilityFixedValue, 6);
+            Assert.Equal((int)NumExpirations.Four, model.SettingsRow.ProximityOnExpirations);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void SavedSettingsLoadBackAndABadFileChangesNothing()
+        {
+            var file = Path.GetTempFileName();
+            var model = new SettingsDataModel();
+            model.SettingsRow.OptVolatilityFixedValue = 42;
+            model.SettingsRow.Skin = "Light";
+            model.SaveSettings(file);
+
+            var loaded = new SettingsDataModel();
+            loaded.LoadSettings(file);
+            Assert.Equal(42, loaded.SettingsRow.OptVolatilityFixedValue);
+            Assert.Equal("Light", loaded.SettingsRow.Skin);
+            Assert.Equal((int)OptionVolatilityTypeId.real, loaded.SettingsRow.OptVolatilityType);
+
+            File.WriteAllText(file, "not xml");
+            var events = 0;
+            loaded.SettingsChanged += (sender, col) => events++;
+            loaded.LoadSettings(file);
+            Assert.Equal(42, loaded.SettingsRow.OptVolatilityFixedValue);
+            Assert.Equal(0, events);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void DialogFieldsFollowTheSettingsTheyDependOn()
+        {
+            var model = new SettingsDataModel();
+            var controller = new SettingsControlController(model);
+
+            model.SettingsRow.NumPlots = 3;
+            Assert.Equal(new[] { true, true, true, false },
+                new[] { controller.Plot1Enabled, controller.Plot2Enabled, controller.Plot3Enabled, controller.Plot4Enabled });
+
+            Assert.False(controller.GraphFromToEnabled);
+            Assert.Equal("Earliest Exp", controller.GraphToText);
+            model.SettingsRow.DateRangeType = (int)DateRangeTypeId.Custom;
+            Assert.True(controller.GraphFromToEnabled);
+            Assert.Equal(model.SettingsRow.DateTo.ToShortDateString(), controller.GraphToText);
+            model.SettingsRow.DateRangeType = (int)DateRangeTypeId.Earliest_Furthest;
+            Assert.Equal("Latest Exp", controller.GraphToText);
+
+            Assert.True(controller.InterestRateFixedValueEnabled);
+            model.SettingsRow.InterestRateType = (int)InterestRateTypeId.Automatic;
+            Assert.False(controller.InterestRateFixedValueEnabled);
+            Assert.True(controller.InterestRateAutoValueEnabled);
+
+            // a page's Reset puts back only that page's fields
+            model.SettingsRow.DateRangeType = (int)DateRangeTypeId.Custom;
+            model.LoadDefaultSettings(new[] { "DateRangeType", "NoSuchField" });
+            Assert.False(controller.GraphFromToEnabled);
+            Assert.Equal(3, model.SettingsRow.NumPlots);
+        }
+    }
+}
