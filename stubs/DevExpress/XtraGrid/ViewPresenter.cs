@@ -1,0 +1,1131 @@
+// Stand-in for DevExpress.XtraGrid (DevExpress can't be had): plain WinForms, only what EvleLin uses.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Drawing;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Drawing;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid
+{
+    /// <summary>
+    /// Shows one grid view in a DataGridView in virtual mode, whose cells it paints from the view (appearance,
+    /// display text, custom draw events). The grid's mouse input raises the view's mouse events (GridControl
+    /// coordinates), RowCellClick, sorting, master row expansion and editing: a cell is edited in its repository
+    /// item's editor, hosted over the cell. A footer bar under the grid shows the column summaries.
+    /// </summary>
+    internal sealed class ViewPresenter : Panel
+    {
+        private static readonly RepositoryItem _defaultEdit = new RepositoryItemTextEdit();
+        private readonly GridControl _gridControl;
+        private readonly FooterBar _footer;
+        private readonly List<GridColumn> _columns = new List<GridColumn>();
+        private GridView _view;
+        private bool _syncing;
+        private bool _widthFromGrid;
+        private bool _refreshPosted;
+        private bool _mouseDownHandled;
+        private BaseEdit _editor;
+        private int _editRowHandle;
+        private GridColumn _editColumn;
+
+        public ViewPresenter(GridControl gridControl)
+        {
+            _gridControl = gridControl;
+            Grid = new ViewGrid(this) { Dock = DockStyle.Fill };
+            _footer = new FooterBar(this) { Dock = DockStyle.Bottom, Visible = false };
+            Controls.Add(Grid);
+            Controls.Add(_footer);
+        }
+
+        internal ViewGrid Grid { get; private set; }
+
+        internal BaseEdit ActiveEditor
+        {
+            get { return _editor; }
+        }
+
+        internal GridView View
+        {
+            get { return _view; }
+            set
+            {
+                if (_view == value)
+                {
+                    return;
+                }
+                CloseEditor(false);
+                if (_view != null && _view.Presenter == this)
+                {
+                    _view.Presenter = null;
+                }
+                _view = value;
+                if (value != null)
+                {
+                    value.Presenter = this;
+                }
+                SyncAll();
+            }
+        }
+
+        internal GridColumn GetColumn(int index)
+        {
+            return index >= 0 && index < _columns.Count ? _columns[index] : null;
+        }
+
+        #region Showing the view
+
+        /// <summary>Shows the view's columns, options and rows anew.</summary>
+        internal void SyncAll()
+        {
+            if (_widthFromGrid || (_view != null && _view.IsLockUpdate))
+            {
+                return;
+            }
+            if (_view != null && IsHandleCreated)
+            {
+                _view.PopulateColumnsIfNone();
+            }
+            _syncing = true;
+            try
+            {
+                List<GridColumn> columns = _view == null ? new List<GridColumn>()
+                    : _view.GetVisibleColumns().OrderBy(c => c.Fixed == FixedStyle.Left ? 0 : c.Fixed == FixedStyle.Right ? 2 : 1).ToList();
+                if (!columns.SequenceEqual(_columns))
+                {
+                    CloseEditor(true);
+                    Grid.Columns.Clear();
+                    _columns.Clear();
+                    _columns.AddRange(columns);
+                    foreach (GridColumn column in columns)
+                    {
+                        Grid.Columns.Add(new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable });
+                    }
+                }
+                if (_view == null)
+                {
+                    Grid.RowCount = 0;
+                    _footer.Visible = false;
+                    return;
+                }
+                for (int i = 0; i < columns.Count; i++)
+                {
+                    GridColumn column = columns[i];
+                    DataGridViewColumn shown = Grid.Columns[i];
+                    shown.HeaderText = column.GetCaption();
+                    shown.ToolTipText = column.ToolTip ?? "";
+                    shown.MinimumWidth = Math.Max(2, column.MinWidth);
+                    shown.Frozen = column.Fixed == FixedStyle.Left;
+                    bool resizable = _view.OptionsCustomization.AllowColumnResizing && column.OptionsColumn.AllowSize && !column.OptionsColumn.FixedWidth;
+                    shown.Resizable = resizable ? DataGridViewTriState.True : DataGridViewTriState.False;
+                }
+                Grid.ColumnHeadersVisible = _view.OptionsView.ShowColumnHeaders;
+                Grid.RowHeadersVisible = _view.OptionsView.ShowIndicator;
+                Grid.RowHeadersWidth = Math.Max(_view.IndicatorWidth > 4 ? _view.IndicatorWidth : 0, _view.LevelNode != null && _view.LevelNode.Nodes.Count > 0 ? 26 : 18);
+                bool cells = _view.OptionsSelection.MultiSelect && _view.OptionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect;
+                Grid.SelectionMode = cells ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
+                Grid.MultiSelect = _view.OptionsSelection.MultiSelect;
+                var viewInfo = _view.GetViewInfo() as GridViewInfo;
+                int rowHeight = Math.Max(8, viewInfo == null ? 20 : viewInfo.GetMinRowHeight());
+                if (Grid.RowTemplate.Height != rowHeight)
+                {
+                    Grid.RowCount = 0;
+                    Grid.RowTemplate.Height = rowHeight;
+                }
+                _footer.Visible = _view.OptionsView.ShowFooter;
+                _footer.Height = _view.FooterPanelHeight > 0 ? _view.FooterPanelHeight : _view.Appearance.FooterPanel.FontHeight + 10;
+            }
+            finally
+            {
+                _syncing = false;
+            }
+            RefreshRows();
+        }
+
+        /// <summary>
+        /// Sizes the shown columns: to their Width, or with ColumnAutoWidth to the grid's width in proportion to it
+        /// (FixedWidth columns keep theirs).
+        /// </summary>
+        internal void ApplyColumnWidths()
+        {
+            if (_view == null || _columns.Count != Grid.ColumnCount)
+            {
+                return;
+            }
+            bool auto = _view.OptionsView.ColumnAutoWidth;
+            int available = Grid.ClientSize.Width - (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0)
+                - (Grid.VerticalScrollBarVisible ? SystemInformation.VerticalScrollBarWidth : 0) - 1;
+            int weights = _columns.Where(c => !c.OptionsColumn.FixedWidth).Sum(c => Math.Max(1, c.Width));
+            int free = available - _columns.Where(c => c.OptionsColumn.FixedWidth).Sum(c => c.Width);
+            bool wasSyncing = _syncing;
+            _syncing = true;
+            try
+            {
+                int used = 0, weightsUsed = 0;
+                for (int i = 0; i < _columns.Count; i++)
+                {
+                    GridColumn column = _columns[i];
+                    int width = column.Width;
+                    if (auto && !column.OptionsColumn.FixedWidth && free > 0)
+                    {
+                        weightsUsed += Math.Max(1, column.Width);
+                        int end = (int)((long)free * weightsUsed / weights);
+                        width = end - used;
+                        used = end;
+                    }
+                    Grid.Columns[i].Width = Math.Max(Grid.Columns[i].MinimumWidth, width);
+                }
+            }
+            finally
+            {
+                _syncing = wasSyncing;
+            }
+        }
+
+        /// <summary>Has the rows shown anew once the current messages are handled.</summary>
+        internal void RequestRefresh()
+        {
+            if (!IsHandleCreated || _refreshPosted)
+            {
+                return;
+            }
+            _refreshPosted = true;
+            BeginInvoke((MethodInvoker)delegate
+            {
+                _refreshPosted = false;
+                RefreshRows();
+            });
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            SyncAll();
+        }
+
+        /// <summary>Shows the view's rows: their number, the focused one, the cells.</summary>
+        private void RefreshRows()
+        {
+            if (_view == null || _view.IsLockUpdate || IsDisposed)
+            {
+                return;
+            }
+            _view.EnsureRows();
+            int count = Grid.ColumnCount == 0 ? 0 : _view.RowCount;
+            if (Grid.RowCount != count)
+            {
+                _syncing = true;
+                try
+                {
+                    Grid.RowCount = count;
+                }
+                finally
+                {
+                    _syncing = false;
+                }
+            }
+            ApplyColumnWidths();
+            SyncCurrentCell();
+            InvalidateAll();
+        }
+
+        /// <summary>Moves the grid's current cell to the view's focused row and column.</summary>
+        internal void SyncCurrentCell()
+        {
+            if (_view == null || Grid.ColumnCount == 0)
+            {
+                return;
+            }
+            int row = _view.FocusedRowHandle;
+            int column = Math.Max(0, _columns.IndexOf(_view.FocusedColumn));
+            if (row < 0 || row >= Grid.RowCount)
+            {
+                return;
+            }
+            DataGridViewCell current = Grid.CurrentCell;
+            if (current != null && current.RowIndex == row && (current.ColumnIndex == column || _view.FocusedColumn == null))
+            {
+                return;
+            }
+            _syncing = true;
+            try
+            {
+                Grid.CurrentCell = Grid[column, row];
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            finally
+            {
+                _syncing = false;
+            }
+        }
+
+        internal void SyncSortGlyphs()
+        {
+            Grid.Invalidate();
+        }
+
+        internal void InvalidateAll()
+        {
+            Grid.Invalidate();
+            _footer.Invalidate();
+        }
+
+        internal void InvalidateRow(int rowHandle)
+        {
+            if (rowHandle >= 0 && rowHandle < Grid.RowCount)
+            {
+                Grid.InvalidateRow(rowHandle);
+            }
+        }
+
+        /// <summary>Repaints a cell (row -1: the column header).</summary>
+        internal void InvalidateCell(int rowHandle, GridColumn column)
+        {
+            int index = _columns.IndexOf(column);
+            if (index >= 0 && rowHandle >= -1 && rowHandle < Grid.RowCount)
+            {
+                Grid.InvalidateCell(index, rowHandle);
+            }
+        }
+
+        internal void SelectCells(int startRowHandle, GridColumn startColumn, int endRowHandle, GridColumn endColumn)
+        {
+            int column1 = _columns.IndexOf(startColumn), column2 = _columns.IndexOf(endColumn);
+            for (int row = Math.Max(0, Math.Min(startRowHandle, endRowHandle)); row <= Math.Max(startRowHandle, endRowHandle) && row < Grid.RowCount; row++)
+            {
+                for (int column = Math.Max(0, Math.Min(column1, column2)); column <= Math.Max(column1, column2); column++)
+                {
+                    Grid[column, row].Selected = true;
+                }
+            }
+        }
+
+        #endregion
+
+        #region Geometry (GridControl coordinates)
+
+        /// <summary>Where the inner grid's origin is in the GridControl.</summary>
+        private Point Offset
+        {
+            get { return new Point(Left + Grid.Left, Top + Grid.Top); }
+        }
+
+        private Rectangle ToGridControl(Rectangle bounds)
+        {
+            if (bounds.IsEmpty)
+            {
+                return bounds;
+            }
+            bounds.Offset(Offset);
+            return bounds;
+        }
+
+        internal Rectangle ViewBounds
+        {
+            get { return Visible ? Bounds : Rectangle.Empty; }
+        }
+
+        internal Rectangle GetRowBounds(int rowHandle)
+        {
+            return rowHandle >= 0 && rowHandle < Grid.RowCount ? ToGridControl(Grid.GetRowDisplayRectangle(rowHandle, false)) : Rectangle.Empty;
+        }
+
+        internal Rectangle GetHeaderBounds(GridColumn column)
+        {
+            int index = _columns.IndexOf(column);
+            return index < 0 || !Grid.ColumnHeadersVisible ? Rectangle.Empty : ToGridControl(Grid.GetCellDisplayRectangle(index, -1, false));
+        }
+
+        internal GridViewRects GetViewRects()
+        {
+            int header = Grid.ColumnHeadersVisible ? Grid.ColumnHeadersHeight : 0;
+            return new GridViewRects
+            {
+                Bounds = ViewBounds,
+                Client = ToGridControl(Grid.ClientRectangle),
+                ColumnPanel = header == 0 ? Rectangle.Empty : ToGridControl(new Rectangle(0, 0, Grid.Width, header)),
+                Footer = _footer.Visible ? new Rectangle(Left + _footer.Left, Top + _footer.Top, _footer.Width, _footer.Height) : Rectangle.Empty,
+                IndicatorWidth = Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0
+            };
+        }
+
+        /// <summary>What is at a point of the GridControl.</summary>
+        internal GridHitInfo CalcHitInfo(Point pt)
+        {
+            var info = new GridHitInfo(_view, pt);
+            Point p = new Point(pt.X - Offset.X, pt.Y - Offset.Y);
+            if (_footer.Visible && _footer.Bounds.Contains(new Point(pt.X - Left, pt.Y - Top)))
+            {
+                info.HitTest = GridHitTest.Footer;
+                info.Column = GetColumn(Grid.HitTest(p.X, Grid.ColumnHeadersHeight + 1).ColumnIndex);
+                return info;
+            }
+            if (!Grid.ClientRectangle.Contains(p))
+            {
+                return info;
+            }
+            DataGridView.HitTestInfo hit = Grid.HitTest(p.X, p.Y);
+            switch (hit.Type)
+            {
+                case DataGridViewHitTestType.Cell:
+                    info.HitTest = GridHitTest.RowCell;
+                    info.RowHandle = hit.RowIndex;
+                    info.Column = GetColumn(hit.ColumnIndex);
+                    break;
+                case DataGridViewHitTestType.ColumnHeader:
+                    info.HitTest = GridHitTest.Column;
+                    info.Column = GetColumn(hit.ColumnIndex);
+                    break;
+                case DataGridViewHitTestType.RowHeader:
+                    info.HitTest = GridHitTest.RowIndicator;
+                    info.RowHandle = hit.RowIndex;
+                    break;
+                case DataGridViewHitTestType.TopLeftHeader:
+                    info.HitTest = GridHitTest.ColumnButton;
+                    break;
+                default:
+                    info.HitTest = p.Y >= (Grid.ColumnHeadersVisible ? Grid.ColumnHeadersHeight : 0) ? GridHitTest.EmptyRow : GridHitTest.None;
+                    break;
+            }
+            return info;
+        }
+
+        #endregion
+
+        #region Painting
+
+        internal void PaintCell(DataGridViewCellPaintingEventArgs e)
+        {
+            if (_view == null || e.RowIndex >= Grid.RowCount || e.ColumnIndex >= _columns.Count)
+            {
+                return;
+            }
+            var cache = new GraphicsCache(e.Graphics);
+            if (e.RowIndex < 0 && e.ColumnIndex >= 0)
+            {
+                PaintHeader(e, cache);
+            }
+            else if (e.ColumnIndex < 0 && e.RowIndex >= 0)
+            {
+                PaintIndicator(e, cache);
+            }
+            else if (e.RowIndex >= 0 && _view.IsValidRowHandle(e.RowIndex))
+            {
+                PaintDataCell(e, cache);
+            }
+        }
+
+        private void PaintHeader(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
+        {
+            GridColumn column = _columns[e.ColumnIndex];
+            var appearance = new AppearanceObject();
+            GridView.CopyAppearance(_view.Appearance.HeaderPanel, appearance);
+            GridView.CopyAppearance(column.AppearanceHeader, appearance);
+            string caption = column.OptionsColumn.ShowCaption ? column.GetCaption() : "";
+            var info = new GridColumnInfoArgs(column)
+            {
+                Bounds = e.CellBounds,
+                Cache = cache,
+                Caption = _view.OptionsView.AllowHtmlDrawHeaders ? GridPainters.StripHtml(caption) : caption,
+                CaptionRect = Rectangle.Inflate(e.CellBounds, -4, 0),
+                Appearance = appearance
+            };
+            Data.ColumnSortOrder order = _view.SortInfo.GetSortOrder(column);
+            if (order != Data.ColumnSortOrder.None)
+            {
+                info.SortDescending = order == Data.ColumnSortOrder.Descending;
+                info.InnerElements.Add(new DrawElementInfo(new SortedShapeObjectPainter()));
+            }
+            var args = new ColumnHeaderCustomDrawEventArgs(cache, column, GridPainters.Header, info, appearance);
+            _view.RaiseCustomDrawColumnHeader(args);
+            if (!args.Handled)
+            {
+                GridPainters.Header.DrawObject(info);
+            }
+            e.Handled = true;
+        }
+
+        private void PaintIndicator(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
+        {
+            int rowHandle = e.RowIndex;
+            var row = _view.GetRow(rowHandle) as System.Data.DataRowView;
+            int master = _view.LevelNode == null || _view.LevelNode.Nodes.Count == 0 || row == null ? 0 : _view.GetMasterRowExpanded(rowHandle) ? 2 : 1;
+            var info = new IndicatorObjectInfoArgs
+            {
+                Bounds = e.CellBounds,
+                Cache = cache,
+                IsRowIndicator = true,
+                ImageIndex = rowHandle == _view.FocusedRowHandle ? 0 : -1,
+                MasterState = master
+            };
+            var args = new RowIndicatorCustomDrawEventArgs(cache, rowHandle, GridPainters.Indicator, info, new AppearanceObject());
+            _view.RaiseCustomDrawRowIndicator(args);
+            if (!args.Handled)
+            {
+                GridPainters.Indicator.DrawObject(info);
+            }
+            e.Handled = true;
+        }
+
+        private void PaintDataCell(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
+        {
+            int rowHandle = e.RowIndex;
+            GridColumn column = _columns[e.ColumnIndex];
+            object value = _view.GetRowCellValue(rowHandle, column);
+            bool focusedRow = rowHandle == _view.FocusedRowHandle;
+            bool highlighted = (e.State & DataGridViewElementStates.Selected) != 0 || (focusedRow && _view.OptionsSelection.EnableAppearanceFocusedRow);
+            AppearanceObject appearance = _view.GetCellAppearance(rowHandle, column, value, highlighted);
+            RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, false);
+            string text = item is RepositoryItemCheckEdit ? "" : _view.GetRowCellDisplayText(rowHandle, column);
+            var info = new ObjectInfoArgs { Bounds = e.CellBounds, Cache = cache };
+            var args = new RowCellCustomDrawEventArgs(cache, rowHandle, column, value, text, GridPainters.None, info, appearance);
+            _view.RaiseCustomDrawCell(args);
+            if (!args.Handled)
+            {
+                bool buttons = ShowsButtons(rowHandle, column);
+                DrawCell(cache, e.CellBounds, args.Appearance, args.DisplayText, item, value, buttons);
+            }
+            e.Handled = true;
+        }
+
+        /// <summary>Whether a cell shows its editor's buttons (ShowButtonMode of the column, else of the view).</summary>
+        private bool ShowsButtons(int rowHandle, GridColumn column)
+        {
+            ShowButtonModeEnum mode = column.ShowButtonMode != ShowButtonModeEnum.Default ? column.ShowButtonMode : _view.OptionsView.ShowButtonMode;
+            switch (mode)
+            {
+                case ShowButtonModeEnum.ShowAlways: return true;
+                case ShowButtonModeEnum.ShowOnlyInEditor: return false;
+                case ShowButtonModeEnum.ShowForFocusedRow: return rowHandle == _view.FocusedRowHandle;
+                default: return rowHandle == _view.FocusedRowHandle && column == _view.FocusedColumn;
+            }
+        }
+
+        private void DrawCell(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance, string text, RepositoryItem item, object value, bool showButtons)
+        {
+            Graphics g = cache.Graphics;
+            using (var brush = new SolidBrush(appearance.BackColor.IsEmpty ? SystemColors.Window : appearance.BackColor))
+            {
+                g.FillRectangle(brush, bounds);
+            }
+            using (var pen = new Pen(Grid.GridColor))
+            {
+                g.DrawLine(pen, bounds.Left, bounds.Bottom - 1, bounds.Right - 1, bounds.Bottom - 1);
+                g.DrawLine(pen, bounds.Right - 1, bounds.Top, bounds.Right - 1, bounds.Bottom - 1);
+            }
+            if (item is RepositoryItemCheckEdit)
+            {
+                var box = new Rectangle(bounds.Left + (bounds.Width - 13) / 2, bounds.Top + (bounds.Height - 13) / 2, 13, 13);
+                ControlPaint.DrawCheckBox(g, box, (IsChecked(value) ? ButtonState.Checked : ButtonState.Normal) | ButtonState.Flat);
+                return;
+            }
+            Rectangle textBounds = Rectangle.Inflate(bounds, -2, 0);
+            var buttonEdit = item as RepositoryItemButtonEdit;
+            if (buttonEdit != null && showButtons)
+            {
+                ButtonEditViewInfo viewInfo = GetButtonsInfo(buttonEdit, bounds);
+                foreach (EditorButtonObjectInfoArgs button in viewInfo.RightButtons)
+                {
+                    button.Cache = cache;
+                    viewInfo.GetButtonPainter(button).DrawObject(button);
+                    textBounds.Width = Math.Min(textBounds.Width, button.Bounds.Left - textBounds.Left);
+                }
+                if (buttonEdit.TextEditStyle == TextEditStyles.HideTextEditor)
+                {
+                    return;
+                }
+            }
+            if (item != null && item.AllowHtmlDraw == DefaultBoolean.True)
+            {
+                text = GridPainters.StripHtml(text);
+            }
+            bool number = value is IConvertible && !(value is string) && !(value is bool) && !(value is DateTime) && !(value is DBNull) && !(value is char);
+            GridPainters.DrawText(g, text, appearance, textBounds, number ? HorzAlignment.Far : HorzAlignment.Near);
+        }
+
+        private static bool IsChecked(object value)
+        {
+            return value is bool && (bool)value;
+        }
+
+        /// <summary>The buttons of a button editor laid out at the right of a cell.</summary>
+        private static ButtonEditViewInfo GetButtonsInfo(RepositoryItemButtonEdit item, Rectangle cell)
+        {
+            var viewInfo = (ButtonEditViewInfo)item.CreateViewInfo();
+            viewInfo.Bounds = Rectangle.Inflate(cell, -1, -1);
+            viewInfo.CalcViewInfo(null);
+            return viewInfo;
+        }
+
+        /// <summary>Raises CustomDrawEmptyForeground when there are no rows, then the GridControl's Paint.</summary>
+        internal void HandleGridPainted(PaintEventArgs e)
+        {
+            if (_view != null && _view.RowCount == 0)
+            {
+                int top = Grid.ColumnHeadersVisible ? Grid.ColumnHeadersHeight : 0;
+                var bounds = new Rectangle(0, top, Grid.ClientSize.Width, Math.Max(0, Grid.ClientSize.Height - top));
+                var appearance = new AppearanceObject();
+                GridView.CopyAppearance(_view.Appearance.Row, appearance);
+                _view.RaiseCustomDrawEmptyForeground(new CustomDrawEventArgs(new GraphicsCache(e.Graphics), bounds, appearance));
+            }
+            Point offset = Offset;
+            System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
+            e.Graphics.TranslateTransform(-offset.X, -offset.Y);
+            Rectangle clip = e.ClipRectangle;
+            clip.Offset(offset);
+            _gridControl.RaisePaint(new PaintEventArgs(e.Graphics, clip));
+            e.Graphics.Restore(state);
+        }
+
+        /// <summary>The footer: CustomDrawFooter, then each column's first summary (CustomDrawFooterCell).</summary>
+        internal void PaintFooter(Graphics g)
+        {
+            if (_view == null)
+            {
+                return;
+            }
+            _view.EnsureSummaries();
+            var cache = new GraphicsCache(g);
+            var appearance = new AppearanceObject();
+            GridView.CopyAppearance(_view.Appearance.FooterPanel, appearance);
+            var info = new ObjectInfoArgs { Bounds = _footer.ClientRectangle, Cache = cache };
+            var args = new RowObjectCustomDrawEventArgs(cache, GridControl.InvalidRowHandle, GridPainters.Footer, info, appearance);
+            _view.RaiseCustomDrawFooter(args);
+            if (!args.Handled)
+            {
+                GridPainters.Footer.DrawObject(info);
+            }
+            for (int i = 0; i < _columns.Count; i++)
+            {
+                GridColumn column = _columns[i];
+                Rectangle shown = Grid.GetColumnDisplayRectangle(i, false);
+                if (column.Summary.Count == 0 || shown.IsEmpty)
+                {
+                    continue;
+                }
+                GridSummaryItem item = column.Summary[0];
+                var cellAppearance = new AppearanceObject();
+                GridView.CopyAppearance(appearance, cellAppearance);
+                var cell = new FooterCellInfoArgs
+                {
+                    Bounds = new Rectangle(shown.Left + 1, 2, shown.Width - 2, _footer.Height - 4),
+                    Cache = cache,
+                    Value = item.SummaryValue,
+                    DisplayText = item.GetDisplayText(item.SummaryValue, false),
+                    Appearance = cellAppearance
+                };
+                var cellArgs = new FooterCellCustomDrawEventArgs(cache, GridControl.InvalidRowHandle, column, GridPainters.FooterCell, cell, cellAppearance);
+                _view.RaiseCustomDrawFooterCell(cellArgs);
+                if (!cellArgs.Handled)
+                {
+                    GridPainters.FooterCell.DrawObject(cell);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Input
+
+        private DXMouseEventArgs ToGridControl(MouseEventArgs e)
+        {
+            return new DXMouseEventArgs(e.Button, e.Clicks, e.X + Offset.X, e.Y + Offset.Y, e.Delta);
+        }
+
+        /// <summary>Raises MouseDown; false when a handler handled it (the grid then does nothing).</summary>
+        internal bool HandleMouseDown(MouseEventArgs e)
+        {
+            if (_view == null)
+            {
+                return true;
+            }
+            _gridControl.SetFocusedView(_view);
+            DXMouseEventArgs args = ToGridControl(e);
+            _gridControl.RaiseMouseDown(args);
+            _view.RaiseMouseDown(args);
+            _mouseDownHandled = args.Handled;
+            if (!args.Handled)
+            {
+                CloseEditor(true);
+            }
+            return !args.Handled;
+        }
+
+        internal void HandleMouseUp(MouseEventArgs e)
+        {
+            if (_view != null)
+            {
+                DXMouseEventArgs args = ToGridControl(e);
+                _gridControl.RaiseMouseUp(args);
+                _view.RaiseMouseUp(args);
+            }
+        }
+
+        internal void HandleMouseMove(MouseEventArgs e)
+        {
+            if (_view != null)
+            {
+                DXMouseEventArgs args = ToGridControl(e);
+                _gridControl.RaiseMouseMove(args);
+                _view.RaiseMouseMove(args);
+            }
+        }
+
+        internal void HandleMouseLeave()
+        {
+            if (_view != null)
+            {
+                _gridControl.RaiseMouseLeave();
+                _view.RaiseMouseLeave();
+            }
+        }
+
+        /// <summary>A click: Click, then RowCellClick and editing, master row expansion, or PopupMenuShowing.</summary>
+        internal void HandleMouseClick(MouseEventArgs e)
+        {
+            if (_view == null || _mouseDownHandled)
+            {
+                return;
+            }
+            DXMouseEventArgs args = ToGridControl(e);
+            _gridControl.RaiseClick(args);
+            _view.RaiseClick(args);
+            GridHitInfo hit = CalcHitInfo(args.Location);
+            if (hit.InRowCell)
+            {
+                var cellArgs = new RowCellClickEventArgs(args, hit.RowHandle, hit.Column);
+                _view.RaiseRowCellClick(cellArgs);
+                if (!cellArgs.Handled && e.Button == MouseButtons.Left)
+                {
+                    ShowEditor(hit.RowHandle, hit.Column, e.Location);
+                }
+            }
+            else if (hit.HitTest == GridHitTest.RowIndicator && e.Button == MouseButtons.Left)
+            {
+                _view.SetMasterRowExpanded(hit.RowHandle, !_view.GetMasterRowExpanded(hit.RowHandle));
+                Grid.InvalidateRow(hit.RowHandle);
+            }
+            if (e.Button == MouseButtons.Right)
+            {
+                GridMenuType type = hit.InColumn ? GridMenuType.Column : hit.HitTest == GridHitTest.Footer ? GridMenuType.Summary
+                    : hit.InRow ? GridMenuType.Row : GridMenuType.User;
+                _view.RaisePopupMenuShowing(new PopupMenuShowingEventArgs(type, hit));
+            }
+        }
+
+        internal void HandleMouseDoubleClick(MouseEventArgs e)
+        {
+            if (_view == null || _mouseDownHandled)
+            {
+                return;
+            }
+            DXMouseEventArgs args = ToGridControl(e);
+            _gridControl.RaiseDoubleClick(args);
+            _view.RaiseDoubleClick(args);
+            GridHitInfo hit = CalcHitInfo(args.Location);
+            if (hit.InRowCell)
+            {
+                _view.RaiseRowCellClick(new RowCellClickEventArgs(args, hit.RowHandle, hit.Column));
+            }
+        }
+
+        internal void HandleHeaderClick(DataGridViewCellMouseEventArgs e)
+        {
+            GridColumn column = GetColumn(e.ColumnIndex);
+            if (_view != null && column != null && e.Button == MouseButtons.Left && _view.OptionsCustomization.AllowSort)
+            {
+                _view.SortByUser(column);
+            }
+        }
+
+        internal void HandleCurrentCellChanged()
+        {
+            DataGridViewCell current = Grid.CurrentCell;
+            if (_syncing || _view == null || current == null)
+            {
+                return;
+            }
+            GridColumn column = GetColumn(current.ColumnIndex);
+            if (_editor != null && (current.RowIndex != _editRowHandle || column != _editColumn))
+            {
+                CloseEditor(true);
+            }
+            _view.OnUserFocusedCell(current.RowIndex, column);
+            Grid.Invalidate();
+        }
+
+        /// <summary>A width the user set: becomes the column's Width (with ColumnAutoWidth, all shown widths do).</summary>
+        internal void HandleColumnWidthChanged(DataGridViewColumn shown)
+        {
+            _footer.Invalidate();
+            GridColumn column = GetColumn(shown.Index);
+            if (_syncing || _view == null || column == null)
+            {
+                return;
+            }
+            _widthFromGrid = true;
+            try
+            {
+                for (int i = 0; i < _columns.Count; i++)
+                {
+                    if (i == shown.Index || _view.OptionsView.ColumnAutoWidth)
+                    {
+                        _columns[i].Width = Grid.Columns[i].Width;
+                    }
+                }
+            }
+            finally
+            {
+                _widthFromGrid = false;
+            }
+            ApplyColumnWidths();
+            _view.RaiseColumnWidthChanged(column);
+        }
+
+        internal void HandleScroll(ScrollEventArgs e)
+        {
+            CloseEditor(true);
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll && _view != null)
+            {
+                _footer.Invalidate();
+                _view.RaiseLeftCoordChanged();
+            }
+        }
+
+        internal void HandleSelectionChanged()
+        {
+            if (!_syncing && _view != null)
+            {
+                _view.RaiseSelectionChanged();
+            }
+        }
+
+        internal void HandleEnter()
+        {
+            if (_view != null)
+            {
+                _gridControl.SetFocusedView(_view);
+            }
+        }
+
+        internal GridControl GridControl
+        {
+            get { return _gridControl; }
+        }
+
+        #endregion
+
+        #region Editing
+
+        /// <summary>
+        /// Edits a cell if the view, the column and ShowingEditor allow it: a check box toggles at once; other
+        /// editors are shown over the cell, and a click on one of a button editor's buttons presses it.
+        /// </summary>
+        private void ShowEditor(int rowHandle, GridColumn column, Point location)
+        {
+            if (!_view.OptionsBehavior.Editable || _view.OptionsBehavior.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly
+                || !_view.RaiseShowingEditor())
+            {
+                return;
+            }
+            object value = _view.GetRowCellValue(rowHandle, column);
+            RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, true) ?? (value is bool ? new RepositoryItemCheckEdit() : _defaultEdit);
+            if (item is RepositoryItemCheckEdit)
+            {
+                bool isChecked = !IsChecked(value);
+                _view.RaiseCellValueChanging(rowHandle, column, isChecked);
+                _view.SetRowCellValue(rowHandle, column, isChecked);
+                return;
+            }
+            Rectangle cell = Grid.GetCellDisplayRectangle(_columns.IndexOf(column), rowHandle, false);
+            if (cell.IsEmpty)
+            {
+                return;
+            }
+            BaseEdit editor = item.CreateEditInstance();
+            editor.EditValue = value;
+            editor.AttachProperties(item);
+            editor.Bounds = cell;
+            _editor = editor;
+            _editRowHandle = rowHandle;
+            _editColumn = column;
+            Grid.Controls.Add(editor);
+            editor.EditValueChanged += Editor_EditValueChanged;
+            editor.KeyDown += Editor_KeyDown;
+            editor.Leave += Editor_Leave;
+            var textEdit = editor as TextEdit;
+            (textEdit != null ? textEdit.TextBox : (Control)editor).Focus();
+            _view.RaiseShownEditor();
+            var buttonEdit = editor as ButtonEdit;
+            var buttons = item as RepositoryItemButtonEdit;
+            if (buttonEdit != null && buttons != null)
+            {
+                foreach (EditorButtonObjectInfoArgs button in GetButtonsInfo(buttons, cell).RightButtons)
+                {
+                    if (button.Bounds.Contains(location) && button.Button.Enabled)
+                    {
+                        buttonEdit.OnButtonClick(button.Button);
+                        break;
+                    }
+                }
+            }
+        }
+
+        private void Editor_EditValueChanged(object sender, EventArgs e)
+        {
+            if (sender == _editor)
+            {
+                _view.RaiseCellValueChanging(_editRowHandle, _editColumn, _editor.EditValue);
+            }
+        }
+
+        private void Editor_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape)
+            {
+                CloseEditor(e.KeyCode == Keys.Enter);
+                Grid.Focus();
+            }
+        }
+
+        /// <summary>Closes the editor once focus has left it (not for its own popup).</summary>
+        private void Editor_Leave(object sender, EventArgs e)
+        {
+            BeginInvoke((MethodInvoker)delegate
+            {
+                var popup = _editor as PopupBaseEdit;
+                if (_editor == sender && (popup == null || !popup.IsPopupOpen) && !_editor.ContainsFocus)
+                {
+                    CloseEditor(true);
+                }
+            });
+        }
+
+        /// <summary>Writes the editor's value to its cell (after ValidatingEditor) if it changed.</summary>
+        internal void PostEditor()
+        {
+            if (_editor != null)
+            {
+                Post(_editor, _editRowHandle, _editColumn);
+            }
+        }
+
+        private void Post(BaseEdit editor, int rowHandle, GridColumn column)
+        {
+            var textEdit = editor as TextEdit;
+            if (textEdit != null)
+            {
+                textEdit.CommitText();
+            }
+            object value = _view.ConvertToFieldType(column, editor.EditValue), old = _view.GetRowCellValue(rowHandle, column);
+            bool bothEmpty = (value == null || value is DBNull) && (old == null || old is DBNull);
+            if (!_view.IsValidRowHandle(rowHandle) || bothEmpty || Equals(value, old))
+            {
+                return;
+            }
+            var e = new BaseContainerValidateEditorEventArgs(value);
+            if (_view.RaiseValidatingEditor(e))
+            {
+                _view.SetRowCellValue(rowHandle, column, e.Value);
+            }
+        }
+
+        /// <summary>Closes the editor, writing its value first if post.</summary>
+        internal void CloseEditor(bool post)
+        {
+            BaseEdit editor = _editor;
+            if (editor == null)
+            {
+                return;
+            }
+            _editor = null;
+            if (post && _view != null)
+            {
+                Post(editor, _editRowHandle, _editColumn);
+            }
+            editor.EditValueChanged -= Editor_EditValueChanged;
+            editor.KeyDown -= Editor_KeyDown;
+            editor.Leave -= Editor_Leave;
+            editor.AttachProperties(editor.CreateRepositoryItem());
+            Grid.Controls.Remove(editor);
+            editor.Dispose();
+        }
+
+        #endregion
+    }
+
+    /// <summary>The DataGridView of a ViewPresenter: hands its painting and input to the presenter.</summary>
+    internal sealed class ViewGrid : DataGridView
+    {
+        private readonly ViewPresenter _presenter;
+
+        public ViewGrid(ViewPresenter presenter)
+        {
+            _presenter = presenter;
+            VirtualMode = true;
+            ReadOnly = true;
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            AllowUserToResizeRows = false;
+            EditMode = DataGridViewEditMode.EditProgrammatically;
+            RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+            ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            ColumnHeadersHeight = 22;
+            BackgroundColor = SystemColors.Window;
+            BorderStyle = BorderStyle.None;
+            ShowCellToolTips = false;
+            StandardTab = true;
+            DoubleBuffered = true;
+        }
+
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            if (!e.Handled)
+            {
+                _presenter.PaintCell(e);
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            _presenter.HandleGridPainted(e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (_presenter.HandleMouseDown(e))
+            {
+                base.OnMouseDown(e);
+            }
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            _presenter.HandleMouseUp(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            _presenter.HandleMouseMove(e);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            _presenter.HandleMouseLeave();
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            _presenter.HandleMouseClick(e);
+        }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            _presenter.HandleMouseDoubleClick(e);
+        }
+
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnColumnHeaderMouseClick(e);
+            _presenter.HandleHeaderClick(e);
+        }
+
+        protected override void OnCurrentCellChanged(EventArgs e)
+        {
+            base.OnCurrentCellChanged(e);
+            _presenter.HandleCurrentCellChanged();
+        }
+
+        internal bool VerticalScrollBarVisible
+        {
+            get { return VerticalScrollBar.Visible; }
+        }
+
+        protected override void OnClientSizeChanged(EventArgs e)
+        {
+            base.OnClientSizeChanged(e);
+            _presenter.ApplyColumnWidths();
+        }
+
+        protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnWidthChanged(e);
+            _presenter.HandleColumnWidthChanged(e.Column);
+        }
+
+        protected override void OnScroll(ScrollEventArgs e)
+        {
+            base.OnScroll(e);
+            _presenter.HandleScroll(e);
+        }
+
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            _presenter.HandleSelectionChanged();
+        }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            base.OnEnter(e);
+            _presenter.HandleEnter();
+        }
+
+        protected override void OnDragEnter(DragEventArgs e)
+        {
+            _presenter.GridControl.RaiseDragEnter(e);
+        }
+
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            _presenter.GridControl.RaiseDragOver(e);
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            _presenter.GridControl.RaiseDragDrop(e);
+        }
+
+        protected override void OnDragLeave(EventArgs e)
+        {
+            _presenter.GridControl.RaiseDragLeave();
+        }
+    }
+
+    /// <summary>The footer bar under a view's grid.</summary>
+    internal sealed class FooterBar : Control
+    {
+        private readonly ViewPresenter _presenter;
+
+        public FooterBar(ViewPresenter presenter)
+        {
+            _presenter = presenter;
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint, true);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            _presenter.PaintFooter(e.Graphics);
+        }
+    }
+}

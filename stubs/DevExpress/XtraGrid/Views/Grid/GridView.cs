@@ -1,0 +1,650 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid (DevExpress can't be had): plain WinForms, only what EvleLin uses.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Base.ViewInfo;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    /// <summary>
+    /// A table view: shown by its GridControl in a DataGridView whose cells it paints (RowCellStyle, custom draw
+    /// events, CustomColumnDisplayText). Master-detail: a master row whose level (GridControl.LevelTree) has a
+    /// relation can be expanded; its detail view is a copy of the level template bound to the row's child rows.
+    /// Grouped columns only sort the rows: there are no group rows.
+    /// </summary>
+    public class GridView : ColumnView
+    {
+        private readonly Dictionary<DataRow, GridView> _details = new Dictionary<DataRow, GridView>();
+        private readonly HashSet<DataRow> _expanded = new HashSet<DataRow>();
+        private bool _summariesDirty = true;
+
+        public GridView()
+        {
+            Appearance = new GridViewAppearances();
+            OptionsBehavior = new GridOptionsBehavior { Owner = this };
+            OptionsCustomization = new GridOptionsCustomization { Owner = this };
+            OptionsDetail = new GridOptionsDetail { Owner = this };
+            OptionsEditForm = new GridOptionsEditForm { Owner = this };
+            OptionsFilter = new GridOptionsFilter { Owner = this };
+            OptionsFind = new GridOptionsFind { Owner = this };
+            OptionsMenu = new GridOptionsMenu { Owner = this };
+            OptionsNavigation = new GridOptionsNavigation { Owner = this };
+            OptionsSelection = new GridOptionsSelection { Owner = this };
+            OptionsView = new GridOptionsView { Owner = this };
+            GroupSummary = new GridGroupSummaryItemCollection();
+            IndicatorWidth = -1;
+            FooterPanelHeight = -1;
+            BestFitMaxRowCount = -1;
+            GroupFormat = "";
+        }
+
+        public GridView(GridControl grid) : this()
+        {
+            GridControl = grid;
+        }
+
+        public event RowCellStyleEventHandler RowCellStyle;
+        public event RowCellClickEventHandler RowCellClick;
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
+        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
+        public event CustomDrawEventHandler CustomDrawEmptyForeground;
+        public event RowObjectCustomDrawEventHandler CustomDrawFooter;
+        public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
+        public event CustomSummaryEventHandler CustomSummaryCalculate;
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+        public event GridMenuItemClickEventHandler GridMenuItemClick;
+        public event CustomMasterRowEventHandler MasterRowExpanded;
+        public event MasterRowGetLevelDefaultViewEventHandler MasterRowGetLevelDefaultView;
+        public event EventHandler ColumnPositionChanged;
+        public event ColumnEventHandler ColumnWidthChanged;
+        public event EventHandler EndGrouping;
+        public event EventHandler LeftCoordChanged;
+
+#pragma warning disable CS0067 // never raised: the stand-in has no group rows, group footers, column dragging or filter drop-downs
+        public event FooterCellCustomDrawEventHandler CustomDrawRowFooterCell;
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        public event RowGroupRowCellEventHandler CustomDrawGroupRowCell;
+        public event DragObjectOverEventHandler DragObjectOver;
+        public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
+#pragma warning restore CS0067
+
+        public GridViewAppearances Appearance { get; private set; }
+        public GridOptionsBehavior OptionsBehavior { get; private set; }
+        public GridOptionsCustomization OptionsCustomization { get; private set; }
+        public GridOptionsDetail OptionsDetail { get; private set; }
+        public GridOptionsEditForm OptionsEditForm { get; private set; }
+        public GridOptionsFilter OptionsFilter { get; private set; }
+        public GridOptionsFind OptionsFind { get; private set; }
+        public GridOptionsMenu OptionsMenu { get; private set; }
+        public GridOptionsNavigation OptionsNavigation { get; private set; }
+        public GridOptionsSelection OptionsSelection { get; private set; }
+        public GridOptionsView OptionsView { get; private set; }
+        public GridGroupSummaryItemCollection GroupSummary { get; private set; }
+        public int BestFitMaxRowCount { get; set; }
+        public int FixedLineWidth { get; set; }
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public int FooterPanelHeight { get; set; }
+        public GroupFooterShowMode GroupFooterShowMode { get; set; }
+        public string GroupFormat { get; set; }
+        public ScrollVisibility HorzScrollVisibility { get; set; }
+        public ScrollVisibility VertScrollVisibility { get; set; }
+        public int IndicatorWidth { get; set; }
+
+        /// <summary>The level of the LevelTree this view shows (its nodes are the detail levels).</summary>
+        internal GridLevelNode LevelNode { get; set; }
+
+        /// <summary>The level template a detail view is a copy of.</summary>
+        internal GridView LevelTemplate { get; private set; }
+
+        public GridViewAppearances PaintAppearance
+        {
+            get { return Appearance; }
+        }
+
+        protected override string ViewName
+        {
+            get { return "GridView"; }
+        }
+
+        internal override BaseViewInfo CreateDefaultViewInfo()
+        {
+            return new GridViewInfo(this);
+        }
+
+        /// <summary>The number of grouped columns; setting it groups by the first SortInfo columns.</summary>
+        public int GroupCount
+        {
+            get { return GroupedColumns.Count; }
+            set
+            {
+                for (int i = 0; i < SortInfo.Count; i++)
+                {
+                    SortInfo[i].Column.GroupIndex = i < value ? i : -1;
+                }
+            }
+        }
+
+        /// <summary>The horizontal scroll position.</summary>
+        public int LeftCoord
+        {
+            get { return Presenter == null ? 0 : Presenter.Grid.HorizontalScrollingOffset; }
+            set
+            {
+                if (Presenter != null && Presenter.Grid.ColumnCount > 0)
+                {
+                    Presenter.Grid.HorizontalScrollingOffset = Math.Max(0, value);
+                }
+            }
+        }
+
+        /// <summary>Makes this view show the source's columns and options, and raise its handlers if copyEvents.</summary>
+        public void Assign(GridView source, bool copyEvents)
+        {
+            ShareColumns(source);
+            Appearance = source.Appearance;
+            foreach (PropertyInfo options in typeof(GridView).GetProperties().Where(p => typeof(ViewOptionsBase).IsAssignableFrom(p.PropertyType)))
+            {
+                CopyProperties(options.GetValue(source), options.GetValue(this));
+            }
+            IndicatorWidth = source.IndicatorWidth;
+            FooterPanelHeight = source.FooterPanelHeight;
+            if (copyEvents)
+            {
+                CopyEvents(source);
+            }
+        }
+
+        private static void CopyProperties(object source, object target)
+        {
+            foreach (PropertyInfo property in source.GetType().GetProperties())
+            {
+                if (property.CanRead && property.CanWrite)
+                {
+                    property.SetValue(target, property.GetValue(source));
+                }
+            }
+        }
+
+        #region Hit testing and geometry
+
+        /// <summary>What is at a point given in GridControl coordinates.</summary>
+        public GridHitInfo CalcHitInfo(Point pt)
+        {
+            return Presenter != null ? Presenter.CalcHitInfo(pt) : new GridHitInfo(this, pt);
+        }
+
+        public GridHitInfo CalcHitInfo(int x, int y)
+        {
+            return CalcHitInfo(new Point(x, y));
+        }
+
+        public void InvalidateColumnHeader(GridColumn column)
+        {
+            if (Presenter != null)
+            {
+                Presenter.InvalidateCell(-1, column);
+            }
+        }
+
+        /// <summary>Sizes the visible columns to their header and cell texts.</summary>
+        public void BestFitColumns()
+        {
+            BeginUpdate();
+            try
+            {
+                foreach (GridColumn column in GetVisibleColumns())
+                {
+                    int width = TextRenderer.MeasureText(column.GetCaption(), column.AppearanceHeader.Font).Width + 16;
+                    int rows = BestFitMaxRowCount > 0 ? Math.Min(BestFitMaxRowCount, RowCount) : RowCount;
+                    for (int i = 0; i < rows; i++)
+                    {
+                        width = Math.Max(width, TextRenderer.MeasureText(GetRowCellDisplayText(i, column), Appearance.Row.Font).Width + 8);
+                    }
+                    column.Width = Math.Max(column.MinWidth, column.MaxWidth > 0 ? Math.Min(width, column.MaxWidth) : width);
+                }
+            }
+            finally
+            {
+                EndUpdate();
+            }
+        }
+
+        #endregion
+
+        #region Painting
+
+        /// <summary>The appearance of a cell: row, column, highlight, then what RowCellStyle handlers make of it.</summary>
+        internal AppearanceObject GetCellAppearance(int rowHandle, GridColumn column, object value, bool highlighted)
+        {
+            var appearance = new AppearanceObject();
+            CopyAppearance(Appearance.Row, appearance);
+            CopyAppearance(column.AppearanceCell, appearance);
+            if (highlighted)
+            {
+                appearance.BackColor = Color.FromArgb(197, 222, 249);
+                appearance.ForeColor = SystemColors.ControlText;
+            }
+            RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(rowHandle, column, value, appearance));
+            return appearance;
+        }
+
+        /// <summary>Copies the settings made in one appearance onto another.</summary>
+        internal static void CopyAppearance(AppearanceObject source, AppearanceObject target)
+        {
+            if (!source.BackColor.IsEmpty)
+            {
+                target.BackColor = source.BackColor;
+            }
+            if (!source.ForeColor.IsEmpty)
+            {
+                target.ForeColor = source.ForeColor;
+            }
+            if (!ReferenceEquals(source.Font, AppearanceObject.DefaultFont))
+            {
+                target.Font = source.Font;
+            }
+            if (source.TextOptions.HAlignment != HorzAlignment.Default)
+            {
+                target.TextOptions.HAlignment = source.TextOptions.HAlignment;
+            }
+            if (source.TextOptions.WordWrap != WordWrap.Default)
+            {
+                target.TextOptions.WordWrap = source.TextOptions.WordWrap;
+            }
+        }
+
+        /// <summary>The editor of a cell: the column's, or what CustomRowCellEdit(ForEditing) handlers give.</summary>
+        internal RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column, bool forEditing)
+        {
+            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            CustomRowCellEdit?.Invoke(this, e);
+            if (forEditing)
+            {
+                CustomRowCellEditForEditing?.Invoke(this, e);
+            }
+            return e.RepositoryItem;
+        }
+
+        internal void RaiseCustomDrawCell(RowCellCustomDrawEventArgs e)
+        {
+            CustomDrawCell?.Invoke(this, e);
+        }
+
+        internal void RaiseCustomDrawRowIndicator(RowIndicatorCustomDrawEventArgs e)
+        {
+            CustomDrawRowIndicator?.Invoke(this, e);
+        }
+
+        internal void RaiseCustomDrawColumnHeader(ColumnHeaderCustomDrawEventArgs e)
+        {
+            CustomDrawColumnHeader?.Invoke(this, e);
+        }
+
+        internal void RaiseCustomDrawEmptyForeground(CustomDrawEventArgs e)
+        {
+            CustomDrawEmptyForeground?.Invoke(this, e);
+        }
+
+        internal void RaiseCustomDrawFooter(RowObjectCustomDrawEventArgs e)
+        {
+            CustomDrawFooter?.Invoke(this, e);
+        }
+
+        internal void RaiseCustomDrawFooterCell(FooterCellCustomDrawEventArgs e)
+        {
+            CustomDrawFooterCell?.Invoke(this, e);
+        }
+
+        #endregion
+
+        #region Mouse and menus
+
+        internal void RaiseRowCellClick(RowCellClickEventArgs e)
+        {
+            RowCellClick?.Invoke(this, e);
+        }
+
+        internal void RaisePopupMenuShowing(PopupMenuShowingEventArgs e)
+        {
+            PopupMenuShowing?.Invoke(this, e);
+        }
+
+        internal void RaiseGridMenuItemClick(GridMenuItemClickEventArgs e)
+        {
+            GridMenuItemClick?.Invoke(this, e);
+        }
+
+        internal void RaiseColumnWidthChanged(GridColumn column)
+        {
+            ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(column));
+        }
+
+        internal void RaiseLeftCoordChanged()
+        {
+            LeftCoordChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal override void OnColumnPositionChanged(GridColumn column)
+        {
+            ColumnPositionChanged?.Invoke(column, EventArgs.Empty);
+        }
+
+        #endregion
+
+        #region Selection
+
+        public GridCell[] GetSelectedCells()
+        {
+            if (Presenter == null)
+            {
+                return new GridCell[0];
+            }
+            return Presenter.Grid.SelectedCells.Cast<DataGridViewCell>().OrderBy(c => c.RowIndex).ThenBy(c => c.ColumnIndex)
+                .Select(c => new GridCell(c.RowIndex, Presenter.GetColumn(c.ColumnIndex))).ToArray();
+        }
+
+        /// <summary>Selects the cells from one row and column to another, both included.</summary>
+        public void SelectCells(int startRowHandle, GridColumn startColumn, int endRowHandle, GridColumn endColumn)
+        {
+            if (Presenter != null)
+            {
+                Presenter.SelectCells(startRowHandle, startColumn, endRowHandle, endColumn);
+            }
+        }
+
+        #endregion
+
+        #region Grouping (no group rows)
+
+        public bool IsGroupRow(int rowHandle)
+        {
+            return false;
+        }
+
+        public int GetParentRowHandle(int rowHandle)
+        {
+            return GridControl.InvalidRowHandle;
+        }
+
+        public int GetRowLevel(int rowHandle)
+        {
+            return 0;
+        }
+
+        public int GetDataRowHandleByGroupRowHandle(int groupRowHandle)
+        {
+            return groupRowHandle;
+        }
+
+        public bool GetRowExpanded(int rowHandle)
+        {
+            return false;
+        }
+
+        public void SetRowExpanded(int rowHandle, bool expanded)
+        {
+        }
+
+        public void SetRowExpanded(int rowHandle, bool expanded, bool recursive)
+        {
+        }
+
+        public void ExpandGroupRow(int rowHandle)
+        {
+        }
+
+        public void ExpandAllGroups()
+        {
+        }
+
+        public void CollapseAllGroups()
+        {
+        }
+
+        internal override void OnGroupingChanged()
+        {
+            base.OnGroupingChanged();
+            EndGrouping?.Invoke(this, EventArgs.Empty);
+        }
+
+        public Hashtable GetGroupSummaryValues(int rowHandle)
+        {
+            return new Hashtable();
+        }
+
+        public object GetGroupSummaryValue(int rowHandle, GridGroupSummaryItem item)
+        {
+            return null;
+        }
+
+        #endregion
+
+        #region Summaries
+
+        internal override void OnRowsChanged(bool reread)
+        {
+            _summariesDirty = true;
+            base.OnRowsChanged(reread);
+        }
+
+        public void UpdateSummary()
+        {
+            _summariesDirty = true;
+            Invalidate();
+        }
+
+        /// <summary>Calculates the footer summaries of the columns if the rows changed since.</summary>
+        internal void EnsureSummaries()
+        {
+            if (!_summariesDirty)
+            {
+                return;
+            }
+            _summariesDirty = false;
+            foreach (GridColumn column in Columns)
+            {
+                foreach (GridSummaryItem item in column.Summary)
+                {
+                    GridColumn source = Columns.ColumnByFieldName(item.FieldName) ?? (item.FieldName.Length > 0 ? new GridColumn { FieldName = item.FieldName } : column);
+                    item.SummaryValue = CalcSummary(item, source);
+                }
+            }
+        }
+
+        /// <summary>A total summary over the rows; Custom ones by the Start, Calculate and Finalize handler calls.</summary>
+        private object CalcSummary(GridSummaryItem item, GridColumn column)
+        {
+            int count = RowCount;
+            if (item.SummaryType == SummaryItemType.Custom)
+            {
+                var e = new CustomSummaryEventArgs { Item = item, IsTotalSummary = true, GroupRowHandle = GridControl.InvalidRowHandle };
+                e.SummaryProcess = CustomSummaryProcess.Start;
+                CustomSummaryCalculate?.Invoke(this, e);
+                e.SummaryProcess = CustomSummaryProcess.Calculate;
+                for (int i = 0; i < count; i++)
+                {
+                    e.FieldValue = GetRowCellValue(i, column);
+                    e.Row = GetRow(i);
+                    CustomSummaryCalculate?.Invoke(this, e);
+                }
+                e.SummaryProcess = CustomSummaryProcess.Finalize;
+                CustomSummaryCalculate?.Invoke(this, e);
+                return e.TotalValue;
+            }
+            if (item.SummaryType == SummaryItemType.Count)
+            {
+                return count;
+            }
+            var values = new List<decimal>();
+            for (int i = 0; i < count; i++)
+            {
+                object value = GetRowCellValue(i, column);
+                if (value is IConvertible && !(value is DBNull) && !(value is string))
+                {
+                    values.Add(Convert.ToDecimal(value));
+                }
+            }
+            if (values.Count == 0 || item.SummaryType == SummaryItemType.None)
+            {
+                return null;
+            }
+            switch (item.SummaryType)
+            {
+                case SummaryItemType.Sum: return values.Sum();
+                case SummaryItemType.Min: return values.Min();
+                case SummaryItemType.Max: return values.Max();
+                default: return values.Average();
+            }
+        }
+
+        #endregion
+
+        #region Master-detail
+
+        /// <summary>The name of the relation of a detail level of this view, or null.</summary>
+        private string GetRelationName(DataRowView row, int relationIndex)
+        {
+            if (LevelNode == null || relationIndex < 0 || relationIndex >= LevelNode.Nodes.Count || row == null)
+            {
+                return null;
+            }
+            string name = LevelNode.Nodes[relationIndex].RelationName;
+            DataRelationCollection relations = row.Row.Table.ChildRelations;
+            if (string.IsNullOrEmpty(name) && relations.Count > 0)
+            {
+                return relations[0].RelationName;
+            }
+            return relations.Contains(name) ? name : null;
+        }
+
+        public bool GetMasterRowExpanded(int rowHandle)
+        {
+            DataRow row = GetDataRow(rowHandle);
+            return row != null && _expanded.Contains(row);
+        }
+
+        /// <summary>Expands a master row (one with a detail level); raises MasterRowExpanded.</summary>
+        public void SetMasterRowExpanded(int rowHandle, bool expanded)
+        {
+            var row = GetRow(rowHandle) as DataRowView;
+            if (row == null || expanded == GetMasterRowExpanded(rowHandle))
+            {
+                return;
+            }
+            if (!expanded)
+            {
+                _expanded.Remove(row.Row);
+            }
+            else if (GetRelationName(row, 0) != null)
+            {
+                _expanded.Add(row.Row);
+                MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, 0));
+            }
+            if (GridControl != null)
+            {
+                GridControl.UpdateDetail();
+            }
+        }
+
+        public void CollapseMasterRow(int rowHandle)
+        {
+            SetMasterRowExpanded(rowHandle, false);
+        }
+
+        public void CollapseAllDetails()
+        {
+            _expanded.Clear();
+            if (GridControl != null)
+            {
+                GridControl.UpdateDetail();
+            }
+        }
+
+        /// <summary>The view showing the detail rows of an expanded master row, or null.</summary>
+        public BaseView GetDetailView(int rowHandle, int relationIndex)
+        {
+            var row = GetRow(rowHandle) as DataRowView;
+            if (row == null || !_expanded.Contains(row.Row) || relationIndex != 0)
+            {
+                return null;
+            }
+            GridView detail;
+            if (!_details.TryGetValue(row.Row, out detail))
+            {
+                detail = CreateDetailView(row, rowHandle, relationIndex);
+                if (detail == null)
+                {
+                    return null;
+                }
+                _details.Add(row.Row, detail);
+            }
+            return detail;
+        }
+
+        /// <summary>A copy of the level template (or the view a MasterRowGetLevelDefaultView handler gives) showing the row's child rows.</summary>
+        private GridView CreateDetailView(DataRowView row, int rowHandle, int relationIndex)
+        {
+            string relationName = GetRelationName(row, relationIndex);
+            GridLevelNode node = LevelNode.Nodes[relationIndex];
+            var template = node.LevelTemplate as GridView;
+            var e = new MasterRowGetLevelDefaultViewEventArgs(rowHandle, relationIndex, template);
+            MasterRowGetLevelDefaultView?.Invoke(this, e);
+            var detail = e.DefaultView as GridView;
+            if (detail == null || detail == template)
+            {
+                detail = template == null ? new GridView() : (GridView)Activator.CreateInstance(template.GetType());
+                if (template != null)
+                {
+                    detail.Assign(template, true);
+                    detail.LevelTemplate = template;
+                }
+            }
+            detail.GridControl = GridControl;
+            detail.ParentView = this;
+            detail.SourceRow = row;
+            detail.LevelNode = node;
+            detail.SetDataSource(row.CreateChildView(relationName));
+            return detail;
+        }
+
+        /// <summary>The detail views of the expanded rows that are still rows of this view.</summary>
+        internal IEnumerable<GridView> GetExpandedDetails()
+        {
+            foreach (DataRow row in _details.Keys.ToList())
+            {
+                if (row.RowState == DataRowState.Detached || row.RowState == DataRowState.Deleted)
+                {
+                    _details[row].StopSharingColumns();
+                    _details.Remove(row);
+                    _expanded.Remove(row);
+                }
+            }
+            return _details.Where(d => _expanded.Contains(d.Key)).Select(d => d.Value).ToList();
+        }
+
+        internal override void RaiseFocusedRowChanged(int previous, int focused)
+        {
+            base.RaiseFocusedRowChanged(previous, focused);
+            if (GridControl != null && !IsDetailView)
+            {
+                GridControl.UpdateDetail();
+            }
+        }
+
+        #endregion
+    }
+}
