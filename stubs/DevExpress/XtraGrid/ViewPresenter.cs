@@ -1064,7 +1064,10 @@ namespace DevExpress.XtraGrid
         protected override void OnClientSizeChanged(EventArgs e)
         {
             base.OnClientSizeChanged(e);
-            _presenter.ApplyColumnWidths();
+            if (_presenter != null)
+            {
+                _presenter.ApplyColumnWidths();
+            }
         }
 
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)

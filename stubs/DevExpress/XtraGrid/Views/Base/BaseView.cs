@@ -37,7 +37,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The master row a detail view shows the rows of.</summary>
         public object SourceRow { get; internal set; }
 
-        /// <summary>The DataViewPresenter showing this view, if shown.</summary>
+        /// <summary>The ViewPresenter showing this view, if shown.</summary>
         internal ViewPresenter Presenter { get; set; }
 
         public GridControl GridControl

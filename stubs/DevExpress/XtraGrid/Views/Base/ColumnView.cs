@@ -734,6 +734,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal void OnSortChanged()
         {
+            OnSortInfoChanged();
             if (IsInitializing)
             {
                 return;
@@ -748,6 +749,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
                 view.EndSorting?.Invoke(view, EventArgs.Empty);
             }
+        }
+
+        /// <summary>Called on every change of SortInfo, also while initializing.</summary>
+        internal virtual void OnSortInfoChanged()
+        {
         }
 
         internal virtual void OnGroupingChanged()

@@ -28,17 +28,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
         public string CellName { get; private set; }
-
-        public override bool Equals(object obj)
-        {
-            var info = obj as CellToolTipInfo;
-            return info != null && info.RowHandle == RowHandle && info.Column == Column && info.CellName == CellName;
-        }
-
-        public override int GetHashCode()
-        {
-            return RowHandle;
-        }
     }
 
     public class GridCell

@@ -28,6 +28,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private readonly Dictionary<DataRow, GridView> _details = new Dictionary<DataRow, GridView>();
         private readonly HashSet<DataRow> _expanded = new HashSet<DataRow>();
         private bool _summariesDirty = true;
+        private int _pendingGroupCount = -1;
 
         public GridView()
         {
@@ -125,16 +126,28 @@ namespace DevExpress.XtraGrid.Views.Grid
             return new GridViewInfo(this);
         }
 
-        /// <summary>The number of grouped columns; setting it groups by the first SortInfo columns.</summary>
+        /// <summary>The number of grouped columns; setting it groups by the first SortInfo columns (once there are as many).</summary>
         public int GroupCount
         {
             get { return GroupedColumns.Count; }
             set
             {
-                for (int i = 0; i < SortInfo.Count; i++)
-                {
-                    SortInfo[i].Column.GroupIndex = i < value ? i : -1;
-                }
+                _pendingGroupCount = value;
+                OnSortInfoChanged();
+            }
+        }
+
+        internal override void OnSortInfoChanged()
+        {
+            if (_pendingGroupCount < 0 || SortInfo.Count < _pendingGroupCount)
+            {
+                return;
+            }
+            int count = _pendingGroupCount;
+            _pendingGroupCount = -1;
+            for (int i = 0; i < SortInfo.Count; i++)
+            {
+                SortInfo[i].Column.GroupIndex = i < count ? i : -1;
             }
         }
 
@@ -418,7 +431,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void OnGroupingChanged()
         {
             base.OnGroupingChanged();
-            EndGrouping?.Invoke(this, EventArgs.Empty);
+            if (!IsInitializing)
+            {
+                EndGrouping?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         public Hashtable GetGroupSummaryValues(int rowHandle)
