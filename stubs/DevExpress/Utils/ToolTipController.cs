@@ -84,6 +84,12 @@ namespace DevExpress.Utils
             control.MouseLeave += Client_MouseLeave;
         }
 
+        public void RemoveClientControl(Control control)
+        {
+            control.MouseMove -= Client_MouseMove;
+            control.MouseLeave -= Client_MouseLeave;
+        }
+
         public void ShowHint(ToolTipControlInfo info)
         {
             if (_activeControl == null || _activeControl.IsDisposed)

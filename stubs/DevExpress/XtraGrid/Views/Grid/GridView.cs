@@ -501,30 +501,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 CustomSummaryCalculate?.Invoke(this, e);
                 return e.TotalValue;
             }
-            if (item.SummaryType == SummaryItemType.Count)
-            {
-                return count;
-            }
-            var values = new List<decimal>();
-            for (int i = 0; i < count; i++)
-            {
-                object value = GetRowCellValue(i, column);
-                if (value is IConvertible && !(value is DBNull) && !(value is string))
-                {
-                    values.Add(Convert.ToDecimal(value));
-                }
-            }
-            if (values.Count == 0 || item.SummaryType == SummaryItemType.None)
-            {
-                return null;
-            }
-            switch (item.SummaryType)
-            {
-                case SummaryItemType.Sum: return values.Sum();
-                case SummaryItemType.Min: return values.Min();
-                case SummaryItemType.Max: return values.Max();
-                default: return values.Average();
-            }
+            return item.SummaryType == SummaryItemType.Count ? (object)count : null;
         }
 
         #endregion
