@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraCharts;
 using System.Collections.Generic;
 using DevExpress.Utils;
-using System.Drawing.Drawing2D;
 using AnalyzerInterface;
 using EvleLin.Controls.AnalyzeSlicesControl;
 

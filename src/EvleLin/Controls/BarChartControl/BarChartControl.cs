@@ -37,7 +37,7 @@ namespace EvleLin.Controls.BarChartControl
                 _style = value;
                 Series series = this.chartControl1.Series[0];
 
-                if (value == ChartStyle.Candle && series.View is StockSeriesView)
+                if (value == ChartStyle.CandleWithTrend && series.View is StockSeriesView)
                 {
                     series.View = new CandleStickSeriesView();
                     this.ConfigureChart();

@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Views.Base;
 using OrderEntryControls;
 using AnalyzerInterface;
 using EvleLin.Properties;
-using EvleLin.Controls.UI;
 
 
 namespace EvleLin.Controls.SymbolSearchControl
