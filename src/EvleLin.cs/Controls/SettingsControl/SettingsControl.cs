@@ -30,10 +30,8 @@ namespace EvleLin.Controls.SettingsControl
     /// <param name="e">
     ///     Not used.
     /// </param>
-    public delegate void OnHelpEvent(object sender, EventArgs e);
 
     /// <summary/>
-    public delegate void SettingsChangedEventHandler(object sender, DataColumn column);
 
     #endregion
 
@@ -44,7 +42,6 @@ namespace EvleLin.Controls.SettingsControl
     /// </summary>
     bool inChangeEvent;
 
-    private IContainer components;
     private SettingsGridControl vGridControl1;
     private RepositoryItemSpinEdit ri_spinOptVolatilityFixedValue;
     private EditorRow rowOptVolatilityType;

@@ -554,14 +554,5 @@ namespace EvleLin.Controls.SettingsControl
         {
             settingsDataSet1.Settings[0].StockVolatilityAdjustment = 0;
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

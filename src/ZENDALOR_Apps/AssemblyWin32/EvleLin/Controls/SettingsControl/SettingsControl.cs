@@ -4,13 +4,10 @@ using log4net;
 using OptionsCache.ProcessMonitor;
 using AnalyzerInterface;
 using MarketDataEngine;
-using ExecutionEngine.OrderMessages;
 
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraVerticalGrid.Views;
 using DevExpress.XtraVerticalGrid;
-using EvleLin.Controls.SettingsControl.Format;
-using EvleLin.Controls.SettingsControl.Data;
 
 namespace EvleLin.Controls.SettingsControl
 {
