@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -47,6 +48,22 @@ namespace EvleLin.Tests
             model.LoadSettings(file);
             Assert.Equal(30, model.SettingsRow.OptVolatilityFixedValue, 6);
             Assert.Equal((int)NumExpirations.Four, model.SettingsRow.ProximityOnExpirations);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void SettingsPanelPutsTheDefaultsBackAndRethrowsOnABadFile()
+        {
+            // unlike the model, the legacy panel does not keep the values of a file it cannot read
+            var file = WriteFile("not xml");
+            var panel = new SettingsControl();
+            panel.DataSet.Settings[0].OptVolatilityFixedValue = 42;
+            var changed = new List<DataColumn>();
+            panel.SettingsChanged += (sender, col) => changed.Add(col);
+
+            Assert.ThrowsAny<Exception>(() => panel.LoadSettings(file));
+            Assert.Equal(30, panel.DataSet.Settings[0].OptVolatilityFixedValue);
+            Assert.Contains(null, changed);
             File.Delete(file);
         }
 

@@ -60,6 +60,7 @@ namespace DevExpress.XtraEditors
         {
             Appearance = new AppearanceObject();
             LookAndFeel = new UserLookAndFeel();
+            BackColor = SystemColors.Control;
             SetStyle(ControlStyles.ResizeRedraw, true);
         }
 
