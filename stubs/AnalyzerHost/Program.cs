@@ -1,0 +1,27 @@
+// Stand-in for the missing options analyzer application that hosts EvleLin's controls: the program's start.
+using System;
+using System.Windows.Forms;
+
+namespace AnalyzerHost
+{
+    internal static class Program
+    {
+        /// <summary>
+        /// AnalyzerHost.exe [panel]: opens the main window on the panel named (matrix, underlier, real, theo,
+        /// orders, slices, bars, search, filter).
+        /// </summary>
+        [STAThread]
+        private static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new MainForm(args.Length > 0 ? args[0] : "matrix"));
+        }
+
+        /// <summary>one line to standard output, flushed at once, so that a run can be read as it goes</summary>
+        public static void Print(string format, params object[] args)
+        {
+            Console.WriteLine(format, args);
+            Console.Out.Flush();
+        }
+    }
+}
