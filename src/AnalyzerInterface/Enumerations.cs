@@ -134,7 +134,9 @@ namespace AnalyzerInterface
     public enum IVStatus
     {
         Success,
-        ValueTrimmed
+        ValueTrimmed,
+        /// <summary>no volatility prices the option (data missing or expired)</summary>
+        Failed
     }
 
     [Flags]

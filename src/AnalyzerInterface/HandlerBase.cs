@@ -59,6 +59,12 @@ namespace AnalyzerInterface
             _overrides["FieldName"] = FieldName;
         }
 
+        /// <summary>drops the user's changes</summary>
+        public virtual void ResetToDefaults()
+        {
+            _overrides.Clear();
+        }
+
         protected T GetOverride<T>(string propertyName, T defaultValue)
         {
             object value;

@@ -30,6 +30,11 @@ namespace AnalyzerInterface
 
         Field<double> Last { get; }
         Field<double> Bid { get; }
+        Field<double> Ask { get; }
+        Field<double> NetChg { get; }
+        Field<double> High { get; }
+        Field<double> Low { get; }
+        Field<long> Volume { get; }
         Field<double> Intrinsic { get; }
         Field<double> ApproximatedIV { get; }
         Field<DataWithStatus<double, IVStatus>> Volatility { get; }
