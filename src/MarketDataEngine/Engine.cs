@@ -86,10 +86,12 @@ namespace MarketDataEngine
             };
         }
 
-        /// <summary>years from now to the end of the expiration day</summary>
+        /// <summary>years from now (to the minute, so that values hold between ticks) to the end of the expiration day</summary>
         private static double YearsLeft(IInstrument option)
         {
-            return (option.Expiration.Value.Date.AddDays(1) - DateTime.Now).TotalDays / 365.0;
+            DateTime now = DateTime.Now;
+            now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerMinute));
+            return (option.Expiration.Value.Date.AddDays(1) - now).TotalDays / 365.0;
         }
 
         /// <summary>standard normal distribution (Abramowitz-Stegun 26.2.17)</summary>
