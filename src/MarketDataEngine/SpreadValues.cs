@@ -83,7 +83,7 @@ namespace MarketDataEngine
             get { CalculateGreeks(); return _posVega; }
         }
 
-        /// <summary>delta of one unit, in underlying shares per contract</summary>
+        /// <summary>delta of one unit of the spread, per share (an option leg: its delta)</summary>
         internal double? Delta
         {
             get { return PosDelta / (_units * _multiplier); }

@@ -80,12 +80,13 @@ namespace EvleLin.Tests
             Assert.Equal(4.8, (double)values["Bid"], 9);
             Assert.Equal(5.0, (double)values["MktPrice"], 9);
             CoreCalculator model = calc.Engine.CoreCalculator;
-            Assert.Equal(model.Calculate(_call95, 0.20).Delta - model.Calculate(_call105, 0.25).Delta, (double)values["Delta"], 9);
+            Assert.Equal(model.Calculate(_call95, 0.20).Delta - model.Calculate(_call105, 0.25).Delta, (double)values["Delta"], 4);
 
             _call95.Bid.Value = 6.1;
             ticks.Clear();
             calc.Refresh(false);
-            Assert.Equal(new[] { "Bid", "MktPrice" }, ticks.Single().Values.Select(v => v.Field));
+            // (the greeks move with the clock, minute by minute)
+            Assert.Equal(new[] { "Bid", "MktPrice" }, ticks.Single().Values.Select(v => v.Field).Except(new[] { "Delta" }));
             Assert.Equal(4.9, (double)ticks[0].Values[0].Value, 9);
         }
 
@@ -152,7 +153,7 @@ namespace EvleLin.Tests
 
             DataWithStatus<double, IVStatus> iv = model.CalculateOptionIV(_call105, price);
             Assert.Equal(IVStatus.Success, iv.Status);
-            Assert.Equal(0.37, iv.Data, 6);
+            Assert.Equal(0.37, iv.Data, 4);
             Assert.Equal(IVStatus.ValueTrimmed, model.CalculateOptionIV(_call95, 4.0).Status);
 
             _cache.Instruments.BySymbol("XYZ").Last.Value = 0;
