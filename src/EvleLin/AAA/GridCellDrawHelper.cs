@@ -155,6 +155,16 @@ namespace EvleLin.Utils
             return newBitmap;
         }
 
+        /// <summary>A check box centred in the bounds: checked, unchecked or, for null, grayed.</summary>
+        public static void DrawCheckBox(Graphics g, Rectangle r, RepositoryItemCheckEdit edit, bool? check)
+        {
+            int size = System.Math.Min(13, System.Math.Min(r.Width, r.Height));
+            System.Windows.Forms.ButtonState state = check == false ? System.Windows.Forms.ButtonState.Normal : System.Windows.Forms.ButtonState.Checked;
+            if (check == null)
+                state |= System.Windows.Forms.ButtonState.Inactive;
+            System.Windows.Forms.ControlPaint.DrawCheckBox(g, r.X + (r.Width - size) / 2, r.Y + (r.Height - size) / 2, size, size, state);
+        }
+
         public static void DrawColumnHeaderCaptionInDifferentColor(DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventArgs e, Color captionColor)
         {
             string s = e.Info.Caption;

@@ -7,7 +7,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base.Handler;
 using DevExpress.XtraGrid.Views.Grid.Handler;
 
-namespace EvleLin
+namespace OrderEntryControls
 {
     public class MinRowHeightGridControl : GridControl
     {

@@ -1,5 +1,6 @@
 using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid;
+using OrderEntryControls;
 using DevExpress.XtraGrid.Views.Base;
 
 namespace EvleLin

@@ -3,6 +3,7 @@ using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid;
+using OrderEntryControls;
 
 namespace EvleLin
 {

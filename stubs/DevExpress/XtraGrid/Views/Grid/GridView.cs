@@ -164,6 +164,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>The row shown at the top (the vertical scroll position).</summary>
+        public int TopRowIndex
+        {
+            get { return Presenter == null ? 0 : Math.Max(0, Presenter.Grid.FirstDisplayedScrollingRowIndex); }
+            set
+            {
+                if (Presenter != null && Presenter.Grid.RowCount > 0)
+                {
+                    Presenter.Grid.FirstDisplayedScrollingRowIndex = Math.Max(0, Math.Min(value, Presenter.Grid.RowCount - 1));
+                }
+            }
+        }
+
         /// <summary>Makes this view show the source's columns and options, and raise its handlers if copyEvents.</summary>
         public void Assign(GridView source, bool copyEvents)
         {
