@@ -27,7 +27,6 @@ using OptionsCache;
 
 using OptionTypes = AnalyzerInterface.Constants.OptionTypes ;
 using EvleLin.Controls.FormatIndicatorControl;
-using EvleLin.Appearance;
 
 namespace EvleLin
 {

@@ -1,13 +1,6 @@
 // Namespaces of the options cache that EvleLin imports without taking a type from them.
 // Each holds one empty placeholder so that its using directive compiles.
 
-namespace OptionsCache.BindingTypedList
-{
-    internal static class NamespacePlaceholder
-    {
-    }
-}
-
 namespace OptionsCache.ProcessMonitor
 {
     internal static class NamespacePlaceholder

@@ -6,6 +6,7 @@ using AnalyzerInterface;
 using DevExpress.Utils;
 using DevExpress.Utils.Controls;
 using EvleLin.Properties;
+using EvleLin.Controls.RealPositionsControl;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;

@@ -17,6 +17,7 @@ using OXDoc;
 using EvleLin.Controls;
 using EvleLin.Controls.FormatIndicatorControl;
 using EvleLin.Controls.OrderControl;
+using EvleLin.Controls.RealPositionsControl;
 using EvleLin.Properties;
 using OrderEntryControls;
 using AnalyzerInterface;

@@ -17,8 +17,6 @@ using DevExpress.XtraLayout;
 using MarketDataEngine;
 using MarketDataEngine.StandardSpreads;
 using EvleLin.Controls.FormatIndicatorControl;
-using EvleLin.Controls.GridLayoutControl;
-using EvleLin.Controls.LayoutControl;
 
 namespace EvleLin.Controls.UnderlierControl
 {
@@ -546,7 +544,7 @@ namespace EvleLin.Controls.UnderlierControl
                 return null;
 
 		    var ret = new Spread();
-            ret.Name = new Equity().SpreadName;
+            ret.Name = new MarketDataEngine.StandardSpreads.Equity().SpreadName;
             ret.Legs.Add(new Spread.Leg(instrument, 1));
             ret.Side = Side.Buy;
             ret.SpreadID = -1;

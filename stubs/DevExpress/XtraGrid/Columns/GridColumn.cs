@@ -284,7 +284,16 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>Adds a hidden column for the field.</summary>
         public GridColumn AddField(string fieldName)
         {
-            return Add(new GridColumn { FieldName = fieldName, Name = "col" + fieldName });
+            GridColumn column = CreateColumn();
+            column.FieldName = fieldName;
+            column.Name = "col" + fieldName;
+            return Add(column);
+        }
+
+        /// <summary>A new column of the kind the view shows.</summary>
+        protected virtual GridColumn CreateColumn()
+        {
+            return new GridColumn();
         }
 
         public void Remove(GridColumn column)

@@ -77,6 +77,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         {
             get { return (BandedGridColumn)base[fieldName]; }
         }
+
+        protected override GridColumn CreateColumn()
+        {
+            return new BandedGridColumn();
+        }
     }
 
     public class OptionsBand

@@ -4,7 +4,6 @@ using System.Linq;
 using DevExpress.XtraGrid.Columns;
 using MarketDataEngine;
 using EvleLin;
-using EvleLin.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using EvleLin.Controls;
 using DevExpress.XtraGrid.Views.Base;
