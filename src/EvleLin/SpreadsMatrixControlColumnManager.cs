@@ -80,7 +80,8 @@ namespace EvleLin
             {
                 bool call = FieldName.StartsWith(CallPrefix);
                 GridBand band = call ? _columnSet.GridBandCalls : _columnSet.GridBandPuts;
-                band.Columns.MoveTo(call ? band.Columns.Count - 2 : 2, col);
+                band.Columns.Add(col);
+                band.Columns.MoveTo(call ? band.Columns.Count - 3 : 2, col);
             }
             return col;
         }

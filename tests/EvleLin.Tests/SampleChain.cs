@@ -40,6 +40,8 @@ namespace EvleLin.Tests
             option.Expiration.Value = expiration;
             option.ExpirType.Value = ExpiryType.Monthly;
             option.ContractSize.Value = 100;
+            option.Deliverable.Value = "";
+            option.ExpirStyle.Value = "AM";
             double intrinsic = Math.Max(type == OptionType.Call ? 100 - strike : strike - 100, 0);
             option.Bid.Value = intrinsic + 1;
             option.Ask.Value = intrinsic + 1.2;
