@@ -1,39 +1,63 @@
 // Stand-in for the missing options analyzer application: its main window, one tab per EvleLin control, wired as
 // the application would wire them; every event the controls raise is printed to standard output, one line each.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AnalyzerInterface;
+using EvleLin;
 using EvleLin.ChainsFilter;
+using EvleLin.Controls.AnalyzeChartControl;
+using EvleLin.Controls.AnalyzeSlicesControl;
 using EvleLin.Controls.BarChartControl;
+using EvleLin.Controls.OrderControl;
 using EvleLin.Controls.SettingsControl;
 using EvleLin.Controls.SymbolSearchControl;
+using EvleLin.Controls.UnderlierControl;
+using MarketDataEngine;
+using OptionsCache;
+using OXDoc;
 
 namespace AnalyzerHost
 {
     internal class MainForm : Form
     {
+        private const int WM_HELP_REQUEST = 1026;
         private static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string SettingsFile = Path.Combine(Dir, "Settings.xml");
 
         private readonly SampleData _data = new SampleData(Path.Combine(Dir, "Data"));
         private readonly SettingsDataModel _settings = new SettingsDataModel();
+        private readonly Engine _engine = new Engine();
+        private readonly SpreadVolatilityStrategy _volStrategy;
+        private readonly SpreadsManager _spreads;
+        private readonly Analysis _analysis;
         private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
+        private readonly SpreadsMartixControl _matrix = new SpreadsMartixControl();
+        private readonly ComboBox _spreadType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160 };
         private readonly PopupFilterContainerEdit _filter = new PopupFilterContainerEdit();
+        private readonly UnderlierTickerControl _underlier = new UnderlierTickerControl();
+        private readonly OrderListControl _orders = new OrderListControl();
+        private readonly SlicesControl _slices = new SlicesControl();
+        private readonly AnalyzeChartControl _chart = new AnalyzeChartControl();
+        private readonly SlicesSerializer _slicesSerializer;
+        private string _symbol;
+        private double _graphLow, _graphHigh;
 
         public MainForm(string panel)
         {
             Text = "EvleLin - analyzer host (stand-in)";
             Size = new Size(1280, 800);
+            Constants.IsExerciseOptionEnabled = true;
             if (File.Exists(SettingsFile))
                 _settings.LoadSettings(SettingsFile);
-            _settings.SettingsChanged += (s, col) => Program.Print("SettingsChanged: {0} = {1}", col == null ? "(all)" : col.ColumnName,
-                col == null ? "" : _settings.SettingsRow[col]);
-            _settings.OnResetAllRefaults += (s, e) => Program.Print("OnResetAllRefaults");
-            _settings.OnResetLayout += (s, e) => Program.Print("OnResetLayout");
-            _settings.OnHelp += () => Program.Print("OnHelp: settings");
+            _volStrategy = new SpreadVolatilityStrategy(_settings, _engine);
+            _spreads = new SpreadsManager(new PositionsControlDataSet(), _data.Cache);
+            _analysis = new Analysis(_engine, _volStrategy, _settings);
+            _slicesSerializer = new SlicesSerializer(Path.Combine(Dir, "Slices.bin"), _slices.Model);
+            SettingsPrinted();
 
             var menu = new MenuStrip();
             menu.Items.Add("&Settings...", null, (s, e) => new SettingsForm(_settings).ShowDialog(this));
@@ -42,15 +66,27 @@ namespace AnalyzerHost
             Controls.Add(menu);
             MainMenuStrip = menu;
 
+            AddPanel("matrix", "Spreads Matrix", MatrixPanel());
+            AddPanel("underlier", "Underlier", UnderlierPanel());
+            AddPanel("orders", "Orders", OrdersPanel());
+            AddPanel("slices", "Slices / P&L Chart", SlicesPanel());
             AddPanel("bars", "Bar Chart", new BarChartControl { BarProvider = _data, Style = ChartStyle.CandleWithTrend });
-            AddPanel("filter", "Chain Filter", FilterPanel());
             _data.LoadBars();
+            _matrix.AppWindowHandle = _underlier.AppWindowHandle = _orders.AppWindowHandle = Handle;
 
-            TabPage first = _tabs.TabPages[panel];
+            _slicesSerializer.Deserialize();
+            SetSymbol("XYZ");
+            _data.Ox.DataEvents.SetDataReady(true);
+            // the analysis starts on the order being built
+            AddToTheo(new Spread(_data.Spread));
+
+            TabPage first = _tabs.TabPages[panel == "filter" ? "matrix" : panel];
             if (first == null)
-                Program.Print("unknown panel {0}; the panels: {1}", panel, string.Join(", ", _tabs.TabPages.Cast<TabPage>().Select(p => p.Name)));
+                Program.Print("unknown panel {0}; the panels: {1}, filter", panel, string.Join(", ", _tabs.TabPages.Cast<TabPage>().Select(p => p.Name)));
             else
                 _tabs.SelectedTab = first;
+            if (panel == "filter")
+                Shown += (s, e) => _filter.ShowPopup();
         }
 
         private void AddPanel(string name, string text, Control control)
@@ -60,31 +96,356 @@ namespace AnalyzerHost
             _tabs.TabPages[name].Controls.Add(control);
         }
 
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            _settings.SaveSettings(SettingsFile);
-            base.OnFormClosed(e);
-        }
-
-        #region Chain filter
-
-        private Control FilterPanel()
+        /// <summary>a panel: one control at its top, the other filling the rest</summary>
+        private static Control Stacked(Control top, Control fill)
         {
             var panel = new Panel();
-            _filter.Location = new Point(10, 10);
-            panel.Controls.Add(_filter);
-            _filter.FilterChanged += (s, r) => Program.Print("FilterChanged: {0} (below {1}, above {2}, expirations {3}, width {4}, categories {5})",
-                r, r.StrikesBelow, r.StrikesAbove, r.NumExpirations, r.SpreadWidth, r.Category);
+            top.Dock = DockStyle.Top;
+            fill.Dock = DockStyle.Fill;
+            panel.Controls.Add(fill);
+            panel.Controls.Add(top);
             return panel;
         }
 
+        private MarketDataSpreadCalculator NewCalculator()
+        {
+            return new MarketDataSpreadCalculator(true, _volStrategy) { Engine = _engine };
+        }
+
+        #region Printing the events
+
+        /// <summary>the spread's name, id, side and legs with their ratios</summary>
+        private static string Describe(ISpread s)
+        {
+            return s == null ? "(none)" : string.Format("{0} id={1} side={2} [{3}]", s.Name, s.SpreadID, s.Side,
+                string.Join(", ", s.Legs.Select(l => l.DataRow.Symbol.Value + " " + l.Ratio.ToString("+0;-0"))));
+        }
+
+        private static void PrintSpread(string name, object sender, ISpread spread, Keys keys)
+        {
+            Program.Print("{0} ({1}): {2} keys={3}", name, sender.GetType().Name, Describe(spread), keys);
+        }
+
+        private static void PrintPosition(string name, object sender, RealPositionSpread spread, Keys keys)
+        {
+            Program.Print("{0} ({1}): {2} account={3} cost={4} openPL={5} keys={6}", name, sender.GetType().Name, Describe(spread),
+                spread.Account, spread.TradeCost, spread.TradeOpenPL, keys);
+        }
+
+        private static void PrintRoll(string name, object sender, RollPositionEventArgs e)
+        {
+            Program.Print("{0} ({1}): {2} account={3} to {4} keys={5}", name, sender.GetType().Name, Describe(e.Source), e.Source.Account,
+                Describe(e.Destination), e.Keys);
+        }
+
+        /// <summary>a spread to analyze: printed, it joins the theoretical positions</summary>
+        private void AnalyzeSpread(string name, object sender, ISpread spread, Keys keys)
+        {
+            PrintSpread(name, sender, spread, keys);
+            AddToTheo(spread);
+        }
+
         #endregion
+
+        /// <summary>the symbol analyzed: the matrix, the slices and the positions follow it</summary>
+        private void SetSymbol(string symbol)
+        {
+            if (symbol == _symbol || _data.Cache.Instruments.BySymbol(symbol) == null)
+                return;
+            if (_symbol != null)
+                _slicesSerializer.UpdateMap(_symbol);
+            _symbol = symbol;
+            _underlier.SetSelectedSymbol(symbol);
+            QueryMatrix();
+            _analysis.Spreads.Clear();
+            _slices.Model.Last = _data.Cache.Instruments.BySymbol(symbol).Last.Value;
+            _slicesSerializer.UpdateSlices(symbol);
+            Recalculate();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_HELP_REQUEST)
+                Program.Print("help request (message 1026): {0}", (HelpConstants.ActivePanelEnum)(int)m.WParam);
+            base.WndProc(ref m);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            _settings.SaveSettings(SettingsFile);
+            _slicesSerializer.UpdateMap(_symbol);
+            _slicesSerializer.Serialize();
+            base.OnFormClosed(e);
+        }
+
+        #region Settings and symbol search
+
+        private void SettingsPrinted()
+        {
+            _settings.SettingsChanged += (s, col) =>
+            {
+                Program.Print("SettingsChanged: {0} = {1}", col == null ? "(all)" : col.ColumnName, col == null ? "" : _settings.SettingsRow[col]);
+                Recalculate();
+            };
+            _settings.OnResetAllRefaults += (s, e) =>
+            {
+                Program.Print("OnResetAllRefaults");
+                _settings.LoadDefaultSettings();
+            };
+            _settings.OnResetLayout += (s, e) =>
+            {
+                Program.Print("OnResetLayout");
+                _matrix.RestoreDefaultLayout();
+                _underlier.RestoreDefaultLayout();
+                _orders.RestoreDefaultLayout();
+            };
+            _settings.OnHelp += () => Program.Print("OnHelp (settings)");
+        }
 
         private void SearchSymbol()
         {
             var search = new SymbolSearchControl { SearchProvider = _data };
             bool ok = search.DoModal();
             Program.Print("symbol search: {0} {1}", ok ? "OK" : "cancelled", search.SymbolResult);
+            IInstrument chosen = ok ? _data.Cache.Instruments.BySymbol(search.SymbolResult) : null;
+            if (chosen != null)
+                SetSymbol(chosen.UnderlyingSymbol.Value);
         }
+
+        #endregion
+
+        #region Theoretical positions
+
+        /// <summary>what the analyzer does with a spread to analyze: it joins the theoretical positions</summary>
+        private void AddToTheo(ISpread spread)
+        {
+            if (spread.GetUnderlying().Symbol.Value != _symbol)
+                SetSymbol(spread.GetUnderlying().Symbol.Value);
+            _analysis.Spreads.Add(spread);
+            Recalculate();
+        }
+
+        #endregion
+
+        #region Spreads matrix and chain filter
+
+        private Control MatrixPanel()
+        {
+            var bar = new Panel { Height = 30 };
+            _spreadType.Location = new Point(6, 4);
+            _spreadType.Items.AddRange(_spreads.GetSupportedSpreads().Select(l => l.SpreadName).Distinct().ToArray());
+            _spreadType.SelectedItem = MarketDataEngine.StandardSpreads.Single.Name;
+            _spreadType.SelectedIndexChanged += (s, e) => QueryMatrix();
+            _filter.Location = new Point(_spreadType.Right + 10, 4);
+            _filter.FilterChanged += (s, r) =>
+            {
+                Program.Print("FilterChanged: {0} (below {1}, above {2}, expirations {3}, width {4}, categories {5})",
+                    r, r.StrikesBelow, r.StrikesAbove, r.NumExpirations, r.SpreadWidth, r.Category);
+                BeginInvoke((Action)QueryMatrix);
+            };
+            bar.Controls.Add(_spreadType);
+            bar.Controls.Add(_filter);
+
+            _matrix.DataCalculator = NewCalculator();
+            _matrix.Initialize(_data.Cache, _data, _data, _data, _spreads);
+            _matrix.SelectedSpreadProvider = _data;
+            _matrix.SpreadClick += (s, e) => AnalyzeSpread("SpreadClick", s, e.Spread, e.Keys);
+            _matrix.SendOrder += (s, e) => PrintSpread("SendOrder", s, e.Spread, e.Keys);
+            _matrix.ClosePosition += (s, e) => PrintPosition("ClosePosition", s, e.Spread, e.Keys);
+            _matrix.RollPosition += (s, e) => PrintRoll("RollPosition", s, e);
+            _matrix.RemoveOrderLeg += (s, leg) =>
+            {
+                Program.Print("RemoveOrderLeg (matrix): {0} {1:+0;-0}", leg.DataRow.Symbol.Value, leg.Ratio);
+                var order = new Spread(_data.Spread);
+                order.Legs.RemoveAll(l => l.DataRow == leg.DataRow);
+                _data.Spread = order;
+            };
+            _matrix.ShowTitleRowProperties += (s, e) => Program.Print("ShowTitleRowProperties (matrix)");
+
+            return Stacked(bar, _matrix);
+        }
+
+        /// <summary>the matrix shows the spreads of the type chosen on the symbol, as the chain filter says</summary>
+        private void QueryMatrix()
+        {
+            var filter = (FilterResult)_filter.EditValue;
+            ISpreadBuilder builder = _spreads;
+            IEnumerable<IPutCallSpreads> rows = builder.QuerySpreads(true, filter.SpreadWidth, (string)_spreadType.SelectedItem, _symbol,
+                new OptionCategoryFilter(filter.Category), 1, filter.StrikesBelow, filter.StrikesAbove,
+                filter.NumExpirations == NumExpirations.ALL ? int.MaxValue : (int)filter.NumExpirations);
+            _matrix.SetSpreads(rows ?? new IPutCallSpreads[0]);
+            _matrix.SetEmptyText(builder.GetLastError());
+        }
+
+        #endregion
+
+        #region Underlier bar
+
+        private Control UnderlierPanel()
+        {
+            _underlier.DataCalculator = NewCalculator();
+            _underlier.Initialize(_data.Cache, _data);
+            _underlier.SetSymbols(new[] { "XYZ", "ABC" });
+            _underlier.SpreadClick += (s, e) => AnalyzeSpread("SpreadClick", s, e.Spread, e.Keys);
+            _underlier.SendOrder += (s, e) => PrintSpread("SendOrder", s, e.Spread, e.Keys);
+            _underlier.ClosePosition += (s, e) => PrintPosition("ClosePosition", s, e.Spread, e.Keys);
+            _underlier.CurrentSymbolChanged += (s, e) =>
+            {
+                Program.Print("CurrentSymbolChanged (underlier): {0}", _underlier.GetSelectedSymbol());
+                SetSymbol(_underlier.GetSelectedSymbol());
+            };
+            _underlier.SwitchToSymbol += (s, symbol) =>
+            {
+                Program.Print("SwitchToSymbol (underlier): \"{0}\"", symbol);
+                if (!string.IsNullOrEmpty(symbol))
+                    SetSymbol(symbol);
+            };
+            return _underlier;
+        }
+
+        #endregion
+
+        #region Orders
+
+        private Control OrdersPanel()
+        {
+            _orders.DataCalculator = NewCalculator();
+            _orders.Initialize(_data.Cache, _data.Ox);
+            _orders.SetDisplayAccountFilter("ALL");
+            _orders.OnCancelOrder += (s, e) => Program.Print("OnCancelOrder: order \"{0}\" account \"{1}\" includeGtc={2}", e.OrderId, e.Account, e.IncludeGtc);
+            _orders.OnCancelExercise += (s, e) => Program.Print("OnCancelExercise: order \"{0}\" account \"{1}\"", e.OrderId, e.Account);
+            _orders.OnCustomizeOrder += (s, e) =>
+            {
+                PrintOrder("OnCustomizeOrder", e);
+                _data.Spread = e.Spread;
+            };
+            _orders.OnCreateDuplicateOrder += (s, e) => PrintOrder("OnCreateDuplicateOrder", e);
+            _orders.OnCreateOppositeOrder += (s, e) => PrintOrder("OnCreateOppositeOrder", e);
+            _orders.OnCanReplace += (s, id) =>
+            {
+                OXDataSet.OrdersRow order = _data.Ox.Orders.FirstOrDefault(o => o.OrderID == id);
+                bool can = order != null && OxManager.CanCancel(order) && !order.Advanced.Contains("EXO=1");
+                Program.Print("OnCanReplace: order {0} -> {1}", id, can);
+                return can;
+            };
+            _orders.OnGetQuantityIncrement += (s, type) =>
+            {
+                int inc = InstrumentHelper.IsOption(type) ? _spreads.OptionQuantityInc : _spreads.EquityQuantityInc;
+                Program.Print("OnGetQuantityIncrement: {0} -> {1}", type, inc);
+                return inc;
+            };
+            _orders.OnIsMarketOpen += (s, symbol) =>
+            {
+                DateTime now = DateTime.Now;
+                bool open = now.DayOfWeek != DayOfWeek.Saturday && now.DayOfWeek != DayOfWeek.Sunday
+                    && now.TimeOfDay >= new TimeSpan(9, 30, 0) && now.TimeOfDay < new TimeSpan(16, 0, 0);
+                Program.Print("OnIsMarketOpen: {0} -> {1}", symbol, open);
+                return open;
+            };
+            return _orders;
+        }
+
+        private static void PrintOrder(string name, CancelReplaceEventArg e)
+        {
+            Program.Print("{0}: order {1} {2} {3} limit={4} stop={5} {6} route={7} account={8}", name, e.OrderId, Describe(e.Spread),
+                e.OrderType, e.Limit, e.Stop, e.Duration, e.Route, e.Account);
+        }
+
+        #endregion
+
+        #region Slices and P&L chart
+
+        private Control SlicesPanel()
+        {
+            SliceControlDataModel model = _slices.Model;
+            _slices.Height = _slices.GetPreferredHeight();
+            _slices.Changed += (s, e) => _slices.Height = _slices.GetPreferredHeight();
+            model.OnNewSlice += (s, row) =>
+            {
+                Program.Print("OnNewSlice: {0:0.00} ({1}) plot {2}", row.UPrice, row.Pinned, row.PlotID);
+                _chart.AddSliceLine(row.UPrice, row.Color);
+            };
+            model.OnSliceRemoved += (s, index) =>
+            {
+                Program.Print("OnSliceRemoved: {0}", index);
+                _chart.RemoveSliceLine(index);
+            };
+            model.OnSliceMoved += (s, index, price) =>
+            {
+                Program.Print("OnSliceMoved: {0} to {1:0.00}", index, price);
+                _chart.MoveSliceLine(index, price);
+            };
+            model.OnCalculateSlice += (s, row) =>
+            {
+                _analysis.Calculate(row);
+                Program.Print("OnCalculateSlice: {0:0.00} plot {1}: P/L {2:0.00} value {3:0.00} delta {4:0.00} gamma {5:0.0000} theta {6:0.00} vega {7:0.00}{8}",
+                    row.UPrice, row.PlotID, row.PnL, row.TV, row.Delta, row.Gamma, row.Theta, row.Vega, row.NE ? " (not all legs valued)" : "");
+            };
+            model.OnBatchRowChange += (s, batch) => Program.Print("OnBatchRowChange: {0}", batch);
+
+            _chart.SetXAxisTitle("Underlying price");
+            _chart.SetYAxisTitle("P/L");
+            _chart.OnSliceXMoved += (s, e) =>
+            {
+                Program.Print("OnSliceXMoved: slice {0} to {1:0.00}", e.SliceIndex, e.X);
+                model.MoveSlice(e.SliceIndex, e.X);
+            };
+            _chart.OnGraphShift += (s, fraction) =>
+            {
+                Program.Print("OnGraphShift: {0:0.000}", fraction);
+                double shift = (_graphHigh - _graphLow) * fraction;
+                DrawGraph(_graphLow - shift, _graphHigh - shift);
+            };
+            _chart.OnXAxisShift += (s, fraction) =>
+            {
+                Program.Print("OnXAxisShift: {0:0.000}", fraction);
+                double half = (_graphHigh - _graphLow) * (1 - fraction) / 2, middle = (_graphHigh + _graphLow) / 2;
+                DrawGraph(middle - half, middle + half);
+            };
+            return Stacked(_slices, _chart);
+        }
+
+        /// <summary>
+        /// Recomputes the analysis of the theoretical positions: the slices (plots, colours, the ±1-3σ prices to
+        /// the end date) and the chart, over ±3σ around the last price.
+        /// </summary>
+        private void Recalculate()
+        {
+            SliceControlDataModel model = _slices.Model;
+            int numPlots = _settings.SettingsRow.NumPlots;
+            model.NumPlots = numPlots;
+            for (int plot = 0; plot < numPlots; plot++)
+            {
+                Color color = Color.FromArgb((int)_settings.SettingsRow["Plot" + (plot + 1) + "Color"]);
+                model.SetPlotColor(plot, color);
+                _chart.SetPlotColor(plot, color);
+            }
+            _slices.GreeksDecimals = (int)_settings.SettingsRow["GreeksDecimals"];
+            _engine.CoreCalculator.InterestRate = _settings.SettingsRow.InterestRateFixedValue / 100;
+
+            double last = model.Last, high, low;
+            var sigmas = new double[6];
+            for (int n = 1; n <= 3; n++)
+            {
+                _data.GetExpectedMove(last, _analysis.EndDate.ToOADate(), n, out high, out low);
+                sigmas[n - 1] = last + low;
+                sigmas[n + 2] = last + high;
+            }
+            model.SetExpectedMovePrices(sigmas);
+            model.RecalculateSlices();
+            DrawGraph(sigmas[2], sigmas[5]);
+        }
+
+        private void DrawGraph(double low, double high)
+        {
+            _graphLow = low;
+            _graphHigh = high;
+            if (_analysis.Spreads.Count == 0)
+                _chart.ClearData();
+            else
+                _chart.SetGraphData(_analysis.Graph(low, high, _settings.SettingsRow.NumPlots), _analysis.EndDate);
+        }
+
+        #endregion
     }
 }

@@ -22,7 +22,7 @@ namespace AnalyzerHost
         public SampleData(string dir)
         {
             _dir = dir;
-            // Symbol,Type,Underlying,Description,Days,OptType,Strike,Last,Bid,Ask,IV
+            // Symbol,Type,Underlying,Description,Days,OptType,Strike,Last,Bid,Ask,IV,PrevClose,High,Low,Volume
             foreach (string[] f in ReadCsv(Path.Combine(dir, "instruments.csv")))
             {
                 var i = new Instrument(f[0], (InstrumentType)Enum.Parse(typeof(InstrumentType), f[1]));
@@ -39,6 +39,8 @@ namespace AnalyzerHost
                     i.OptType.Value = (OptionType)Enum.Parse(typeof(OptionType), f[5]);
                     i.Strike.Value = Number(f[6]);
                     i.ContractSize.Value = 100;
+                    i.Deliverable.Value = "";
+                    i.ExpirStyle.Value = "American";
                     double last = Cache.Instruments.BySymbol(f[2]).Last.Value;
                     i.Intrinsic.Value = Math.Max(0, i.OptType.Value == OptionType.Call ? last - i.Strike.Value : i.Strike.Value - last);
                     i.Volatility.Value = i.IVOnMid.Value = new DataWithStatus<double, IVStatus>(Number(f[10]), IVStatus.Success);
@@ -46,18 +48,40 @@ namespace AnalyzerHost
                 else
                 {
                     i.ContractSize.Value = 1;
+                    i.NetChg.Value = Math.Round(i.Last.Value - Number(f[11]), 2);
+                    i.High.Value = Number(f[12]);
+                    i.Low.Value = Number(f[13]);
+                    i.Volume.Value = long.Parse(f[14]);
                     i.HstVolatility.Value = new DataWithStatus<double, CalcStatus>(Number(f[10]), CalcStatus.Success);
                 }
                 Cache.Add(i);
             }
 
             Ox.ReadXml(Path.Combine(dir, "oxdata.xml"), XmlReadMode.IgnoreSchema);
-            // the sample's dates are written from 2000-01-01, which stands for the run date
+            // the sample's dates are written from 2000-01-01, which stands for the run date; what the file leaves out
+            // takes the column's default, as a new row would
             TimeSpan shift = DateTime.Today - new DateTime(2000, 1, 1);
             foreach (DataTable t in Ox.Tables)
-                foreach (DataColumn c in t.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(DateTime)))
-                    foreach (DataRow r in t.Rows.Cast<DataRow>().Where(r => !r.IsNull(c)))
-                        r[c] = (DateTime)r[c] + shift;
+            {
+                foreach (DataColumn c in t.Columns)
+                {
+                    foreach (DataRow r in t.Rows)
+                    {
+                        if (r.IsNull(c))
+                            r[c] = c.DefaultValue;
+                        else if (c.DataType == typeof(DateTime))
+                            r[c] = (DateTime)r[c] + shift;
+                    }
+                }
+            }
+            // the order server's mid and natural prices of each order: legs at their mid, bought at the ask and sold at the bid
+            foreach (OXDataSet.OrdersRow order in Ox.Orders)
+            {
+                ISpread spread = OrderSpread(order);
+                int units = order.SideInt == (int)Side.Buy ? order.Quantity : -order.Quantity;
+                order["Mid"] = Math.Round(spread.Legs.Sum(l => l.Ratio * (l.DataRow.Bid.Value + l.DataRow.Ask.Value) / 2) / units, 2);
+                order["Ask"] = Math.Round(spread.Legs.Sum(l => l.Ratio * (l.Ratio > 0 ? l.DataRow.Ask.Value : l.DataRow.Bid.Value)) / units, 2);
+            }
             Ox.AcceptChanges();
             _spread = OrderSpread(Ox.Orders.First(o => OxManager.CanCancel(o)));
         }
@@ -67,7 +91,7 @@ namespace AnalyzerHost
         public OXDataSet Ox { get; } = new OXDataSet();
 
         /// <summary>
-        /// Adds the bars one by one, as a feed would: the bar chart fits its range to the bars added.
+        /// Adds XYZ's bars one by one, as a feed would: the bar chart fits its range to the bars added.
         /// </summary>
         public void LoadBars()
         {
@@ -81,12 +105,6 @@ namespace AnalyzerHost
                     EndSession = f[6] == "1"
                 });
             }
-            // the bars are XYZ's: its day's range and change come from them
-            var xyz = (Instrument)Cache.Instruments.BySymbol("XYZ");
-            List<ChartBar> today = BarData.Where(b => b.Date.Date == DateTime.Today).ToList();
-            xyz.High.Value = today.Max(b => b.High);
-            xyz.Low.Value = today.Min(b => b.Low);
-            xyz.NetChg.Value = Math.Round(xyz.Last.Value - BarData.Last(b => b.EndSession).Close, 2);
         }
 
         private static IEnumerable<string[]> ReadCsv(string file)
@@ -167,16 +185,21 @@ namespace AnalyzerHost
                 .Average(o => o.Volatility.Value.Data);
         }
 
-        /// <summary>±price × σ × √t × stdDevs, σ the average implied volatility of the options ending then on an underlying at that price</summary>
+        /// <summary>
+        /// ±price × σ × √t × stdDevs; σ: the average implied volatility of the options ending then (else of all the options)
+        /// of the underlying at that price
+        /// </summary>
         public bool GetExpectedMove(double underlyingPrice, double expiryOADate, int stdDevs, out double high, out double low)
         {
-            IInstrument option = Cache.Instruments.Values.FirstOrDefault(i => i.IsOption() && i.EndTradingTime.Value.ToOADate() == expiryOADate
-                && i.GetUnderlying().Last.Value == underlyingPrice);
+            IInstrument underlying = Cache.Instruments.Values.FirstOrDefault(i => !i.IsOption() && i.Last.Value == underlyingPrice);
+            List<IInstrument> options = underlying == null ? new List<IInstrument>() : Options(underlying.Symbol.Value).ToList();
+            if (options.Any(o => o.EndTradingTime.Value.ToOADate() == expiryOADate))
+                options = options.Where(o => o.EndTradingTime.Value.ToOADate() == expiryOADate).ToList();
             double years = (DateTime.FromOADate(expiryOADate) - DateTime.Now).TotalDays / 365;
             high = low = double.NaN;
-            if (option == null || years <= 0)
+            if (options.Count == 0 || years <= 0)
                 return false;
-            high = underlyingPrice * GetAverage(option) * Math.Sqrt(years) * stdDevs;
+            high = underlyingPrice * options.Average(o => o.Volatility.Value.Data) * Math.Sqrt(years) * stdDevs;
             low = -high;
             return true;
         }
