@@ -13,7 +13,7 @@ namespace OptionsCache
         /// <summary>
         /// One expiration of a chain, as the expiration editors list it.
         /// </summary>
-        public class ExpirationContainer
+        public class ExpirationContainer : IConvertible
         {
             public ExpirationContainer(DateTime expirationDate, ExpiryType expirType)
             {
@@ -23,6 +23,26 @@ namespace OptionsCache
 
             public DateTime ExpirationDate { get; private set; }
             public ExpiryType ExpirType { get; private set; }
+
+            #region IConvertible: an edited container is written into a DateTime column as its date
+            DateTime IConvertible.ToDateTime(IFormatProvider provider) { return ExpirationDate; }
+            TypeCode IConvertible.GetTypeCode() { return TypeCode.Object; }
+            string IConvertible.ToString(IFormatProvider provider) { return ExpirationDate.ToString(provider); }
+            object IConvertible.ToType(Type conversionType, IFormatProvider provider) { return Convert.ChangeType(ExpirationDate, conversionType, provider); }
+            bool IConvertible.ToBoolean(IFormatProvider provider) { throw new InvalidCastException(); }
+            byte IConvertible.ToByte(IFormatProvider provider) { throw new InvalidCastException(); }
+            char IConvertible.ToChar(IFormatProvider provider) { throw new InvalidCastException(); }
+            decimal IConvertible.ToDecimal(IFormatProvider provider) { throw new InvalidCastException(); }
+            double IConvertible.ToDouble(IFormatProvider provider) { throw new InvalidCastException(); }
+            short IConvertible.ToInt16(IFormatProvider provider) { throw new InvalidCastException(); }
+            int IConvertible.ToInt32(IFormatProvider provider) { throw new InvalidCastException(); }
+            long IConvertible.ToInt64(IFormatProvider provider) { throw new InvalidCastException(); }
+            sbyte IConvertible.ToSByte(IFormatProvider provider) { throw new InvalidCastException(); }
+            float IConvertible.ToSingle(IFormatProvider provider) { throw new InvalidCastException(); }
+            ushort IConvertible.ToUInt16(IFormatProvider provider) { throw new InvalidCastException(); }
+            uint IConvertible.ToUInt32(IFormatProvider provider) { throw new InvalidCastException(); }
+            ulong IConvertible.ToUInt64(IFormatProvider provider) { throw new InvalidCastException(); }
+            #endregion
         }
 
         /// <summary>

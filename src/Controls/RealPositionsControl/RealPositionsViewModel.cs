@@ -20,7 +20,6 @@ using OXDoc;
 using MarketDataEngine;
 
 using EvleLin.Utils;
-using EvleLin.Controls.StockSummaryControl;
 using EvleLin.Controls.FormatIndicatorControl;
 
 namespace EvleLin.Controls.RealPositionsControl

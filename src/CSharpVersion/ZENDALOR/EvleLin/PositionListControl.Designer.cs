@@ -32,7 +32,7 @@ namespace EvleLin
 {
     public class PositionListControl : XtraUserControl
     {
-        internal enum LegStatus { Valid, Expired, NotLoaded, InvalidExpiration, InvalidStrike, InvalidOrMissingSymbol, InvalidOrMissingInstrumentType };
+        internal enum LegStatus { Valid, Expired, NotLoaded, InvalidExpiration, InvalidStrike, InvalidOrMissingSymbol, InvalidOrMissingInstrumentType, ValidationError };
         public readonly TheoPositionsViewModel ViewModel;
         public const double InvalidStrike = -1;
         private GridColumnManager _legColumnManager;

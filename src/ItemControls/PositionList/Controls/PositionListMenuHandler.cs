@@ -4,26 +4,30 @@ using System.Drawing;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.Data;
 using System.Data;
+using AnalyzerInterface;
+using EvleLin.Controls.PositionsControl;
+using EvleLin.Controls.RealPositionsControl;
 
 namespace EvleLin
 {
-    public class PositionListMenuHandler
+    public class PositionListMenuHandler : RealPositionMenuHandler
     {
-        private readonly PositionListControl _owner;
+        private readonly TheoPositionsViewModel _owner;
 
-        public PositionListControl Control
+        public TheoPositionsViewModel Control
         {
             get { return _owner; }
         }
 
-        public PositionListMenuHandler(PositionListControl owner)
+        public PositionListMenuHandler(GridView v, TheoPositionsViewModel owner, HelpConstants.ActivePanelEnum helpEnum)
+            : base(v, owner, helpEnum)
         {
             this._owner = owner;
         }
 
         DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo _hi;
 
-        public void ShowPopup(GridView view, Point pt)
+        public override void ShowPopup(GridView view, Point pt)
         {
             _hi = view.CalcHitInfo(pt);
             if (!view.IsValidRowHandle(_hi.RowHandle))
@@ -34,10 +38,10 @@ namespace EvleLin
             menu.Show(pt);
         }
 
-        public void ShowHeaderPopup(GridView view, Point pt)
+        public override void ShowHeaderPopup(GridView view, Point pt)
         {
             _hi = view.CalcHitInfo(pt);
-            ViewMenu menu = new PositionListAllButtonMenu(this, view);
+            ViewMenu menu = new PositionListHeaderButtonMenu(this, view);
             menu.Init(_hi);
             menu.Show(pt);
         }
@@ -46,7 +50,7 @@ namespace EvleLin
         {
             DevExpress.Utils.Menu.DXMenuItem item = sender as DevExpress.Utils.Menu.DXMenuItem;
             if (item == null || item.Tag == null) return;
-            PositionListAllButtonMenu.MenuAction action = (PositionListAllButtonMenu.MenuAction)item.Tag;
+            PositionListHeaderButtonMenu.MenuAction action = (PositionListHeaderButtonMenu.MenuAction)item.Tag;
             _owner.OnAllButtonMenu(action);
         }
 
@@ -55,7 +59,7 @@ namespace EvleLin
             DevExpress.Utils.Menu.DXMenuItem item = sender as DevExpress.Utils.Menu.DXMenuItem;
             if (item == null || item.Tag == null) return;
             PositionMenuItemInfo info = (PositionMenuItemInfo)item.Tag;
-            _owner.OnRealPositionActionMenu(info.Action, info.View, info.RowHandle);
+            OnPositionActionMenu(info);
         }
 
         public void OnTheoPositionMenuItemClick(object sender, EventArgs e)
@@ -63,9 +67,40 @@ namespace EvleLin
             DevExpress.Utils.Menu.DXMenuItem item = sender as DevExpress.Utils.Menu.DXMenuItem;
             if (item == null || item.Tag == null) return;
             PositionMenuItemInfo info = (PositionMenuItemInfo)item.Tag;
-            _owner.OnTheoPositionActionMenu(info.Action, info.View, info.RowHandle);
+            OnPositionActionMenu(info);
         }
     
+        private void OnPositionActionMenu(PositionMenuItemInfo info)
+        {
+            int spreadRowHandle = info.View.IsDetailView ? info.View.SourceRowHandle : info.RowHandle;
+            switch (info.Action)
+            {
+                case PositionActionMenu.MenuAction.TradeSpread:
+                    _owner.SendOrder(info.View, info.RowHandle);
+                    break;
+                case PositionActionMenu.MenuAction.AnalyzeDuplicateTrade:
+                    _owner.AnalyzeDuplicate(spreadRowHandle);
+                    break;
+                case PositionActionMenu.MenuAction.AnalyzeOppositeRade:
+                    _owner.AnalyzeOpposite(spreadRowHandle);
+                    break;
+                case PositionActionMenu.MenuAction.AnalyzeClose:
+                    _owner.AnalyzeClose(spreadRowHandle);
+                    break;
+                case PositionActionMenu.MenuAction.DeleteSpread:
+                    _owner.DeleteSpread(info.View, info.RowHandle);
+                    break;
+                case PositionActionMenu.MenuAction.Close:
+                    _owner.ClosePosition(info.View, info.RowHandle);
+                    break;
+                case PositionActionMenu.MenuAction.Roll:
+                    _owner.RollPosition(info.View, info.RowHandle);
+                    break;
+                case PositionActionMenu.MenuAction.CopySymbol:
+                    _owner.CopySymbolToClipboard(info.View, info.RowHandle);
+                    break;
+            }
+        }
     }
 
     internal class PositionMenuItemInfo
@@ -152,12 +187,12 @@ namespace EvleLin
         }
     }
 
-    public class PositionListAllButtonMenu : GridViewMenu
+    public class PositionListHeaderButtonMenu : GridViewMenu
     {
         public enum MenuAction { DeleteAllSpreads, RemoveExpiredLegs, CloseSelectedPositions, AnalyzeClosingSelectedPositions };
 
         readonly PositionListMenuHandler _owner ;
-        public PositionListAllButtonMenu(PositionListMenuHandler owner, GridView view) : base(view)
+        public PositionListHeaderButtonMenu(PositionListMenuHandler owner, GridView view) : base(view)
         {
             this._owner = owner;
         }
@@ -165,8 +200,7 @@ namespace EvleLin
         protected override void CreateItems()
         {
             Items.Clear();
-            _owner.Control.ValidateAllSpreads();
-            Boolean active = _owner.Control.DeletableSpreadsCount() > 0;
+            Boolean active = _owner.Control.GetVisibleTheoPositionsCount(View) > 0;
             Items.Add(new DevExpress.Utils.Menu.DXMenuItem(Properties.Resources.DeleteAllSpreads,
                 _owner.OnAllMenuItemClick) { Tag = MenuAction.DeleteAllSpreads, Enabled = active });
             Items.Add(new DevExpress.Utils.Menu.DXMenuItem(Properties.Resources.RemoveExpiredLegs, 

@@ -12,7 +12,6 @@ using log4net;
 using EvleLin.Controls.RealPositionsControl;
 using EvleLin.Controls.PositionsControl.SpreadClickHandling;
 using static OptionsCache.Queries;
-using OX.AnalyzerHelpers.UnitConversion;
 using OXDoc;
 using EvleLin.Properties;
 using DevExpress.XtraEditors;
