@@ -90,6 +90,7 @@ namespace AnalyzerInterface
 
     public enum ShowPositionsType
     {
+        All, // the default of a theoretical list: real and theoretical positions
         RealPositions,
         TheoreticalPositions
     }

@@ -39,6 +39,8 @@ namespace EvleLin
             Tables.Add(tablePositions);
             Tables.Add(tableLegs);
             Relations.Add(new DataRelation("Positions_Legs", tablePositions.SpreadIDColumn, tableLegs.PARENTIDColumn));
+            // a leg's underlying is its spread's (nothing writes it; the theoretical list shows it, integrity checks need it)
+            tableLegs.Columns["USYMBOL"].Expression = "Parent(Positions_Legs).USYMBOL";
         }
 
         public PositionsDataTable Positions { get { return tablePositions; } }

@@ -488,7 +488,7 @@ namespace DevExpress.XtraGrid
             bool focusedRow = rowHandle == _view.FocusedRowHandle;
             bool highlighted = (e.State & DataGridViewElementStates.Selected) != 0 || (focusedRow && _view.OptionsSelection.EnableAppearanceFocusedRow);
             AppearanceObject appearance = _view.GetCellAppearance(rowHandle, column, value, highlighted);
-            RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, false);
+            RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, false) ?? (value is bool ? new RepositoryItemCheckEdit() : null);
             string text = item is RepositoryItemCheckEdit ? "" : _view.GetRowCellDisplayText(rowHandle, column);
             var info = new ObjectInfoArgs { Bounds = e.CellBounds, Cache = cache };
             var args = new RowCellCustomDrawEventArgs(cache, rowHandle, column, value, text, GridPainters.None, info, appearance);
@@ -543,10 +543,6 @@ namespace DevExpress.XtraGrid
                     viewInfo.GetButtonPainter(button).DrawObject(button);
                     textBounds.Width = Math.Min(textBounds.Width, button.Bounds.Left - textBounds.Left);
                 }
-                if (buttonEdit.TextEditStyle == TextEditStyles.HideTextEditor)
-                {
-                    return;
-                }
             }
             if (item != null && item.AllowHtmlDraw == DefaultBoolean.True)
             {
@@ -599,7 +595,7 @@ namespace DevExpress.XtraGrid
             }
             _view.EnsureSummaries();
             var cache = new GraphicsCache(g);
-            var appearance = new AppearanceObject();
+            var appearance = new AppearanceObject { BackColor = SystemColors.Control, ForeColor = SystemColors.ControlText };
             GridView.CopyAppearance(_view.Appearance.FooterPanel, appearance);
             var info = new ObjectInfoArgs { Bounds = _footer.ClientRectangle, Cache = cache };
             var args = new RowObjectCustomDrawEventArgs(cache, GridControl.InvalidRowHandle, GridPainters.Footer, info, appearance);

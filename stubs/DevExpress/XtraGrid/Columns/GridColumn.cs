@@ -96,6 +96,10 @@ namespace DevExpress.XtraGrid.Columns
             get { return _caption; }
             set
             {
+                if (_caption == (value ?? ""))
+                {
+                    return;
+                }
                 _caption = value ?? "";
                 OnChanged();
             }

@@ -253,10 +253,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region Painting
 
-        /// <summary>The appearance of a cell: row, column, highlight, then what RowCellStyle handlers make of it.</summary>
+        /// <summary>The appearance of a cell: the default colours, row, column, highlight, then what RowCellStyle handlers make of it.</summary>
         internal AppearanceObject GetCellAppearance(int rowHandle, GridColumn column, object value, bool highlighted)
         {
-            var appearance = new AppearanceObject();
+            var appearance = new AppearanceObject { BackColor = SystemColors.Window, ForeColor = SystemColors.ControlText };
             CopyAppearance(Appearance.Row, appearance);
             CopyAppearance(column.AppearanceCell, appearance);
             if (highlighted)
