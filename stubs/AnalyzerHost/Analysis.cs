@@ -80,12 +80,12 @@ namespace AnalyzerHost
         }
 
         /// <summary>the value and greeks of the spreads at a price and a date, and their P/L against the market's mid prices</summary>
-        private OptionValues Totals(double price, DateTime date, out double pnl, out bool unknown)
+        private OptionValues Totals(IEnumerable<ISpread> spreads, double price, DateTime date, out double pnl, out bool unknown)
         {
             var total = new OptionValues();
             pnl = 0;
             unknown = false;
-            foreach (ISpread spread in Spreads)
+            foreach (ISpread spread in spreads)
             {
                 OptionVolatilityTypeId volType = _volStrategy.GetSpreadVolatilityType(spread);
                 foreach (ISpreadLeg leg in spread.Legs)
@@ -109,12 +109,21 @@ namespace AnalyzerHost
             return total;
         }
 
+        /// <summary>one spread's P/L at a price and a date</summary>
+        public double Profit(ISpread spread, double price, DateTime date)
+        {
+            double pnl;
+            bool unknown;
+            Totals(new[] { spread }, price, date, out pnl, out unknown);
+            return pnl;
+        }
+
         /// <summary>the slice's P/L, value and greeks at its price and its plot's date</summary>
         public void Calculate(ISliceDataRow row)
         {
             double pnl;
             bool unknown;
-            OptionValues v = Totals(row.UPrice, PlotDate(row.PlotID), out pnl, out unknown);
+            OptionValues v = Totals(Spreads, row.UPrice, PlotDate(row.PlotID), out pnl, out unknown);
             row.PnL = pnl;
             row.NE = unknown;
             row.TV = v.Value;
@@ -140,7 +149,7 @@ namespace AnalyzerHost
                     double pnl;
                     bool unknown;
                     gd.XData[z] = low + (high - low) * pt / (Points - 1);
-                    Totals(gd.XData[z], date, out pnl, out unknown);
+                    Totals(Spreads, gd.XData[z], date, out pnl, out unknown);
                     gd.YData[z] = pnl;
                     gd.ZData[z] = date.ToOADate();
                 }

@@ -13,6 +13,9 @@ using EvleLin.Controls.AnalyzeChartControl;
 using EvleLin.Controls.AnalyzeSlicesControl;
 using EvleLin.Controls.BarChartControl;
 using EvleLin.Controls.OrderControl;
+using EvleLin.Controls.PositionsControl;
+using EvleLin.Controls.RealPositionsControl;
+using EvleLin.Controls.SearchControl;
 using EvleLin.Controls.SettingsControl;
 using EvleLin.Controls.SymbolSearchControl;
 using EvleLin.Controls.UnderlierControl;
@@ -33,16 +36,21 @@ namespace AnalyzerHost
         private readonly Engine _engine = new Engine();
         private readonly SpreadVolatilityStrategy _volStrategy;
         private readonly SpreadsManager _spreads;
+        private readonly MarketOutlookCategoryBuilder _builder;
         private readonly Analysis _analysis;
         private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly SpreadsMartixControl _matrix = new SpreadsMartixControl();
         private readonly ComboBox _spreadType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160 };
         private readonly PopupFilterContainerEdit _filter = new PopupFilterContainerEdit();
         private readonly UnderlierTickerControl _underlier = new UnderlierTickerControl();
+        private readonly RealPositionsListControl _real = new RealPositionsListControl();
+        private readonly PositionListControl _theo = new PositionListControl();
         private readonly OrderListControl _orders = new OrderListControl();
         private readonly SlicesControl _slices = new SlicesControl();
         private readonly AnalyzeChartControl _chart = new AnalyzeChartControl();
         private readonly SlicesSerializer _slicesSerializer;
+        private readonly SearchControl _search = new SearchControl();
+        private StrategySearch _strategySearch;
         private string _symbol;
         private double _graphLow, _graphHigh;
 
@@ -54,7 +62,10 @@ namespace AnalyzerHost
             if (File.Exists(SettingsFile))
                 _settings.LoadSettings(SettingsFile);
             _volStrategy = new SpreadVolatilityStrategy(_settings, _engine);
-            _spreads = new SpreadsManager(new PositionsControlDataSet(), _data.Cache);
+            // the spreads manager and the theoretical positions work on the real positions' data set: one list of both
+            _spreads = new SpreadsManager(_real.ViewModel.PositionsDataSet, _data.Cache);
+            _spreads.OptionQuantityInc = 1;
+            _builder = new MarketOutlookCategoryBuilder(_spreads);
             _analysis = new Analysis(_engine, _volStrategy, _settings);
             _slicesSerializer = new SlicesSerializer(Path.Combine(Dir, "Slices.bin"), _slices.Model);
             SettingsPrinted();
@@ -68,11 +79,15 @@ namespace AnalyzerHost
 
             AddPanel("matrix", "Spreads Matrix", MatrixPanel());
             AddPanel("underlier", "Underlier", UnderlierPanel());
+            AddPanel("real", "Real Positions", RealPanel());
+            AddPanel("theo", "Theoretical Positions", TheoPanel());
             AddPanel("orders", "Orders", OrdersPanel());
             AddPanel("slices", "Slices / P&L Chart", SlicesPanel());
             AddPanel("bars", "Bar Chart", new BarChartControl { BarProvider = _data, Style = ChartStyle.CandleWithTrend });
+            AddPanel("search", "Strategy Search", SearchPanel());
             _data.LoadBars();
-            _matrix.AppWindowHandle = _underlier.AppWindowHandle = _orders.AppWindowHandle = Handle;
+            _matrix.AppWindowHandle = _underlier.AppWindowHandle = _real.AppWindowHandle = _theo.AppWindowHandle = _orders.AppWindowHandle
+                = _search.AppWindowHandle = Handle;
 
             _slicesSerializer.Deserialize();
             SetSymbol("XYZ");
@@ -155,12 +170,20 @@ namespace AnalyzerHost
             if (_symbol != null)
                 _slicesSerializer.UpdateMap(_symbol);
             _symbol = symbol;
+            IInstrument underlying = _data.Cache.Instruments.BySymbol(symbol);
             _underlier.SetSelectedSymbol(symbol);
             QueryMatrix();
-            _analysis.Spreads.Clear();
-            _slices.Model.Last = _data.Cache.Instruments.BySymbol(symbol).Last.Value;
+            _real.ViewModel.SetCurrentUnderlying(symbol);
+            _theo.ViewModel.SetSymbolsFilter(new[] { symbol });
+            _theo.ViewModel.SetCurrentUnderlying(symbol);
+            ISearchSettings search = _search.DataModel.Settings;
+            search.Asset = underlying;
+            search.AssetPrice = underlying.Last.Value;
+            search.StockVolatility = _volStrategy.StockVolStrategy.GetStockVolatilityValue(underlying);
+            search.EndingDate = _data.Options(symbol).Select(o => o.EndTradingTime.Value).Min();
+            _slices.Model.Last = underlying.Last.Value;
             _slicesSerializer.UpdateSlices(symbol);
-            Recalculate();
+            Reanalyze();
         }
 
         protected override void WndProc(ref Message m)
@@ -214,14 +237,69 @@ namespace AnalyzerHost
 
         #endregion
 
-        #region Theoretical positions
+        #region Real and theoretical positions
+
+        private Control RealPanel()
+        {
+            RealPositionsViewModel vm = _real.ViewModel;
+            vm.OxDataSet = _data.Ox;
+            vm.InstrumentsSet = _data.Cache;
+            vm.PositionsFile = Path.Combine(Dir, "RealPositions.xml");
+            vm.SpreadDataCalculator = NewCalculator();
+            vm.LegDataCalculator = NewCalculator();
+            _real.Initialize();
+            vm.SetConnected(true, "C1", true);
+            PositionEventsPrinted(vm);
+            return _real;
+        }
+
+        private Control TheoPanel()
+        {
+            TheoPositionsViewModel vm = _theo.ViewModel;
+            vm.PositionsDataSet = _real.ViewModel.PositionsDataSet;
+            vm.OxDataSet = _data.Ox;
+            vm.InstrumentsSet = _data.Cache;
+            vm.SpreadDataCalculator = NewCalculator();
+            vm.LegDataCalculator = NewCalculator();
+            _theo.Initialize();
+            vm.SetConnected(true, "C1", true);
+            PositionEventsPrinted(vm);
+            vm.OnSendOrder += (s, e) => PrintSpread("OnSendOrder", s, e.Spread, e.Keys);
+            return _theo;
+        }
+
+        /// <summary>the events both position lists raise</summary>
+        private void PositionEventsPrinted(RealPositionsViewModel vm)
+        {
+            vm.AnalyzeSpread += (s, e) => AnalyzeSpread("AnalyzeSpread", s, e.Spread, e.Keys);
+            vm.OnClosePosition += (s, e) => PrintPosition("OnClosePosition", s, e.Spread, e.Keys);
+            vm.OnRollPosition += (s, e) => PrintRoll("OnRollPosition", s, e);
+            vm.OnExercisePosition += (s, e) => PrintSpread("OnExercisePosition", s, e.Spread, e.Keys);
+            vm.OnLoadChain += (s, e) =>
+            {
+                PrintSpread("OnLoadChain", s, e.Spread, e.Keys);
+                SetSymbol(e.Spread.GetUnderlying().Symbol.Value);
+                _tabs.SelectedTab = _tabs.TabPages["matrix"];
+            };
+            vm.PositionListDataChanged += (s, e) =>
+            {
+                Program.Print("PositionListDataChanged ({0}): {1}", s.GetType().Name, e == null ? "(all)" : e.Column.ColumnName + " = " + e.ProposedValue);
+                Reanalyze();
+            };
+        }
 
         /// <summary>what the analyzer does with a spread to analyze: it joins the theoretical positions</summary>
         private void AddToTheo(ISpread spread)
         {
-            if (spread.GetUnderlying().Symbol.Value != _symbol)
-                SetSymbol(spread.GetUnderlying().Symbol.Value);
-            _analysis.Spreads.Add(spread);
+            SetSymbol(spread.GetUnderlying().Symbol.Value);
+            _theo.ViewModel.AddSpread(spread);
+            Reanalyze();
+        }
+
+        /// <summary>the analysis follows the spreads selected in the theoretical positions</summary>
+        private void Reanalyze()
+        {
+            _analysis.Spreads = _theo.ViewModel.GetSelectedVisibleSpreads().ToList();
             Recalculate();
         }
 
@@ -272,7 +350,7 @@ namespace AnalyzerHost
             ISpreadBuilder builder = _spreads;
             IEnumerable<IPutCallSpreads> rows = builder.QuerySpreads(true, filter.SpreadWidth, (string)_spreadType.SelectedItem, _symbol,
                 new OptionCategoryFilter(filter.Category), 1, filter.StrikesBelow, filter.StrikesAbove,
-                filter.NumExpirations == NumExpirations.ALL ? int.MaxValue : (int)filter.NumExpirations);
+                filter.NumExpirations == NumExpirations.ALL ? StrategySearch.All : (int)filter.NumExpirations);
             _matrix.SetSpreads(rows ?? new IPutCallSpreads[0]);
             _matrix.SetEmptyText(builder.GetLastError());
         }
@@ -301,6 +379,31 @@ namespace AnalyzerHost
                     SetSymbol(symbol);
             };
             return _underlier;
+        }
+
+        #endregion
+
+        #region Strategy search
+
+        private Control SearchPanel()
+        {
+            _strategySearch = new StrategySearch(_search.DataModel, _builder, NewCalculator(), _analysis);
+            // the proximities and the model come from the settings
+            ISearchSettings settings = _search.DataModel.Settings;
+            settings.StrikeProximity = (int)_settings.SettingsRow["ProximityOnStrikes"];
+            settings.ExpirationProximity = _settings.SettingsRow.ProximityOnExpirations;
+            settings.PricingModel = (PricingModelId)(int)_settings.SettingsRow["PricingModel"];
+            _search.DataModel.RunSearch += s =>
+            {
+                ISearchSettings ss = _search.DataModel.Settings;
+                var category = ss.Strategy as IMarketOutlookCategory;
+                Program.Print("RunSearch: {0} @ {1} until {2:d}, strategy {3}, price {4:+0.##;-0.##}%, volatility {5:+0.##;-0.##}%",
+                    ss.Asset.Symbol.Value, ss.AssetPrice, ss.EndingDate, category != null ? category.Name : ((IOptionStrategy)ss.Strategy).LinkName,
+                    ss.PricePercent, ss.StockVolatilityPercent);
+                _strategySearch.Run();
+            };
+            _search.DataModel.CopyToTheoretical += (s, spread) => AnalyzeSpread("CopyToTheoretical", s, spread, Keys.None);
+            return _search;
         }
 
         #endregion
