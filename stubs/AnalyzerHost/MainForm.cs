@@ -50,7 +50,6 @@ namespace AnalyzerHost
         private readonly AnalyzeChartControl _chart = new AnalyzeChartControl();
         private readonly SlicesSerializer _slicesSerializer;
         private readonly SearchControl _search = new SearchControl();
-        private StrategySearch _strategySearch;
         private string _symbol;
         private double _graphLow, _graphHigh;
 
@@ -92,8 +91,9 @@ namespace AnalyzerHost
             _slicesSerializer.Deserialize();
             SetSymbol("XYZ");
             _data.Ox.DataEvents.SetDataReady(true);
-            // the analysis starts on the order being built
-            AddToTheo(new Spread(_data.Spread));
+            // with no theoretical position kept from the last run, the analysis starts on the order being built
+            if (_analysis.Spreads.Count == 0)
+                AddToTheo(new Spread(_data.Spread));
 
             TabPage first = _tabs.TabPages[panel == "filter" ? "matrix" : panel];
             if (first == null)
@@ -196,6 +196,7 @@ namespace AnalyzerHost
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             _settings.SaveSettings(SettingsFile);
+            _real.ViewModel.SavePositions();
             _slicesSerializer.UpdateMap(_symbol);
             _slicesSerializer.Serialize();
             base.OnFormClosed(e);
@@ -220,9 +221,13 @@ namespace AnalyzerHost
                 Program.Print("OnResetLayout");
                 _matrix.RestoreDefaultLayout();
                 _underlier.RestoreDefaultLayout();
+                _real.RestoreDefaultLayout();
+                _theo.RestoreDefaultLayout();
                 _orders.RestoreDefaultLayout();
+                _search.RestoreDefaultLayout();
             };
             _settings.OnHelp += () => Program.Print("OnHelp (settings)");
+            _volStrategy.DataChanged += s => Program.Print("DataChanged (SpreadVolatilityStrategy)");
         }
 
         private void SearchSymbol()
@@ -319,6 +324,7 @@ namespace AnalyzerHost
             {
                 Program.Print("FilterChanged: {0} (below {1}, above {2}, expirations {3}, width {4}, categories {5})",
                     r, r.StrikesBelow, r.StrikesAbove, r.NumExpirations, r.SpreadWidth, r.Category);
+                // the edit takes the new value once the event is over
                 BeginInvoke((Action)QueryMatrix);
             };
             bar.Controls.Add(_spreadType);
@@ -387,7 +393,7 @@ namespace AnalyzerHost
 
         private Control SearchPanel()
         {
-            _strategySearch = new StrategySearch(_search.DataModel, _builder, NewCalculator(), _analysis);
+            var strategySearch = new StrategySearch(_search.DataModel, _builder, NewCalculator(), _analysis);
             // the proximities and the model come from the settings
             ISearchSettings settings = _search.DataModel.Settings;
             settings.StrikeProximity = (int)_settings.SettingsRow["ProximityOnStrikes"];
@@ -400,7 +406,7 @@ namespace AnalyzerHost
                 Program.Print("RunSearch: {0} @ {1} until {2:d}, strategy {3}, price {4:+0.##;-0.##}%, volatility {5:+0.##;-0.##}%",
                     ss.Asset.Symbol.Value, ss.AssetPrice, ss.EndingDate, category != null ? category.Name : ((IOptionStrategy)ss.Strategy).LinkName,
                     ss.PricePercent, ss.StockVolatilityPercent);
-                _strategySearch.Run();
+                strategySearch.Run();
             };
             _search.DataModel.CopyToTheoretical += (s, spread) => AnalyzeSpread("CopyToTheoretical", s, spread, Keys.None);
             return _search;
@@ -462,7 +468,11 @@ namespace AnalyzerHost
         {
             SliceControlDataModel model = _slices.Model;
             _slices.Height = _slices.GetPreferredHeight();
-            _slices.Changed += (s, e) => _slices.Height = _slices.GetPreferredHeight();
+            _slices.Changed += (s, e) =>
+            {
+                Program.Print("Changed (SlicesControl): height {0}", _slices.GetPreferredHeight());
+                _slices.Height = _slices.GetPreferredHeight();
+            };
             model.OnNewSlice += (s, row) =>
             {
                 Program.Print("OnNewSlice: {0:0.00} ({1}) plot {2}", row.UPrice, row.Pinned, row.PlotID);
@@ -530,7 +540,8 @@ namespace AnalyzerHost
             var sigmas = new double[6];
             for (int n = 1; n <= 3; n++)
             {
-                _data.GetExpectedMove(last, _analysis.EndDate.ToOADate(), n, out high, out low);
+                if (!_data.GetExpectedMove(last, _analysis.EndDate.ToOADate(), n, out high, out low))
+                    high = low = 0;
                 sigmas[n - 1] = last + low;
                 sigmas[n + 2] = last + high;
             }
