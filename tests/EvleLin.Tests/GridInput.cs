@@ -1,0 +1,79 @@
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace EvleLin.Tests
+{
+    /// <summary>
+    /// The user's mouse on a grid, as the tests' input: finds the cell of a row and column on screen and sends it the
+    /// mouse events a click gives, so the control under test reacts through its own view events.
+    /// </summary>
+    internal static class GridInput
+    {
+        private static System.Exception _thrown;
+
+        static GridInput()
+        {
+            // an exception in a window's message handling fails the test instead of closing every form
+            Application.ThreadException += (sender, e) => _thrown = e.Exception;
+        }
+
+        /// <summary>Lets the windows handle their messages; rethrows what their handlers threw.</summary>
+        public static void DoEvents()
+        {
+            _thrown = null;
+            Application.DoEvents();
+            if (_thrown != null)
+                throw new System.Reflection.TargetInvocationException(_thrown);
+        }
+
+        /// <summary>Shows a control in a form large enough for its rows, as the host does.</summary>
+        public static Form Show(Control control, int width = 1000, int height = 700)
+        {
+            var form = new Form { Width = width, Height = height };
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.Show();
+            DoEvents();
+            return form;
+        }
+
+        /// <summary>Clicks the cell of a row handle and column field name with a mouse button.</summary>
+        public static void Click(GridView view, int rowHandle, string fieldName, MouseButtons button = MouseButtons.Left)
+        {
+            DoEvents();
+            // the shown cell that the view's own hit test names as that row and column
+            var cells = from grid in Grids(view.GridControl)
+                        where grid.Visible && grid.RowCount > rowHandle
+                        from DataGridViewColumn c in grid.Columns
+                        let bounds = grid.GetCellDisplayRectangle(c.Index, rowHandle, false)
+                        let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
+                        let hit = view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center)))
+                        where !bounds.IsEmpty && hit.RowHandle == rowHandle && hit.Column != null && hit.Column.FieldName == fieldName
+                        select new { grid, center };
+            foreach (var g in Grids(view.GridControl)) { System.IO.File.AppendAllText("/tmp/gi.log", $"grid vis={g.Visible} rows={g.RowCount} cols={g.Columns.Count} size={g.Size}\n");
+              foreach (DataGridViewColumn c in g.Columns) { var b = g.GetCellDisplayRectangle(c.Index, rowHandle, false); var ce = new Point(b.X + b.Width / 2, b.Y + b.Height / 2); var h = view.CalcHitInfo(view.GridControl.PointToClient(g.PointToScreen(ce))); System.IO.File.AppendAllText("/tmp/gi.log", $" c{c.Index} {b} hit={h.RowHandle} {h.Column?.FieldName} {h.HitTest}\n"); } }
+            var cell = cells.First();
+            var e = new MouseEventArgs(button, 1, cell.center.X, cell.center.Y, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(cell.grid, new object[] { e });
+            }
+            DoEvents();
+        }
+
+        private static System.Collections.Generic.IEnumerable<DataGridView> Grids(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is DataGridView grid)
+                    yield return grid;
+                foreach (DataGridView inner in Grids(child))
+                    yield return inner;
+            }
+        }
+    }
+}
