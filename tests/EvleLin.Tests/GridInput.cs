@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -12,7 +14,7 @@ namespace EvleLin.Tests
     /// </summary>
     internal static class GridInput
     {
-        private static System.Exception _thrown;
+        private static Exception _thrown;
 
         static GridInput()
         {
@@ -26,7 +28,7 @@ namespace EvleLin.Tests
             _thrown = null;
             Application.DoEvents();
             if (_thrown != null)
-                throw new System.Reflection.TargetInvocationException(_thrown);
+                throw new TargetInvocationException(_thrown);
         }
 
         /// <summary>Shows a control in a form large enough for its rows, as the host does.</summary>
@@ -53,8 +55,6 @@ namespace EvleLin.Tests
                         let hit = view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center)))
                         where !bounds.IsEmpty && hit.RowHandle == rowHandle && hit.Column != null && hit.Column.FieldName == fieldName
                         select new { grid, center };
-            foreach (var g in Grids(view.GridControl)) { System.IO.File.AppendAllText("/tmp/gi.log", $"grid vis={g.Visible} rows={g.RowCount} cols={g.Columns.Count} size={g.Size}\n");
-              foreach (DataGridViewColumn c in g.Columns) { var b = g.GetCellDisplayRectangle(c.Index, rowHandle, false); var ce = new Point(b.X + b.Width / 2, b.Y + b.Height / 2); var h = view.CalcHitInfo(view.GridControl.PointToClient(g.PointToScreen(ce))); System.IO.File.AppendAllText("/tmp/gi.log", $" c{c.Index} {b} hit={h.RowHandle} {h.Column?.FieldName} {h.HitTest}\n"); } }
             var cell = cells.First();
             var e = new MouseEventArgs(button, 1, cell.center.X, cell.center.Y, 0);
             foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
@@ -65,7 +65,7 @@ namespace EvleLin.Tests
             DoEvents();
         }
 
-        private static System.Collections.Generic.IEnumerable<DataGridView> Grids(Control parent)
+        private static IEnumerable<DataGridView> Grids(Control parent)
         {
             foreach (Control child in parent.Controls)
             {
