@@ -38,6 +38,19 @@ namespace DevExpress.XtraEditors
         {
             Font = AppearanceObject.DefaultFont;
         }
+
+        /// <summary>Set when the form is given a result (a button's Click handler may give None: stay open).</summary>
+        internal bool ResultGiven { get; set; }
+
+        public new DialogResult DialogResult
+        {
+            get { return base.DialogResult; }
+            set
+            {
+                ResultGiven = true;
+                base.DialogResult = value;
+            }
+        }
     }
 
     public class XtraScrollableControl : ScrollableControl
@@ -175,6 +188,35 @@ namespace DevExpress.XtraEditors
         public ImageLocation ImageLocation { get; set; }
         public IStyleController StyleController { get; set; }
         public string ToolTipTitle { get; set; }
+
+        /// <summary>
+        /// The form takes the button's DialogResult after the Click handlers, unless one gave it another (None keeps
+        /// it open on invalid input): Mono closes a modal form as soon as it takes a result.
+        /// </summary>
+        protected override void OnClick(EventArgs e)
+        {
+            var form = FindForm() as XtraForm;
+            DialogResult result = DialogResult;
+            if (form == null || result == DialogResult.None)
+            {
+                base.OnClick(e);
+                return;
+            }
+            form.ResultGiven = false;
+            DialogResult = DialogResult.None;
+            try
+            {
+                base.OnClick(e);
+            }
+            finally
+            {
+                DialogResult = result;
+            }
+            if (!form.ResultGiven)
+            {
+                form.DialogResult = result;
+            }
+        }
 
         public string ToolTip
         {
