@@ -100,14 +100,14 @@ namespace AnalyzerInterface
     public enum ShowOptionCategory
     {
         [Description("Monthlies")] Monthlies = 1,
-        [Description("Weeklies")] Weeklies = 2,
-        [Description("Quarterlies")] Quarterlies = 4,
+        [Description("Weeklys")] Weeklies = 2,
+        [Description("Quarterly")] Quarterlies = 4,
         [Description("Standard")] StandardUnadjusted = 8,
         [Description("Adjusted")] AdjustedTickers = 16,
         [Description("Mid Cap")] MidCap = 32,
-        [Description("Weeklys")] Weeklys = 64,
+        [Description("Weeklys")] Weeklys = Weeklies,
         [Description("EOM")] EOM = 128,
-        [Description("Quarterly")] Quarterly = 256,
+        [Description("Quarterly")] Quarterly = Quarterlies,
         [Description("AM")] AM = 512,
         [Description("Mini")] Mini = 1024,
         [Description("Standard")] Standard = 2048

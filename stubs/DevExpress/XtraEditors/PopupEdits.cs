@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraEditors (DevExpress can't be had): plain WinForms, only what EvleLin uses.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -27,6 +28,9 @@ namespace DevExpress.XtraEditors
                 }
             };
         }
+
+        /// <summary>Raised before the drop-down shows (to fill it); Cancel keeps it closed.</summary>
+        public event CancelEventHandler QueryPopUp;
 
         public new RepositoryItemPopupBase Properties
         {
@@ -72,6 +76,12 @@ namespace DevExpress.XtraEditors
         public void ShowPopup()
         {
             if (IsPopupOpen || Properties.ReadOnly)
+            {
+                return;
+            }
+            var query = new CancelEventArgs();
+            QueryPopUp?.Invoke(this, query);
+            if (query.Cancel)
             {
                 return;
             }

@@ -34,6 +34,7 @@ namespace EvleLin.ChainsFilter
             this.Properties.PopupSizeable = false;
             this.Properties.ShowPopupCloseButton = false;
             this.QueryResultValue += PopupFilterContainerEdit_QueryResultValue;
+            this.QueryPopUp += PopupFilterContainerEdit_QueryPopUp;
             this.EditValueChanged += PopupFilterContainerEdit_EditValueChanged;
         }
 
