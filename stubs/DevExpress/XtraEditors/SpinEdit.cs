@@ -72,7 +72,7 @@ namespace DevExpress.XtraEditors
                 return EditValue;
             }
             decimal number;
-            if (!decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out number))
+            if (!decimal.TryParse(text.Replace("%", ""), NumberStyles.Any, CultureInfo.CurrentCulture, out number))
             {
                 return EditValue;
             }

@@ -33,6 +33,11 @@ namespace DevExpress.XtraEditors.Repository
         {
             if (Mask.UseMaskAsDisplayFormat && Mask.MaskType == MaskType.Numeric && value is IFormattable)
             {
+                // a "P" mask shows the value as it is, in percent points (5 for 5%); "p" multiplies a fraction by 100
+                if (Mask.EditMask.StartsWith("P", StringComparison.Ordinal))
+                {
+                    value = Convert.ToDecimal(value, CultureInfo.InvariantCulture) / 100;
+                }
                 return ((IFormattable)value).ToString(Mask.EditMask, CultureInfo.CurrentCulture);
             }
             return base.FormatValue(value);
@@ -140,9 +145,17 @@ namespace DevExpress.XtraEditors.Repository
         public bool IsFloatValue { get; set; } = true;
     }
 
-    /// <summary>A numeric editor spun by Increment between MinValue and MaxValue (no limit while both are 0).</summary>
+    /// <summary>
+    /// A numeric editor spun by Increment between MinValue and MaxValue (no limit while both are 0); its mask is
+    /// Numeric unless set otherwise.
+    /// </summary>
     public class RepositoryItemSpinEdit : RepositoryItemBaseSpinEdit
     {
+        public RepositoryItemSpinEdit()
+        {
+            Mask.MaskType = MaskType.Numeric;
+        }
+
         public decimal Increment { get; set; } = 1m;
         public decimal MinValue { get; set; }
         public decimal MaxValue { get; set; }
