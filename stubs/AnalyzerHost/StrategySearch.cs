@@ -44,6 +44,7 @@ namespace AnalyzerHost
             public double PosTheta { get; set; }
             public double PosVega { get; set; }
             public double PosRho { get; set; }
+            public IList<ISearchDataRow> Legs { get; set; }
         }
 
         /// <summary>"all" the strikes or expirations of a query: more than a chain has (the proximity filter adds to it)</summary>
@@ -86,16 +87,29 @@ namespace AnalyzerHost
             List<ISpread> spreads = found.Where(s => (ss.IncludeCallStrategies || !s.HasCall()) && (ss.IncludePutStrategies || !s.HasPut())
                 && (SpreadHelper.GetSpreadSide(s) == Side.Buy ? ss.IncludeLongStrategies : ss.IncludeShortStrategies)).ToList();
 
+            // the spreads, and each leg as a spread of its own for the results' detail rows
+            Dictionary<ISpread, List<ISpread>> legs = spreads.ToDictionary(s => s, s => s.Legs.Select(LegSpread).ToList());
             _calculator.RemoveAllSpreads();
             _values.Clear();
-            for (int i = 0; i < spreads.Count; i++)
+            int id = 0;
+            foreach (ISpread spread in spreads.Concat(legs.Values.SelectMany(l => l)))
             {
-                spreads[i].SpreadID = i;
-                _calculator.AddSpread(spreads[i]);
+                spread.SpreadID = id++;
+                _calculator.AddSpread(spread);
             }
             _calculator.Refresh(true);
-            List<ISearchDataRow> rows = spreads.Select(Row).OrderByDescending(r => r.ProjectedPricePctReturn).ToList();
-            _model.SetResults(rows.Take(ss.NumResults).ToList(), rows.Count);
+            List<Result> rows = spreads.Select(Row).OrderByDescending(r => r.ProjectedPricePctReturn).ToList();
+            List<Result> shown = rows.Take(ss.NumResults).ToList();
+            shown.ForEach(r => r.Legs = legs[r.Spread].Select(l => (ISearchDataRow)Row(l)).ToList());
+            _model.SetResults(shown.Cast<ISearchDataRow>().ToList(), rows.Count);
+        }
+
+        private static ISpread LegSpread(ISpreadLeg leg)
+        {
+            var spread = new Spread();
+            spread.Legs.Add(new Spread.Leg(leg.DataRow, leg.Ratio));
+            SpreadHelper.RecognizeSpread(spread);
+            return spread;
         }
 
         /// <summary>a calculator value; an unlimited one is infinite, a missing one NaN</summary>
@@ -106,13 +120,14 @@ namespace AnalyzerHost
             return value is double ? (double)value : value == null ? double.NaN : unlimited;
         }
 
-        private ISearchDataRow Row(ISpread spread)
+        private Result Row(ISpread spread)
         {
             ISearchSettings ss = _model.Settings;
             Dictionary<string, object> v = _values[spread.SpreadID];
             var r = new Result
             {
-                Spread = spread, Side = spread.Side, Strategy = spread.Name, Description = SpreadHelper.GetDescription(spread),
+                Spread = spread, Side = SpreadHelper.GetSpreadSide(spread) == Side.Buy ? Side.Long : Side.Short,
+                Strategy = spread.Name, Description = SpreadHelper.GetDescription(spread),
                 MktPrice = Value(v, "MktPrice", 0), MaxRisk = Value(v, "MaxRisk", double.NegativeInfinity),
                 MaxReward = Value(v, "MaxReward", double.PositiveInfinity), Delta = Value(v, "Delta", 0),
                 PosDelta = Value(v, "PosDelta", 0), PosGamma = Value(v, "PosGamma", 0), PosTheta = Value(v, "PosTheta", 0),

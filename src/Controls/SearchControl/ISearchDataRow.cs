@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using AnalyzerInterface;
 
 namespace EvleLin.Controls.SearchControl
@@ -66,5 +67,8 @@ namespace EvleLin.Controls.SearchControl
         double PosVega { get; }
 
         double PosRho { get; }
+
+        /// <summary>The spread's legs, each a row of the same figures: the detail rows of the result (none for a leg).</summary>
+        IList<ISearchDataRow> Legs { get; }
     }
 }

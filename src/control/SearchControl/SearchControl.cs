@@ -95,6 +95,7 @@ namespace EvleLin.Controls.SearchControl
         public SearchControl()
         {
             InitializeComponent();
+            SetFormats();
 
             if (this.DesignMode) { return; }
 

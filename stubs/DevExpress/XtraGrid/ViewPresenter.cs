@@ -461,8 +461,7 @@ namespace DevExpress.XtraGrid
         private void PaintIndicator(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
         {
             int rowHandle = e.RowIndex;
-            var row = _view.GetRow(rowHandle) as System.Data.DataRowView;
-            int master = _view.LevelNode == null || _view.LevelNode.Nodes.Count == 0 || row == null ? 0 : _view.GetMasterRowExpanded(rowHandle) ? 2 : 1;
+            int master = !_view.IsMasterRow(rowHandle) ? 0 : _view.GetMasterRowExpanded(rowHandle) ? 2 : 1;
             var info = new IndicatorObjectInfoArgs
             {
                 Bounds = e.CellBounds,
@@ -828,22 +827,26 @@ namespace DevExpress.XtraGrid
 
         /// <summary>
         /// Edits a cell if the view, the column and ShowingEditor allow it: a check box toggles at once; other
-        /// editors are shown over the cell, and a click on one of a button editor's buttons presses it.
+        /// editors are shown over the cell, and a click on one of a button editor's buttons presses it (also in a
+        /// read-only cell, which shows no editor).
         /// </summary>
         private void ShowEditor(int rowHandle, GridColumn column, Point location)
         {
-            if (!_view.OptionsBehavior.Editable || _view.OptionsBehavior.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly
-                || !_view.RaiseShowingEditor())
+            if (!_view.OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit || !_view.RaiseShowingEditor())
             {
                 return;
             }
+            bool readOnly = _view.OptionsBehavior.ReadOnly || column.OptionsColumn.ReadOnly;
             object value = _view.GetRowCellValue(rowHandle, column);
             RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, true) ?? (value is bool ? new RepositoryItemCheckEdit() : _defaultEdit);
             if (item is RepositoryItemCheckEdit)
             {
-                bool isChecked = !IsChecked(value);
-                _view.RaiseCellValueChanging(rowHandle, column, isChecked);
-                _view.SetRowCellValue(rowHandle, column, isChecked);
+                if (!readOnly)
+                {
+                    bool isChecked = !IsChecked(value);
+                    _view.RaiseCellValueChanging(rowHandle, column, isChecked);
+                    _view.SetRowCellValue(rowHandle, column, isChecked);
+                }
                 return;
             }
             Rectangle cell = Grid.GetCellDisplayRectangle(_columns.IndexOf(column), rowHandle, false);
@@ -855,16 +858,19 @@ namespace DevExpress.XtraGrid
             editor.EditValue = value;
             editor.AttachProperties(item);
             editor.Bounds = cell;
-            _editor = editor;
-            _editRowHandle = rowHandle;
-            _editColumn = column;
-            Grid.Controls.Add(editor);
-            editor.EditValueChanged += Editor_EditValueChanged;
-            editor.KeyDown += Editor_KeyDown;
-            editor.Leave += Editor_Leave;
-            var textEdit = editor as TextEdit;
-            (textEdit != null ? textEdit.TextBox : (Control)editor).Focus();
-            _view.RaiseShownEditor();
+            if (!readOnly)
+            {
+                _editor = editor;
+                _editRowHandle = rowHandle;
+                _editColumn = column;
+                Grid.Controls.Add(editor);
+                editor.EditValueChanged += Editor_EditValueChanged;
+                editor.KeyDown += Editor_KeyDown;
+                editor.Leave += Editor_Leave;
+                var textEdit = editor as TextEdit;
+                (textEdit != null ? textEdit.TextBox : (Control)editor).Focus();
+                _view.RaiseShownEditor();
+            }
             var buttonEdit = editor as ButtonEdit;
             var buttons = item as RepositoryItemButtonEdit;
             if (buttonEdit != null && buttons != null)

@@ -1,6 +1,9 @@
 // Stand-in for DevExpress.XtraEditors.ViewInfo (DevExpress can't be had): plain WinForms, only what EvleLin uses.
+using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Drawing;
@@ -57,7 +60,9 @@ namespace DevExpress.XtraEditors.ViewInfo
                 {
                     continue;
                 }
-                int width = button.Width > 0 ? button.Width : 18;
+                // a button with a caption is as wide as it (within the editor)
+                int width = button.Width > 0 ? button.Width : string.IsNullOrEmpty(button.Caption) ? 18
+                    : Math.Min(Bounds.Width, TextRenderer.MeasureText(button.Caption, AppearanceObject.DefaultFont).Width + 8);
                 right -= width;
                 RightButtons.Insert(0, new EditorButtonObjectInfoArgs(button, new Rectangle(right, Bounds.Top, width, Bounds.Height)));
             }

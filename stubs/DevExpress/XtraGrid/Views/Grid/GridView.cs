@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -20,13 +21,14 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>
     /// A table view: shown by its GridControl in a DataGridView whose cells it paints (RowCellStyle, custom draw
     /// events, CustomColumnDisplayText). Master-detail: a master row whose level (GridControl.LevelTree) has a
-    /// relation can be expanded; its detail view is a copy of the level template bound to the row's child rows.
+    /// relation, or an object row with a list property that has rows, can be expanded; its detail view is a copy of
+    /// the level template (or the view MasterRowGetLevelDefaultView gives) bound to the row's child rows.
     /// Grouped columns only sort the rows: there are no group rows.
     /// </summary>
     public class GridView : ColumnView
     {
-        private readonly Dictionary<DataRow, GridView> _details = new Dictionary<DataRow, GridView>();
-        private readonly HashSet<DataRow> _expanded = new HashSet<DataRow>();
+        private readonly Dictionary<object, GridView> _details = new Dictionary<object, GridView>();
+        private readonly HashSet<object> _expanded = new HashSet<object>();
         private bool _summariesDirty = true;
         private int _pendingGroupCount = -1;
 
@@ -521,15 +523,28 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region Master-detail
 
-        /// <summary>The name of the relation of a detail level of this view, or null.</summary>
-        private string GetRelationName(DataRowView row, int relationIndex)
+        /// <summary>
+        /// The name of the relation of a detail level of this view, or null; the relations of an object row are its
+        /// list properties (those with rows), named by the level or taken in their order.
+        /// </summary>
+        private string GetRelationName(object row, int relationIndex)
         {
+            var rowView = row as DataRowView;
+            if (rowView == null && row != null && relationIndex >= 0)
+            {
+                string level = LevelNode != null && relationIndex < LevelNode.Nodes.Count ? LevelNode.Nodes[relationIndex].RelationName : "";
+                IEnumerable<PropertyDescriptor> lists = TypeDescriptor.GetProperties(row).Cast<PropertyDescriptor>()
+                    .Where(p => p.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(p.PropertyType));
+                PropertyDescriptor list = string.IsNullOrEmpty(level) ? lists.ElementAtOrDefault(relationIndex) : lists.FirstOrDefault(p => p.Name == level);
+                var rows = list == null ? null : list.GetValue(row) as IList;
+                return rows != null && rows.Count > 0 ? list.Name : null;
+            }
             if (LevelNode == null || relationIndex < 0 || relationIndex >= LevelNode.Nodes.Count || row == null)
             {
                 return null;
             }
             string name = LevelNode.Nodes[relationIndex].RelationName;
-            DataRelationCollection relations = row.Row.Table.ChildRelations;
+            DataRelationCollection relations = rowView.Row.Table.ChildRelations;
             if (string.IsNullOrEmpty(name) && relations.Count > 0)
             {
                 return relations[0].RelationName;
@@ -539,25 +554,31 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool GetMasterRowExpanded(int rowHandle)
         {
-            DataRow row = GetDataRow(rowHandle);
-            return row != null && _expanded.Contains(row);
+            object row = GetRow(rowHandle);
+            return row != null && _expanded.Contains(AsDataRow(row) ?? row);
+        }
+
+        /// <summary>Whether a row has detail rows to expand.</summary>
+        internal bool IsMasterRow(int rowHandle)
+        {
+            return GetRelationName(GetRow(rowHandle), 0) != null;
         }
 
         /// <summary>Expands a master row (one with a detail level); raises MasterRowExpanded.</summary>
         public void SetMasterRowExpanded(int rowHandle, bool expanded)
         {
-            var row = GetRow(rowHandle) as DataRowView;
+            object row = GetRow(rowHandle);
             if (row == null || expanded == GetMasterRowExpanded(rowHandle))
             {
                 return;
             }
             if (!expanded)
             {
-                _expanded.Remove(row.Row);
+                _expanded.Remove(AsDataRow(row) ?? row);
             }
             else if (GetRelationName(row, 0) != null)
             {
-                _expanded.Add(row.Row);
+                _expanded.Add(AsDataRow(row) ?? row);
                 MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, 0));
             }
             if (GridControl != null)
@@ -583,30 +604,31 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The view showing the detail rows of an expanded master row, or null.</summary>
         public BaseView GetDetailView(int rowHandle, int relationIndex)
         {
-            var row = GetRow(rowHandle) as DataRowView;
-            if (row == null || !_expanded.Contains(row.Row) || relationIndex != 0)
+            object row = GetRow(rowHandle);
+            object key = AsDataRow(row) ?? row;
+            if (row == null || !_expanded.Contains(key) || relationIndex != 0)
             {
                 return null;
             }
             GridView detail;
-            if (!_details.TryGetValue(row.Row, out detail))
+            if (!_details.TryGetValue(key, out detail))
             {
                 detail = CreateDetailView(row, rowHandle, relationIndex);
                 if (detail == null)
                 {
                     return null;
                 }
-                _details.Add(row.Row, detail);
+                _details.Add(key, detail);
             }
             return detail;
         }
 
         /// <summary>A copy of the level template (or the view a MasterRowGetLevelDefaultView handler gives) showing the row's child rows.</summary>
-        private GridView CreateDetailView(DataRowView row, int rowHandle, int relationIndex)
+        private GridView CreateDetailView(object row, int rowHandle, int relationIndex)
         {
             string relationName = GetRelationName(row, relationIndex);
-            GridLevelNode node = LevelNode.Nodes[relationIndex];
-            var template = node.LevelTemplate as GridView;
+            GridLevelNode node = LevelNode != null && relationIndex < LevelNode.Nodes.Count ? LevelNode.Nodes[relationIndex] : null;
+            var template = node == null ? null : node.LevelTemplate as GridView;
             var e = new MasterRowGetLevelDefaultViewEventArgs(rowHandle, relationIndex, template);
             MasterRowGetLevelDefaultView?.Invoke(this, e);
             var detail = e.DefaultView as GridView;
@@ -623,16 +645,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             detail.ParentView = this;
             detail.SourceRow = row;
             detail.LevelNode = node;
-            detail.SetDataSource(row.CreateChildView(relationName));
+            var rowView = row as DataRowView;
+            detail.SetDataSource(rowView != null ? rowView.CreateChildView(relationName) : (IList)TypeDescriptor.GetProperties(row)[relationName].GetValue(row));
             return detail;
         }
 
         /// <summary>The detail views of the expanded rows that are still rows of this view.</summary>
         internal IEnumerable<GridView> GetExpandedDetails()
         {
-            foreach (DataRow row in _details.Keys.ToList())
+            foreach (object row in _details.Keys.ToList())
             {
-                if (row.RowState == DataRowState.Detached || row.RowState == DataRowState.Deleted)
+                var dataRow = row as DataRow;
+                if (dataRow != null ? dataRow.RowState == DataRowState.Detached || dataRow.RowState == DataRowState.Deleted
+                    : FindRowHandle(row) == GridControl.InvalidRowHandle)
                 {
                     _details[row].StopSharingColumns();
                     _details.Remove(row);
