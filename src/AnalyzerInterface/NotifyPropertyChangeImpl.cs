@@ -44,7 +44,9 @@ namespace AnalyzerInterface
 
         /// <summary>
         /// Describes each property P with a PChanged event that PropertyChanged raises: the event a WinForms binding
-        /// listens to under Mono, which does not hook INotifyPropertyChanged on plain objects.
+        /// listens to under Mono, which does not hook INotifyPropertyChanged on plain objects. While a binding takes
+        /// the new value, it cannot set the property back (as .NET's binding keeps it from doing): a control's
+        /// Visible read back on a hidden tab page would undo the value.
         /// </summary>
         internal class PropertyChangedEventsProvider : TypeDescriptionProvider
         {
@@ -67,6 +69,17 @@ namespace AnalyzerInterface
                 : base(parent)
             {
                 _type = type;
+            }
+
+            public override PropertyDescriptorCollection GetProperties()
+            {
+                return GetProperties(null);
+            }
+
+            public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+            {
+                return new PropertyDescriptorCollection(base.GetProperties(attributes).Cast<PropertyDescriptor>()
+                    .Select(p => (PropertyDescriptor)new Property(p)).ToArray(), true);
             }
 
             public override EventDescriptorCollection GetEvents()
@@ -114,9 +127,42 @@ namespace AnalyzerInterface
             }
         }
 
+        /// <summary>A property that is not set back while its PChanged handlers run.</summary>
+        private class Property : PropertyDescriptor
+        {
+            private readonly PropertyDescriptor _inner;
+
+            public Property(PropertyDescriptor inner)
+                : base(inner)
+            {
+                _inner = inner;
+            }
+
+            public override Type ComponentType { get { return _inner.ComponentType; } }
+            public override bool IsReadOnly { get { return _inner.IsReadOnly; } }
+            public override Type PropertyType { get { return _inner.PropertyType; } }
+            public override bool SupportsChangeEvents { get { return _inner.SupportsChangeEvents; } }
+
+            public override bool CanResetValue(object component) { return _inner.CanResetValue(component); }
+            public override object GetValue(object component) { return _inner.GetValue(component); }
+            public override void ResetValue(object component) { _inner.ResetValue(component); }
+            public override bool ShouldSerializeValue(object component) { return _inner.ShouldSerializeValue(component); }
+            public override void AddValueChanged(object component, EventHandler handler) { _inner.AddValueChanged(component, handler); }
+            public override void RemoveValueChanged(object component, EventHandler handler) { _inner.RemoveValueChanged(component, handler); }
+
+            public override void SetValue(object component, object value)
+            {
+                if (!Forwarder.IsRaising(component, Name))
+                    _inner.SetValue(component, value);
+            }
+        }
+
         /// <summary>Raises a PChanged handler when PropertyChanged names P (or no property: all changed).</summary>
         private class Forwarder
         {
+            [ThreadStatic] private static object _raisingSource;
+            [ThreadStatic] private static string _raisingProperty;
+
             private readonly string _property;
             private readonly EventHandler _handler;
 
@@ -131,10 +177,28 @@ namespace AnalyzerInterface
                 return property == _property && _handler.Equals(handler);
             }
 
+            public static bool IsRaising(object source, string property)
+            {
+                return source == _raisingSource && property == _raisingProperty;
+            }
+
             public void Raise(object sender, PropertyChangedEventArgs e)
             {
-                if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _property)
+                if (!string.IsNullOrEmpty(e.PropertyName) && e.PropertyName != _property)
+                    return;
+                object source = _raisingSource;
+                string property = _raisingProperty;
+                _raisingSource = sender;
+                _raisingProperty = _property;
+                try
+                {
                     _handler(sender, EventArgs.Empty);
+                }
+                finally
+                {
+                    _raisingSource = source;
+                    _raisingProperty = property;
+                }
             }
         }
 

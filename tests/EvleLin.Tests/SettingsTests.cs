@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using AnalyzerInterface;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using EvleLin.Controls.SettingsControl;
 using Xunit;
 
@@ -119,6 +123,51 @@ namespace EvleLin.Tests
             model.LoadDefaultSettings(new[] { "DateRangeType", "NoSuchField" });
             Assert.False(controller.GraphFromToEnabled);
             Assert.Equal(3, model.SettingsRow.NumPlots);
+        }
+
+        [Fact]
+        public void DialogFieldsFollowTheSettingsWhileShownAndButtonsRaiseTheModelEvents()
+        {
+            var model = new SettingsDataModel();
+            var events = new List<string>();
+            model.SettingsChanged += (sender, col) => events.Add(col == null ? "(all)" : col.ColumnName);
+            model.OnResetAllRefaults += (sender, e) =>
+            {
+                events.Add("reset all");
+                model.LoadDefaultSettings();
+            };
+            model.OnResetLayout += (sender, e) => events.Add("reset layout");
+            model.OnHelp += () => events.Add("help");
+            using (var form = new SettingsForm(model))
+            {
+                form.Show();
+                Control Find(string name) => form.Controls.Find(name, true)[0];
+                var tabs = (XtraTabControl)Find("xtraTabControl1");
+                tabs.SelectedTabPage = (XtraTabPage)Find("pageCommon");
+                ((ImageComboBoxEdit)Find("icbInterestRateType")).SelectedIndex = (int)InterestRateTypeId.Automatic;
+                Assert.Equal(new[] { false, true }, new[] { Find("spinInterestRateValue").Visible, Find("edAutoIterestRate").Visible });
+
+                // Reset All with another page shown brings the fixed rate back
+                tabs.SelectedTabPage = (XtraTabPage)Find("pageGraph");
+                ((ImageComboBoxEdit)Find("icbNumPlots")).SelectedIndex = 2;
+                Assert.True(Find("colorEditPlot3").Enabled);
+                ((Button)Find("btnResetDefaults")).PerformClick();
+                Assert.False(Find("colorEditPlot3").Enabled);
+                tabs.SelectedTabPage = (XtraTabPage)Find("pageCommon");
+                Assert.Equal(new[] { true, false }, new[] { Find("spinInterestRateValue").Visible, Find("edAutoIterestRate").Visible });
+
+                // the focused field's help text
+                Find("spinInterestRateValue").Focus();
+                GridInput.DoEvents();
+                Assert.Equal("Fixed Value", Find("lblHelp").Text);
+
+                events.Clear();
+                ((Button)Find("btnResetCommon")).PerformClick();
+                ((Button)Find("btnHelp")).PerformClick();
+                tabs.SelectedTabPage = (XtraTabPage)Find("pageAppearance");
+                ((Button)Find("btnResetLayout")).PerformClick();
+                Assert.Equal(new[] { "(all)", "help", "reset layout" }, events.Where(e => e == "(all)" || !char.IsUpper(e[0])));
+            }
         }
     }
 }

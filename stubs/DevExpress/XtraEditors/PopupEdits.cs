@@ -102,6 +102,8 @@ namespace DevExpress.XtraEditors
             _host.Size = _host.Control.Size;
             _openPopups.Add(this);
             _dropDown.Show(this, new Point(0, Height));
+            // Mono places the hosted control below the drop-down's top
+            _host.Control.Location = Point.Empty;
         }
 
         public void ClosePopup()
@@ -141,10 +143,10 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>A drop-down list sized to the editor.</summary>
+        /// <summary>A drop-down list sized to the editor, in its font.</summary>
         internal ListBox CreateList(Action<int> choose)
         {
-            var list = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle };
+            var list = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle, Font = Font };
             list.MouseClick += (s, e) =>
             {
                 int index = list.IndexFromPoint(e.Location);
