@@ -84,6 +84,7 @@ namespace AnalyzerHost
             AddPanel("slices", "Slices / P&L Chart", SlicesPanel());
             AddPanel("bars", "Bar Chart", new BarChartControl { BarProvider = _data, Style = ChartStyle.CandleWithTrend });
             AddPanel("search", "Strategy Search", SearchPanel());
+            AddPanel("settings", "Settings Panel", SettingsPanel());
             _data.LoadBars();
             _matrix.AppWindowHandle = _underlier.AppWindowHandle = _real.AppWindowHandle = _theo.AppWindowHandle = _orders.AppWindowHandle
                 = _search.AppWindowHandle = Handle;
@@ -228,6 +229,19 @@ namespace AnalyzerHost
             };
             _settings.OnHelp += () => Program.Print("OnHelp (settings)");
             _volStrategy.DataChanged += s => Program.Print("DataChanged (SpreadVolatilityStrategy)");
+        }
+
+        /// <summary>the settings panel: its own settings, read from the settings file; its events printed</summary>
+        private Control SettingsPanel()
+        {
+            var panel = new SettingsControl();
+            if (File.Exists(SettingsFile))
+                panel.LoadSettings(SettingsFile);
+            panel.InitRealtimeData(_data.Ox);
+            panel.SettingsChanged += (s, col) => Program.Print("SettingsChanged (SettingsControl): {0} = {1}", col == null ? "(all)" : col.ColumnName,
+                col == null ? "" : panel.DataSet.Settings[0][col]);
+            panel.OnHelp += () => Program.Print("OnHelp (SettingsControl)");
+            return panel;
         }
 
         private void SearchSymbol()

@@ -8,7 +8,7 @@ namespace AnalyzerHost
     {
         /// <summary>
         /// AnalyzerHost.exe [panel]: opens the main window on the panel named (matrix, underlier, real, theo,
-        /// orders, slices, bars, search, filter).
+        /// orders, slices, bars, search, settings, filter).
         /// </summary>
         [STAThread]
         private static void Main(string[] args)

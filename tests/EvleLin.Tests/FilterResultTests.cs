@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
 using AnalyzerInterface;
+using DevExpress.XtraEditors;
 using EvleLin.ChainsFilter;
 using Xunit;
 
@@ -53,6 +56,38 @@ namespace EvleLin.Tests
             Assert.NotEqual(new FilterResult(), new FilterResult { Category = ShowOptionCategory.Mini });
             Assert.NotEqual(new FilterResult(), new FilterResult { SpreadWidth = 2 });
             Assert.False(new FilterResult().Equals("NONE"));
+        }
+
+        [Fact]
+        public void PopupOpensOnTheEditValueAndApplyRaisesFilterChangedWithTheNewFilter()
+        {
+            var edit = new PopupFilterContainerEdit();
+            var changes = new List<FilterResult>();
+            edit.FilterChanged += (sender, r) => changes.Add(r);
+            var popup = (PopupFilterControl)edit.Properties.PopupControl.Controls[0];
+            T Find<T>(string name) where T : Control => (T)popup.Controls.Find(name, true)[0];
+            using (GridInput.Show(edit, 400, 100))
+            {
+                edit.ShowPopup();
+                Assert.Equal(new object[] { 4m, 4m }, new[] { Find<SpinEdit>("spinStrikesBelow").EditValue, Find<SpinEdit>("spinStrikesAbove").EditValue });
+                popup.btnApply.PerformClick();
+                Assert.Empty(changes);
+
+                edit.ShowPopup();
+                Find<SpinEdit>("spinStrikesBelow").EditValue = 2m;
+                Find<SpinEdit>("spinStrikesAbove").EditValue = 21m;
+                Find<SpinEdit>("spinSpreadWidth").EditValue = 2m;
+                popup.btnApply.PerformClick();
+                Assert.Equal("Strikes:<b>2:ALL</b>,Spr Width:<b>2</b>", edit.Text);
+
+                // unchecking an expiration type takes it out of the filter
+                edit.ShowPopup();
+                Find<CheckedComboBoxEdit>("cbExpTypes").Properties.Items[1].CheckState = CheckState.Unchecked;
+                popup.btnApply.PerformClick();
+            }
+            Assert.Equal(2, changes.Count);
+            Assert.Equal(new[] { 2, 21, 2 }, new[] { changes[0].StrikesBelow, changes[0].StrikesAbove, changes[0].SpreadWidth });
+            Assert.Equal(ShowOptionCategory.EOM | ShowOptionCategory.Quarterly | ShowOptionCategory.Mini, changes[1].Category);
         }
     }
 }

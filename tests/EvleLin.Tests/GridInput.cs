@@ -6,6 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 
+// the tests show forms and answer dialogs through Application.OpenForms, which all threads share: one test at a time
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvleLin.Tests
 {
     /// <summary>
@@ -63,6 +66,46 @@ namespace EvleLin.Tests
                     .Invoke(cell.grid, new object[] { e });
             }
             DoEvents();
+        }
+
+        /// <summary>
+        /// Shows a modal dialog while the user acts on it: at each timer tick the current step runs until it returns
+        /// true. A message box that opens meanwhile is closed, its text added to messages. Rethrows what a step threw.
+        /// </summary>
+        public static T RunModal<T>(Func<T> show, List<string> messages, params Func<bool>[] steps)
+        {
+            int step = 0, ticks = 0;
+            Exception thrown = null;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    try
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                        if (box != null)
+                        {
+                            messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                            box.Close();
+                        }
+                        else if (++ticks > 500)
+                            throw new TimeoutException("step " + step + " of the dialog never ended");
+                        else if (step < steps.Length && steps[step]())
+                            step++;
+                    }
+                    catch (Exception ex)
+                    {
+                        thrown = ex;
+                        timer.Stop();
+                        Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                    }
+                };
+                timer.Start();
+                T result = show();
+                if (thrown != null)
+                    throw new TargetInvocationException(thrown);
+                return result;
+            }
         }
 
         private static IEnumerable<DataGridView> Grids(Control parent)

@@ -63,7 +63,7 @@ namespace DevExpress.XtraEditors
 
         internal override Control CreatePopupControl()
         {
-            var list = new CheckedListBox { CheckOnClick = true, IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle };
+            var list = new CheckedListBox { CheckOnClick = true, IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle, Font = Font };
             list.ItemCheck += (s, e) =>
             {
                 if (!Updating)

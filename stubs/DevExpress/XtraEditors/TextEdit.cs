@@ -2,11 +2,13 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraGrid.Drawing;
 
 namespace DevExpress.XtraEditors
 {
@@ -50,7 +52,8 @@ namespace DevExpress.XtraEditors
         {
             if (!_typed || !TextBox.Focused)
             {
-                string text = Text;
+                // a text that cannot be typed in shows its HTML markup as plain text when AllowHtmlDraw
+                string text = !TextEditable && Properties.AllowHtmlDraw == DefaultBoolean.True ? GridPainters.StripHtml(Text) : Text;
                 if (TextBox.Text != text)
                 {
                     TextBox.Text = text;

@@ -30,7 +30,7 @@ namespace EvleLin.ChainsFilter
         {
             InitPopupControl();
             EditValue = new FilterResult();
-            this.Properties.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
+            this.Properties.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
             this.Properties.PopupSizeable = false;
             this.Properties.ShowPopupCloseButton = false;
             this.QueryResultValue += PopupFilterContainerEdit_QueryResultValue;
