@@ -169,5 +169,22 @@ namespace EvleLin.Tests
                 Assert.Equal(new[] { "(all)", "help", "reset layout" }, events.Where(e => e == "(all)" || !char.IsUpper(e[0])));
             }
         }
+
+        [Fact]
+        public void StockVolatilityFollowsTheSettingsInPercentPoints()
+        {
+            var model = new SettingsDataModel();
+            var strategy = new StockVolatilityStrategy(model);
+            var changes = 0;
+            strategy.DataChanged += sender => changes++;
+            var stock = new OptionsCache.Instrument("XYZ", InstrumentType.Stock);
+
+            // the defaults: a fixed 30 (%) when the stock has no VIX or historical volatility
+            Assert.Equal(0.30, strategy.GetStockVolatilityValue(stock), 6);
+            model.SettingsRow.StockVolatilityAdjustment = 5;
+            Assert.Equal(0.35, strategy.GetStockVolatilityValue(stock), 6);
+            model.SettingsRow["BarsBack"] = 30;
+            Assert.Equal(1, changes);
+        }
     }
 }
