@@ -9,6 +9,12 @@ namespace AnalyzerInterface
     {
         public string LinkName { get; set; }
         public object Tag { get; set; }
+
+        /// <summary>The link's menu path (TreePopupMenu builds its items from it).</summary>
+        public override string ToString()
+        {
+            return LinkName;
+        }
     }
 
     public interface ISpreadMenuLink

@@ -518,7 +518,7 @@ gridControl1.GiveFeedback += gridControl1_GiveFeedback;
                 } else if (fieldName == "StandardDeviations") {
                     e.TotalValue = "--" ;
 
-                    double avgMove = GetExpectedMove(view, e.GroupRowHandle);
+                    double avgMove = GetExpectedMove(view, view.GetDataRowHandleByGroupRowHandle(e.GroupRowHandle));
 
                     string avMoveText = !double.IsNaN(avgMove) ?
                         FormattersFactory.GetPriceFormatterMinus().FormatPrice(avgMove) : "--";

@@ -72,6 +72,14 @@ namespace AnalyzerHost
             var menu = new MenuStrip();
             menu.Items.Add("&Settings...", null, (s, e) => new SettingsForm(_settings).ShowDialog(this));
             menu.Items.Add("Symbol &Search...", null, (s, e) => SearchSymbol());
+            // what a left click on a quote does in the matrix and the underlier bar: trade or analyze
+            var leftClick = new ToolStripMenuItem("Left &Click: Trade");
+            leftClick.Click += (s, e) =>
+            {
+                _matrix.LeftClickAction = _underlier.LeftClickAction = _matrix.LeftClickAction == ClickAction.Trade ? ClickAction.Analyze : ClickAction.Trade;
+                leftClick.Text = "Left &Click: " + _matrix.LeftClickAction;
+            };
+            menu.Items.Add(leftClick);
             Controls.Add(_tabs);
             Controls.Add(menu);
             MainMenuStrip = menu;

@@ -48,9 +48,10 @@ namespace EvleLin.Tests
             DoEvents();
             // the shown cell that the view's own hit test names as that row and column
             var cells = from grid in Grids(view.GridControl)
-                        where grid.Visible && grid.RowCount > rowHandle
+                        where grid.Visible
+                        from row in Enumerable.Range(0, grid.RowCount)
                         from DataGridViewColumn c in grid.Columns
-                        let bounds = grid.GetCellDisplayRectangle(c.Index, rowHandle, false)
+                        let bounds = grid.GetCellDisplayRectangle(c.Index, row, false)
                         let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
                         let hit = view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center)))
                         where !bounds.IsEmpty && hit.RowHandle == rowHandle && hit.Column != null && hit.Column.FieldName == fieldName

@@ -21,9 +21,10 @@ namespace DevExpress.XtraGrid
 {
     /// <summary>
     /// Shows one grid view in a DataGridView in virtual mode, whose cells it paints from the view (appearance,
-    /// display text, custom draw events). The grid's mouse input raises the view's mouse events (GridControl
-    /// coordinates), RowCellClick, sorting, master row expansion and editing: a cell is edited in its repository
-    /// item's editor, hosted over the cell. A footer bar under the grid shows the column summaries.
+    /// display text, custom draw events); its rows are the view's shown rows (group rows painted across the grid).
+    /// The grid's mouse input raises the view's mouse events (GridControl coordinates), RowCellClick, sorting,
+    /// group and master row expansion and editing: a cell is edited in its repository item's editor, hosted over
+    /// the cell. A footer bar under the grid shows the column summaries.
     /// </summary>
     internal sealed class ViewPresenter : Panel
     {
@@ -222,7 +223,7 @@ namespace DevExpress.XtraGrid
                 return;
             }
             _view.EnsureRows();
-            int count = Grid.ColumnCount == 0 ? 0 : _view.RowCount;
+            int count = Grid.ColumnCount == 0 ? 0 : _view.ShownRowCount;
             if (Grid.RowCount != count)
             {
                 _syncing = true;
@@ -247,7 +248,7 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
-            int row = _view.FocusedRowHandle;
+            int row = _view.GetShownIndex(_view.FocusedRowHandle);
             int column = Math.Max(0, _columns.IndexOf(_view.FocusedColumn));
             if (row < 0 || row >= Grid.RowCount)
             {
@@ -285,26 +286,29 @@ namespace DevExpress.XtraGrid
 
         internal void InvalidateRow(int rowHandle)
         {
-            if (rowHandle >= 0 && rowHandle < Grid.RowCount)
+            int row = _view.GetShownIndex(rowHandle);
+            if (row >= 0 && row < Grid.RowCount)
             {
-                Grid.InvalidateRow(rowHandle);
+                Grid.InvalidateRow(row);
             }
         }
 
-        /// <summary>Repaints a cell (row -1: the column header).</summary>
+        /// <summary>Repaints a cell (row InvalidRowHandle: the column header).</summary>
         internal void InvalidateCell(int rowHandle, GridColumn column)
         {
             int index = _columns.IndexOf(column);
-            if (index >= 0 && rowHandle >= -1 && rowHandle < Grid.RowCount)
+            int row = rowHandle == GridControl.InvalidRowHandle ? -1 : _view.GetShownIndex(rowHandle);
+            if (index >= 0 && (row >= 0 || rowHandle == GridControl.InvalidRowHandle) && row < Grid.RowCount)
             {
-                Grid.InvalidateCell(index, rowHandle);
+                Grid.InvalidateCell(index, row);
             }
         }
 
         internal void SelectCells(int startRowHandle, GridColumn startColumn, int endRowHandle, GridColumn endColumn)
         {
             int column1 = _columns.IndexOf(startColumn), column2 = _columns.IndexOf(endColumn);
-            for (int row = Math.Max(0, Math.Min(startRowHandle, endRowHandle)); row <= Math.Max(startRowHandle, endRowHandle) && row < Grid.RowCount; row++)
+            int start = _view.GetShownIndex(startRowHandle), end = _view.GetShownIndex(endRowHandle);
+            for (int row = Math.Max(0, Math.Min(start, end)); row <= Math.Max(start, end) && row < Grid.RowCount; row++)
             {
                 for (int column = Math.Max(0, Math.Min(column1, column2)); column <= Math.Max(column1, column2); column++)
                 {
@@ -340,7 +344,8 @@ namespace DevExpress.XtraGrid
 
         internal Rectangle GetRowBounds(int rowHandle)
         {
-            return rowHandle >= 0 && rowHandle < Grid.RowCount ? ToGridControl(Grid.GetRowDisplayRectangle(rowHandle, false)) : Rectangle.Empty;
+            int row = _view.GetShownIndex(rowHandle);
+            return row >= 0 && row < Grid.RowCount ? ToGridControl(Grid.GetRowDisplayRectangle(row, false)) : Rectangle.Empty;
         }
 
         internal Rectangle GetHeaderBounds(GridColumn column)
@@ -381,9 +386,10 @@ namespace DevExpress.XtraGrid
             switch (hit.Type)
             {
                 case DataGridViewHitTestType.Cell:
-                    info.HitTest = GridHitTest.RowCell;
-                    info.RowHandle = hit.RowIndex;
-                    info.Column = GetColumn(hit.ColumnIndex);
+                    info.RowHandle = _view.GetShownRowHandle(hit.RowIndex);
+                    bool groupRow = _view.IsGroupRow(info.RowHandle);
+                    info.HitTest = groupRow ? GridHitTest.Row : GridHitTest.RowCell;
+                    info.Column = groupRow ? null : GetColumn(hit.ColumnIndex);
                     break;
                 case DataGridViewHitTestType.ColumnHeader:
                     info.HitTest = GridHitTest.Column;
@@ -391,7 +397,7 @@ namespace DevExpress.XtraGrid
                     break;
                 case DataGridViewHitTestType.RowHeader:
                     info.HitTest = GridHitTest.RowIndicator;
-                    info.RowHandle = hit.RowIndex;
+                    info.RowHandle = _view.GetShownRowHandle(hit.RowIndex);
                     break;
                 case DataGridViewHitTestType.TopLeftHeader:
                     info.HitTest = GridHitTest.ColumnButton;
@@ -422,9 +428,13 @@ namespace DevExpress.XtraGrid
             {
                 PaintIndicator(e, cache);
             }
-            else if (e.RowIndex >= 0 && _view.IsValidRowHandle(e.RowIndex))
+            else if (e.RowIndex >= 0 && _view.IsGroupRow(_view.GetShownRowHandle(e.RowIndex)))
             {
-                PaintDataCell(e, cache);
+                e.Handled = true; // HandleRowPainted paints the whole group row
+            }
+            else if (e.RowIndex >= 0 && _view.IsValidRowHandle(_view.GetShownRowHandle(e.RowIndex)))
+            {
+                PaintDataCell(e, cache, _view.GetShownRowHandle(e.RowIndex));
             }
         }
 
@@ -460,7 +470,7 @@ namespace DevExpress.XtraGrid
 
         private void PaintIndicator(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
         {
-            int rowHandle = e.RowIndex;
+            int rowHandle = _view.GetShownRowHandle(e.RowIndex);
             var row = _view.GetRow(rowHandle) as System.Data.DataRowView;
             int master = _view.LevelNode == null || _view.LevelNode.Nodes.Count == 0 || row == null ? 0 : _view.GetMasterRowExpanded(rowHandle) ? 2 : 1;
             var info = new IndicatorObjectInfoArgs
@@ -480,9 +490,8 @@ namespace DevExpress.XtraGrid
             e.Handled = true;
         }
 
-        private void PaintDataCell(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
+        private void PaintDataCell(DataGridViewCellPaintingEventArgs e, GraphicsCache cache, int rowHandle)
         {
-            int rowHandle = e.RowIndex;
             GridColumn column = _columns[e.ColumnIndex];
             object value = _view.GetRowCellValue(rowHandle, column);
             bool focusedRow = rowHandle == _view.FocusedRowHandle;
@@ -564,6 +573,29 @@ namespace DevExpress.XtraGrid
             viewInfo.Bounds = Rectangle.Inflate(cell, -1, -1);
             viewInfo.CalcViewInfo(null);
             return viewInfo;
+        }
+
+        /// <summary>Paints a group row across the grid: CustomDrawGroupRow, else its default painting.</summary>
+        internal void HandleRowPainted(DataGridViewRowPostPaintEventArgs e)
+        {
+            int rowHandle = _view == null ? GridControl.InvalidRowHandle : _view.GetShownRowHandle(e.RowIndex);
+            if (_view == null || !_view.IsGroupRow(rowHandle))
+            {
+                return;
+            }
+            int left = Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0;
+            var bounds = new Rectangle(left, e.RowBounds.Top, Math.Max(0, Grid.ClientSize.Width - left), e.RowBounds.Height);
+            var appearance = new AppearanceObject { BackColor = SystemColors.Control, ForeColor = SystemColors.ControlText };
+            GridView.CopyAppearance(_view.Appearance.GroupRow, appearance);
+            var cache = new GraphicsCache(e.Graphics);
+            GridGroupRowInfo info = _view.GetGroupRowInfo(rowHandle, bounds, appearance);
+            info.Cache = cache;
+            var args = new RowObjectCustomDrawEventArgs(cache, rowHandle, GridPainters.GroupRow, info, appearance);
+            _view.RaiseCustomDrawGroupRow(args);
+            if (!args.Handled)
+            {
+                GridPainters.GroupRow.DrawObject(info);
+            }
         }
 
         /// <summary>Raises CustomDrawEmptyForeground when there are no rows, then the GridControl's Paint.</summary>
@@ -709,10 +741,14 @@ namespace DevExpress.XtraGrid
                     ShowEditor(hit.RowHandle, hit.Column, e.Location);
                 }
             }
+            else if (hit.InGroupRow && e.Button == MouseButtons.Left)
+            {
+                _view.SetRowExpanded(hit.RowHandle, !_view.GetRowExpanded(hit.RowHandle));
+            }
             else if (hit.HitTest == GridHitTest.RowIndicator && e.Button == MouseButtons.Left)
             {
                 _view.SetMasterRowExpanded(hit.RowHandle, !_view.GetMasterRowExpanded(hit.RowHandle));
-                Grid.InvalidateRow(hit.RowHandle);
+                InvalidateRow(hit.RowHandle);
             }
             if (e.Button == MouseButtons.Right)
             {
@@ -755,11 +791,12 @@ namespace DevExpress.XtraGrid
                 return;
             }
             GridColumn column = GetColumn(current.ColumnIndex);
-            if (_editor != null && (current.RowIndex != _editRowHandle || column != _editColumn))
+            int rowHandle = _view.GetShownRowHandle(current.RowIndex);
+            if (_editor != null && (rowHandle != _editRowHandle || column != _editColumn))
             {
                 CloseEditor(true);
             }
-            _view.OnUserFocusedCell(current.RowIndex, column);
+            _view.OnUserFocusedCell(rowHandle, column);
             Grid.Invalidate();
         }
 
@@ -846,7 +883,7 @@ namespace DevExpress.XtraGrid
                 _view.SetRowCellValue(rowHandle, column, isChecked);
                 return;
             }
-            Rectangle cell = Grid.GetCellDisplayRectangle(_columns.IndexOf(column), rowHandle, false);
+            Rectangle cell = Grid.GetCellDisplayRectangle(_columns.IndexOf(column), _view.GetShownIndex(rowHandle), false);
             if (cell.IsEmpty)
             {
                 return;
@@ -994,6 +1031,12 @@ namespace DevExpress.XtraGrid
             {
                 _presenter.PaintCell(e);
             }
+        }
+
+        protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
+        {
+            base.OnRowPostPaint(e);
+            _presenter.HandleRowPainted(e);
         }
 
         protected override void OnPaint(PaintEventArgs e)

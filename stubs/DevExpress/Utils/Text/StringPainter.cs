@@ -9,7 +9,7 @@ namespace DevExpress.Utils.Text
         public Rectangle Bounds { get; set; }
     }
 
-    /// <summary>Measures and draws text with an appearance.</summary>
+    /// <summary>Measures and draws HTML-formatted text with an appearance (the tags are left out).</summary>
     public class StringPainter
     {
         private static readonly StringPainter _default = new StringPainter();
@@ -21,7 +21,7 @@ namespace DevExpress.Utils.Text
 
         public StringInfo Calculate(Graphics g, AppearanceObject appearance, string text, int maxWidth)
         {
-            SizeF size = appearance.CalcTextSize(g, text, maxWidth);
+            SizeF size = appearance.CalcTextSize(g, XtraGrid.Drawing.GridPainters.StripHtml(text), maxWidth);
             return new StringInfo { Bounds = new Rectangle(Point.Empty, Size.Ceiling(size)) };
         }
 
@@ -29,7 +29,7 @@ namespace DevExpress.Utils.Text
         {
             using (var brush = new SolidBrush(appearance.ForeColor.IsEmpty ? SystemColors.ControlText : appearance.ForeColor))
             {
-                appearance.DrawString(cache, text, bounds, brush);
+                appearance.DrawString(cache, XtraGrid.Drawing.GridPainters.StripHtml(text), bounds, brush);
             }
         }
     }

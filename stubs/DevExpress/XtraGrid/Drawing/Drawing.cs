@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Drawing
 {
@@ -45,14 +46,43 @@ namespace DevExpress.XtraGrid.Drawing
         internal AppearanceObject Appearance { get; set; }
     }
 
+    /// <summary>Paints a group row: its background, then its elements (ElementsPainter).</summary>
     public class GridGroupRowPainter : ObjectPainter
     {
         public GridGroupRowElementsPainter ElementsPainter { get; } = new GridGroupRowElementsPainter();
+
+        public override void DrawObject(ObjectInfoArgs e)
+        {
+            var info = (GridGroupRowInfo)e;
+            info.Appearance.DrawBackground(info.Cache, info.Bounds);
+            ElementsPainter.GroupRow.DrawObject(info);
+        }
     }
 
     public class GridGroupRowElementsPainter
     {
-        public ObjectPainter GroupRow { get; } = new ObjectPainter();
+        public ObjectPainter GroupRow { get; } = new GroupRowElementsPainter();
+
+        /// <summary>The expand button and the GroupText (without its HTML tags) after it, and a line under the row.</summary>
+        private class GroupRowElementsPainter : ObjectPainter
+        {
+            public override void DrawObject(ObjectInfoArgs e)
+            {
+                var info = (GridGroupRowInfo)e;
+                Rectangle box = info.ButtonBounds;
+                int y = box.Top + box.Height / 2;
+                e.Graphics.FillRectangle(SystemBrushes.Window, box);
+                e.Graphics.DrawRectangle(SystemPens.ControlDarkDark, box);
+                e.Graphics.DrawLine(SystemPens.ControlText, box.Left + 2, y, box.Right - 2, y);
+                if (!info.Expanded)
+                {
+                    e.Graphics.DrawLine(SystemPens.ControlText, box.Left + box.Width / 2, box.Top + 2, box.Left + box.Width / 2, box.Bottom - 2);
+                }
+                var text = new Rectangle(box.Right + 6, e.Bounds.Top, e.Bounds.Right - box.Right - 6, e.Bounds.Height);
+                GridPainters.DrawText(e.Graphics, GridPainters.StripHtml(info.GroupText).Replace('\t', ' '), info.Appearance, text, HorzAlignment.Near);
+                e.Graphics.DrawLine(SystemPens.ControlDark, e.Bounds.Left, e.Bounds.Bottom - 1, e.Bounds.Right - 1, e.Bounds.Bottom - 1);
+            }
+        }
     }
 
     /// <summary>The default painting of the grid's parts.</summary>
@@ -62,6 +92,7 @@ namespace DevExpress.XtraGrid.Drawing
         public static readonly ObjectPainter Indicator = new IndicatorPainter();
         public static readonly ObjectPainter Footer = new FooterPainter();
         public static readonly ObjectPainter FooterCell = new FooterCellPainter();
+        public static readonly GridGroupRowPainter GroupRow = new GridGroupRowPainter();
         public static readonly ObjectPainter None = new ObjectPainter();
 
         /// <summary>The text of HTML-formatted text, without its tags.</summary>

@@ -22,8 +22,8 @@ using DevExpress.XtraPrinting;
 namespace DevExpress.XtraGrid.Views.Base
 {
     /// <summary>
-    /// A view of columns over the rows of a list (a DataView, a BindingList or any IList). Row handles are the
-    /// indexes of the rows as shown: sorted by the grouped columns, then SortInfo. Rows are re-read when the list
+    /// A view of columns over the rows of a list (a DataView, a BindingList or any IList). Data row handles are the
+    /// indexes of the rows sorted by the grouped columns, then SortInfo. Rows are re-read when the list
     /// changes; values come from the list items' properties, or from CustomUnboundColumnData for unbound columns.
     /// </summary>
     public class ColumnView : BaseView
@@ -399,12 +399,36 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public override bool IsValidRowHandle(int rowHandle)
         {
+            return IsDataRowHandle(rowHandle);
+        }
+
+        /// <summary>Whether the handle is one of a data row (not of a group row).</summary>
+        internal bool IsDataRowHandle(int rowHandle)
+        {
             return rowHandle >= 0 && rowHandle < RowCount;
+        }
+
+        /// <summary>The number of rows shown (data rows, and group rows where a view has them).</summary>
+        internal virtual int ShownRowCount
+        {
+            get { return RowCount; }
+        }
+
+        /// <summary>The handle of the row shown at an index of the shown rows.</summary>
+        internal virtual int GetShownRowHandle(int index)
+        {
+            return IsDataRowHandle(index) ? index : GridControl.InvalidRowHandle;
+        }
+
+        /// <summary>The index of a row among the shown rows; -1 when it is not shown.</summary>
+        internal virtual int GetShownIndex(int rowHandle)
+        {
+            return IsDataRowHandle(rowHandle) ? rowHandle : -1;
         }
 
         public object GetRow(int rowHandle)
         {
-            return IsValidRowHandle(rowHandle) ? _list[_rows[rowHandle]] : null;
+            return IsDataRowHandle(rowHandle) ? _list[_rows[rowHandle]] : null;
         }
 
         public DataRow GetDataRow(int rowHandle)
@@ -422,12 +446,12 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public int GetVisibleRowHandle(int rowVisibleIndex)
         {
-            return IsValidRowHandle(rowVisibleIndex) ? rowVisibleIndex : GridControl.InvalidRowHandle;
+            return rowVisibleIndex >= 0 && rowVisibleIndex < ShownRowCount ? GetShownRowHandle(rowVisibleIndex) : GridControl.InvalidRowHandle;
         }
 
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
-            return column == null || !IsValidRowHandle(rowHandle) ? null : GetListCellValue(_rows[rowHandle], column);
+            return column == null || !IsDataRowHandle(rowHandle) ? null : GetListCellValue(_rows[rowHandle], column);
         }
 
         /// <summary>The value of a field in a row, whether a column shows it or not.</summary>
@@ -439,7 +463,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Writes the value to the row (unbound columns: CustomUnboundColumnData) and raises CellValueChanged.</summary>
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
-            if (column == null || !IsValidRowHandle(rowHandle))
+            if (column == null || !IsDataRowHandle(rowHandle))
             {
                 return;
             }
@@ -499,11 +523,17 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The text a cell shows: formatted by the column or its editor, then CustomColumnDisplayText.</summary>
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
-            if (column == null || !IsValidRowHandle(rowHandle))
+            if (column == null || !IsDataRowHandle(rowHandle))
             {
                 return "";
             }
             return GetDisplayText(column, GetRowCellValue(rowHandle, column), _rows[rowHandle], rowHandle);
+        }
+
+        /// <summary>The text of a group row's value (CustomColumnDisplayText gets the group row's handle).</summary>
+        internal string GetGroupValueText(GridColumn column, object value, int dataRowHandle, int groupRowHandle)
+        {
+            return GetDisplayText(column, value, _rows[dataRowHandle], groupRowHandle);
         }
 
         private string GetDisplayText(GridColumn column, object value, int listIndex, int rowHandle)
@@ -551,7 +581,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private void SetFocusedRowHandle(int rowHandle)
         {
             EnsureRows();
-            if (!IsValidRowHandle(rowHandle))
+            if (!IsDataRowHandle(rowHandle))
             {
                 rowHandle = GridControl.InvalidRowHandle;
             }
@@ -575,7 +605,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 _focusedColumn = column;
             }
-            if (rowHandle != _focusedRowHandle)
+            if (rowHandle != _focusedRowHandle && IsDataRowHandle(rowHandle))
             {
                 SetFocusedRowHandle(rowHandle);
             }
@@ -615,10 +645,14 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 foreach (DataGridViewCell cell in Presenter.Grid.SelectedCells)
                 {
-                    rows.Add(cell.RowIndex);
+                    int rowHandle = GetShownRowHandle(cell.RowIndex);
+                    if (IsDataRowHandle(rowHandle))
+                    {
+                        rows.Add(rowHandle);
+                    }
                 }
             }
-            if (rows.Count == 0 && IsValidRowHandle(FocusedRowHandle))
+            if (rows.Count == 0 && IsDataRowHandle(FocusedRowHandle))
             {
                 rows.Add(FocusedRowHandle);
             }

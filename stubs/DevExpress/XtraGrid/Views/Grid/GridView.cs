@@ -21,7 +21,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// A table view: shown by its GridControl in a DataGridView whose cells it paints (RowCellStyle, custom draw
     /// events, CustomColumnDisplayText). Master-detail: a master row whose level (GridControl.LevelTree) has a
     /// relation can be expanded; its detail view is a copy of the level template bound to the row's child rows.
-    /// Grouped columns only sort the rows: there are no group rows.
+    /// Grouped columns group the rows: a group row (negative handle) heads the rows of each value, shown when expanded.
     /// </summary>
     public class GridView : ColumnView
     {
@@ -75,9 +75,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler EndGrouping;
         public event EventHandler LeftCoordChanged;
 
-#pragma warning disable CS0067 // never raised: the stand-in has no group rows, group footers, column dragging or filter drop-downs
-        public event FooterCellCustomDrawEventHandler CustomDrawRowFooterCell;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+
+#pragma warning disable CS0067 // never raised: the stand-in has no group footers, group row cells, column dragging or filter drop-downs
+        public event FooterCellCustomDrawEventHandler CustomDrawRowFooterCell;
         public event RowGroupRowCellEventHandler CustomDrawGroupRowCell;
         public event DragObjectOverEventHandler DragObjectOver;
         public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
@@ -222,7 +223,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (Presenter != null)
             {
-                Presenter.InvalidateCell(-1, column);
+                Presenter.InvalidateCell(GridControl.InvalidRowHandle, column);
             }
         }
 
@@ -380,7 +381,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return new GridCell[0];
             }
             return Presenter.Grid.SelectedCells.Cast<DataGridViewCell>().OrderBy(c => c.RowIndex).ThenBy(c => c.ColumnIndex)
-                .Select(c => new GridCell(c.RowIndex, Presenter.GetColumn(c.ColumnIndex))).ToArray();
+                .Select(c => new GridCell(GetShownRowHandle(c.RowIndex), Presenter.GetColumn(c.ColumnIndex))).Where(c => IsDataRowHandle(c.RowHandle)).ToArray();
         }
 
         /// <summary>Selects the cells from one row and column to another, both included.</summary>
@@ -394,51 +395,202 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #endregion
 
-        #region Grouping (no group rows)
+        #region Grouping
+
+        /// <summary>A group row: the rows with one value of its level's grouped column, under its parent group.</summary>
+        private sealed class GroupRow
+        {
+            public int Level;
+            public object Value;
+            public int ParentHandle;
+            public int FirstRow;
+            public int RowCount;
+            public object[] Path;
+        }
+
+        /// <summary>The group rows in the order shown; the handle of the one at index i is -1 - i.</summary>
+        private readonly List<GroupRow> _groups = new List<GroupRow>();
+
+        /// <summary>The value paths of the expanded groups, kept while the rows are read anew.</summary>
+        private readonly List<object[]> _expandedGroups = new List<object[]>();
+        private readonly Dictionary<int, Hashtable> _groupSummaries = new Dictionary<int, Hashtable>();
+        private List<int> _shown;
+
+        /// <summary>Groups the sorted rows by the grouped columns, level by level.</summary>
+        internal override void OnRowsRead()
+        {
+            _groups.Clear();
+            _groupSummaries.Clear();
+            _shown = null;
+            AddGroups(GroupedColumns.Cast<GridColumn>().ToList(), 0, GridControl.InvalidRowHandle, new object[0], 0, RowCount);
+        }
+
+        private void AddGroups(List<GridColumn> grouped, int level, int parentHandle, object[] parentPath, int first, int end)
+        {
+            if (level >= grouped.Count)
+            {
+                return;
+            }
+            for (int start = first; start < end;)
+            {
+                object value = GetRowCellValue(start, grouped[level]);
+                int stop = start + 1;
+                while (stop < end && Equals(GetRowCellValue(stop, grouped[level]), value))
+                {
+                    stop++;
+                }
+                var group = new GroupRow { Level = level, Value = value, ParentHandle = parentHandle, FirstRow = start, RowCount = stop - start };
+                group.Path = parentPath.Concat(new[] { value }).ToArray();
+                _groups.Add(group);
+                AddGroups(grouped, level + 1, -_groups.Count, group.Path, start, stop);
+                start = stop;
+            }
+        }
+
+        private GroupRow GetGroup(int rowHandle)
+        {
+            EnsureRows();
+            int index = -1 - rowHandle;
+            return rowHandle < 0 && index < _groups.Count ? _groups[index] : null;
+        }
+
+        /// <summary>The handles of the rows shown: group rows, and the rows of expanded groups whose parents are expanded.</summary>
+        private List<int> GetShownRows()
+        {
+            EnsureRows();
+            if (_shown == null)
+            {
+                _shown = new List<int>();
+                int levels = GroupCount;
+                for (int i = 0; i < _groups.Count; i++)
+                {
+                    GroupRow group = _groups[i];
+                    GroupRow parent = GetGroup(group.ParentHandle);
+                    if (parent != null && !(IsExpanded(parent) && _shown.Contains(group.ParentHandle)))
+                    {
+                        continue;
+                    }
+                    _shown.Add(-1 - i);
+                    if (group.Level == levels - 1 && IsExpanded(group))
+                    {
+                        _shown.AddRange(Enumerable.Range(group.FirstRow, group.RowCount));
+                    }
+                }
+                if (_groups.Count == 0)
+                {
+                    _shown.AddRange(Enumerable.Range(0, RowCount));
+                }
+            }
+            return _shown;
+        }
+
+        internal override int ShownRowCount
+        {
+            get { return GetShownRows().Count; }
+        }
+
+        internal override int GetShownRowHandle(int index)
+        {
+            List<int> shown = GetShownRows();
+            return index >= 0 && index < shown.Count ? shown[index] : GridControl.InvalidRowHandle;
+        }
+
+        internal override int GetShownIndex(int rowHandle)
+        {
+            return GetShownRows().IndexOf(rowHandle);
+        }
+
+        private bool IsExpanded(GroupRow group)
+        {
+            return _expandedGroups.Any(path => path.SequenceEqual(group.Path));
+        }
+
+        /// <summary>Data rows, and group rows (negative handles).</summary>
+        public override bool IsValidRowHandle(int rowHandle)
+        {
+            return base.IsValidRowHandle(rowHandle) || IsGroupRow(rowHandle);
+        }
 
         public bool IsGroupRow(int rowHandle)
         {
-            return false;
+            return GetGroup(rowHandle) != null;
         }
 
+        /// <summary>The group row a row is in; InvalidRowHandle for a top-level row.</summary>
         public int GetParentRowHandle(int rowHandle)
         {
-            return GridControl.InvalidRowHandle;
+            GroupRow group = GetGroup(rowHandle);
+            if (group != null)
+            {
+                return group.ParentHandle;
+            }
+            int index = IsDataRowHandle(rowHandle) ? _groups.FindLastIndex(g => g.Level == GroupCount - 1 && g.FirstRow <= rowHandle) : -1;
+            return index < 0 ? GridControl.InvalidRowHandle : -1 - index;
         }
 
         public int GetRowLevel(int rowHandle)
         {
-            return 0;
+            GroupRow group = GetGroup(rowHandle);
+            return group != null ? group.Level : GroupCount;
         }
 
+        /// <summary>The first data row of a group row (a data row's handle is returned as is).</summary>
         public int GetDataRowHandleByGroupRowHandle(int groupRowHandle)
         {
-            return groupRowHandle;
+            GroupRow group = GetGroup(groupRowHandle);
+            return group != null ? group.FirstRow : groupRowHandle;
         }
 
         public bool GetRowExpanded(int rowHandle)
         {
-            return false;
+            GroupRow group = GetGroup(rowHandle);
+            return group != null && IsExpanded(group);
         }
 
         public void SetRowExpanded(int rowHandle, bool expanded)
         {
+            SetRowExpanded(rowHandle, expanded, false);
         }
 
+        /// <summary>Expands or collapses a group row (recursive: its child groups too).</summary>
         public void SetRowExpanded(int rowHandle, bool expanded, bool recursive)
         {
+            GroupRow group = GetGroup(rowHandle);
+            if (group == null)
+            {
+                return;
+            }
+            foreach (GroupRow row in recursive ? _groups.Where(g => g.Path.Take(group.Path.Length).SequenceEqual(group.Path)) : new[] { group })
+            {
+                _expandedGroups.RemoveAll(path => path.SequenceEqual(row.Path));
+                if (expanded)
+                {
+                    _expandedGroups.Add(row.Path);
+                }
+            }
+            _shown = null;
+            LayoutChanged();
         }
 
         public void ExpandGroupRow(int rowHandle)
         {
+            SetRowExpanded(rowHandle, true);
         }
 
         public void ExpandAllGroups()
         {
+            EnsureRows();
+            _expandedGroups.Clear();
+            _expandedGroups.AddRange(_groups.Select(g => g.Path));
+            _shown = null;
+            LayoutChanged();
         }
 
         public void CollapseAllGroups()
         {
+            _expandedGroups.Clear();
+            _shown = null;
+            LayoutChanged();
         }
 
         internal override void OnGroupingChanged()
@@ -450,14 +602,54 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>The values of the group summaries of a group row, by item.</summary>
         public Hashtable GetGroupSummaryValues(int rowHandle)
         {
-            return new Hashtable();
+            GroupRow group = GetGroup(rowHandle);
+            if (group == null)
+            {
+                return new Hashtable();
+            }
+            Hashtable values;
+            if (!_groupSummaries.TryGetValue(rowHandle, out values))
+            {
+                values = new Hashtable();
+                foreach (GridSummaryItem item in GroupSummary)
+                {
+                    values[item] = CalcSummary(item, Columns.ColumnByFieldName(item.FieldName), group.FirstRow, group.RowCount, rowHandle, group.Level);
+                }
+                _groupSummaries[rowHandle] = values;
+            }
+            return values;
         }
 
         public object GetGroupSummaryValue(int rowHandle, GridGroupSummaryItem item)
         {
-            return null;
+            return GetGroupSummaryValues(rowHandle)[item];
+        }
+
+        /// <summary>A group row as painted: its value, the value's text and GroupFormat's text.</summary>
+        internal GridGroupRowInfo GetGroupRowInfo(int rowHandle, Rectangle bounds, AppearanceObject appearance)
+        {
+            GroupRow group = GetGroup(rowHandle);
+            GridColumn column = GroupedColumns[group.Level];
+            string valueText = GetGroupValueText(column, group.Value, group.FirstRow, rowHandle);
+            Hashtable summaries = GetGroupSummaryValues(rowHandle);
+            string summaryText = string.Join(" ", GroupSummary.Cast<GridSummaryItem>().Select(i => i.GetDisplayText(summaries[i], false)).Where(t => t.Length > 0));
+            int indent = group.Level * 16;
+            return new GridGroupRowInfo(rowHandle, bounds, appearance)
+            {
+                ButtonBounds = new Rectangle(bounds.Left + indent + 4, bounds.Top + (bounds.Height - 9) / 2, 9, 9),
+                EditValue = group.Value,
+                GroupValueText = valueText,
+                GroupText = string.Format(GroupFormat.Length == 0 ? "{0}: {1} {2}" : GroupFormat, column.GetCaption(), valueText, summaryText),
+                Expanded = IsExpanded(group)
+            };
+        }
+
+        internal void RaiseCustomDrawGroupRow(RowObjectCustomDrawEventArgs e)
+        {
+            CustomDrawGroupRow?.Invoke(this, e);
         }
 
         #endregion
@@ -467,6 +659,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void OnRowsChanged(bool reread)
         {
             _summariesDirty = true;
+            _groupSummaries.Clear();
             base.OnRowsChanged(reread);
         }
 
@@ -489,22 +682,25 @@ namespace DevExpress.XtraGrid.Views.Grid
                 foreach (GridSummaryItem item in column.Summary)
                 {
                     GridColumn source = Columns.ColumnByFieldName(item.FieldName) ?? (item.FieldName.Length > 0 ? new GridColumn { FieldName = item.FieldName } : column);
-                    item.SummaryValue = CalcSummary(item, source);
+                    item.SummaryValue = CalcSummary(item, source, 0, RowCount, GridControl.InvalidRowHandle, 0);
                 }
             }
         }
 
-        /// <summary>A total summary over the rows; Custom ones by the Start, Calculate and Finalize handler calls.</summary>
-        private object CalcSummary(GridSummaryItem item, GridColumn column)
+        /// <summary>
+        /// A summary over rows (from first, count of them): a total one (groupRowHandle InvalidRowHandle) or a group
+        /// row's; Custom ones by the Start, Calculate and Finalize handler calls.
+        /// </summary>
+        private object CalcSummary(GridSummaryItem item, GridColumn column, int first, int count, int groupRowHandle, int groupLevel)
         {
-            int count = RowCount;
             if (item.SummaryType == SummaryItemType.Custom)
             {
-                var e = new CustomSummaryEventArgs { Item = item, IsTotalSummary = true, GroupRowHandle = GridControl.InvalidRowHandle };
+                bool total = groupRowHandle == GridControl.InvalidRowHandle;
+                var e = new CustomSummaryEventArgs { Item = item, IsTotalSummary = total, IsGroupSummary = !total, GroupRowHandle = groupRowHandle, GroupLevel = groupLevel };
                 e.SummaryProcess = CustomSummaryProcess.Start;
                 CustomSummaryCalculate?.Invoke(this, e);
                 e.SummaryProcess = CustomSummaryProcess.Calculate;
-                for (int i = 0; i < count; i++)
+                for (int i = first; i < first + count; i++)
                 {
                     e.FieldValue = GetRowCellValue(i, column);
                     e.Row = GetRow(i);

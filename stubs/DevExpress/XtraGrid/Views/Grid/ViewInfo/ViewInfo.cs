@@ -61,7 +61,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public bool InGroupRow
         {
-            get { return false; }
+            get { return InRow && View != null && View.IsGroupRow(RowHandle); }
         }
     }
 
@@ -86,7 +86,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         }
     }
 
-    /// <summary>A group row (the stand-in shows none).</summary>
+    /// <summary>A group row to paint: its expand button, value (EditValue) and texts.</summary>
     public class GridGroupRowInfo : GridRowInfo
     {
         public GridGroupRowInfo(int rowHandle, Rectangle bounds, AppearanceObject appearance) : base(rowHandle, bounds, appearance)
@@ -97,6 +97,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public object EditValue { get; set; }
         public string GroupText { get; set; }
         public string GroupValueText { get; set; }
+        internal bool Expanded { get; set; }
     }
 
     public class GridCellInfo
