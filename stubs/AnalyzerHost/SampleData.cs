@@ -158,8 +158,11 @@ namespace AnalyzerHost
                 && i.Expiration.Value == option.Expiration.Value));
         }
 
+        /// <summary>the real position of a spread's legs; none for no spread (the matrix asks for a cell without one)</summary>
         public RealPositionSpread CreateRealSpread(ISpread s)
         {
+            if (s == null)
+                return null;
             var rps = new RealPositionSpread(s.Name) { SpreadID = s.SpreadID };
             foreach (ISpreadLeg leg in s.Legs)
             {

@@ -538,7 +538,15 @@ namespace DevExpress.XtraGrid
             if (item is RepositoryItemCheckEdit)
             {
                 var box = new Rectangle(bounds.Left + (bounds.Width - 13) / 2, bounds.Top + (bounds.Height - 13) / 2, 13, 13);
-                ControlPaint.DrawCheckBox(g, box, (IsChecked(value) ? ButtonState.Checked : ButtonState.Normal) | ButtonState.Flat);
+                ButtonState state = (IsChecked(value) ? ButtonState.Checked : ButtonState.Normal) | ButtonState.Flat;
+                if (((RepositoryItemCheckEdit)item).RadioGroupIndex >= 0)
+                {
+                    ControlPaint.DrawRadioButton(g, box, state);
+                }
+                else
+                {
+                    ControlPaint.DrawCheckBox(g, box, state);
+                }
                 return;
             }
             Rectangle textBounds = Rectangle.Inflate(bounds, -2, 0);
@@ -721,7 +729,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>A click: Click, then RowCellClick and editing, master row expansion, or PopupMenuShowing.</summary>
+        /// <summary>A click: Click, then editing or RowCellClick, group or master row expansion, or PopupMenuShowing.</summary>
         internal void HandleMouseClick(MouseEventArgs e)
         {
             if (_view == null || _mouseDownHandled)
@@ -734,11 +742,10 @@ namespace DevExpress.XtraGrid
             GridHitInfo hit = CalcHitInfo(args.Location);
             if (hit.InRowCell)
             {
-                var cellArgs = new RowCellClickEventArgs(args, hit.RowHandle, hit.Column);
-                _view.RaiseRowCellClick(cellArgs);
-                if (!cellArgs.Handled && e.Button == MouseButtons.Left)
+                // a click that edits the cell goes to its editor, not to RowCellClick
+                if (e.Button != MouseButtons.Left || !ShowEditor(hit.RowHandle, hit.Column, e.Location))
                 {
-                    ShowEditor(hit.RowHandle, hit.Column, e.Location);
+                    _view.RaiseRowCellClick(new RowCellClickEventArgs(args, hit.RowHandle, hit.Column));
                 }
             }
             else if (hit.InGroupRow && e.Button == MouseButtons.Left)
@@ -864,29 +871,34 @@ namespace DevExpress.XtraGrid
         #region Editing
 
         /// <summary>
-        /// Edits a cell if the view, the column and ShowingEditor allow it: a check box toggles at once; other
-        /// editors are shown over the cell, and a click on one of a button editor's buttons presses it.
+        /// Edits a cell if the view, the column and ShowingEditor allow it (true then): a check box toggles at once
+        /// (a radio one only checks); other editors are shown over the cell, and a click on one of a button editor's
+        /// buttons presses it.
         /// </summary>
-        private void ShowEditor(int rowHandle, GridColumn column, Point location)
+        private bool ShowEditor(int rowHandle, GridColumn column, Point location)
         {
             if (!_view.OptionsBehavior.Editable || _view.OptionsBehavior.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly
                 || !_view.RaiseShowingEditor())
             {
-                return;
+                return false;
             }
             object value = _view.GetRowCellValue(rowHandle, column);
             RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, true) ?? (value is bool ? new RepositoryItemCheckEdit() : _defaultEdit);
-            if (item is RepositoryItemCheckEdit)
+            var check = item as RepositoryItemCheckEdit;
+            if (check != null)
             {
                 bool isChecked = !IsChecked(value);
-                _view.RaiseCellValueChanging(rowHandle, column, isChecked);
-                _view.SetRowCellValue(rowHandle, column, isChecked);
-                return;
+                if (isChecked || check.RadioGroupIndex < 0)
+                {
+                    _view.RaiseCellValueChanging(rowHandle, column, isChecked);
+                    _view.SetRowCellValue(rowHandle, column, isChecked);
+                }
+                return true;
             }
             Rectangle cell = Grid.GetCellDisplayRectangle(_columns.IndexOf(column), _view.GetShownIndex(rowHandle), false);
             if (cell.IsEmpty)
             {
-                return;
+                return false;
             }
             BaseEdit editor = item.CreateEditInstance();
             editor.EditValue = value;
@@ -915,6 +927,7 @@ namespace DevExpress.XtraGrid
                     }
                 }
             }
+            return true;
         }
 
         private void Editor_EditValueChanged(object sender, EventArgs e)
