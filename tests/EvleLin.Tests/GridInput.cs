@@ -3,14 +3,19 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
+
+// one test at a time: Mono's WinForms fails when windows are made and shown on several threads at once
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace EvleLin.Tests
 {
     /// <summary>
     /// The user's mouse on a grid, as the tests' input: finds the cell of a row and column on screen and sends it the
-    /// mouse events a click gives, so the control under test reacts through its own view events.
+    /// mouse events a click or a drag gives, so the control under test reacts through its own view events; clicks
+    /// the items of the context menu it shows.
     /// </summary>
     internal static class GridInput
     {
@@ -46,7 +51,15 @@ namespace EvleLin.Tests
         public static void Click(GridView view, int rowHandle, string fieldName, MouseButtons button = MouseButtons.Left)
         {
             DoEvents();
-            // the shown cell that the view's own hit test names as that row and column
+            var cell = Cell(view, rowHandle, fieldName);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                Send(cell.Grid, name, cell.Center, button);
+            DoEvents();
+        }
+
+        /// <summary>The shown cell that the view's own hit test names as that row and column.</summary>
+        private static (DataGridView Grid, Point Center) Cell(GridView view, int rowHandle, string fieldName)
+        {
             var cells = from grid in Grids(view.GridControl)
                         where grid.Visible
                         from row in Enumerable.Range(0, grid.RowCount)
@@ -55,14 +68,71 @@ namespace EvleLin.Tests
                         let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
                         let hit = view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center)))
                         where !bounds.IsEmpty && hit.RowHandle == rowHandle && hit.Column != null && hit.Column.FieldName == fieldName
-                        select new { grid, center };
-            var cell = cells.First();
-            var e = new MouseEventArgs(button, 1, cell.center.X, cell.center.Y, 0);
-            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                        select (grid, center);
+            return cells.First();
+        }
+
+        private static void Send(DataGridView grid, string mouseEvent, Point location, MouseButtons button)
+        {
+            typeof(Control).GetMethod(mouseEvent, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new MouseEventArgs(button, 1, location.X, location.Y, 0) });
+        }
+
+        /// <summary>
+        /// Drags one cell onto another with the left button: pressed on the first, moved onto the second, released
+        /// there. The drag runs the window system's own loop until the release, so the pointer is put on the target
+        /// and the moves and the release are posted to it from another thread while that loop runs.
+        /// </summary>
+        public static void Drag(GridView view, int fromRow, string fromField, int toRow, string toField)
+        {
+            DoEvents();
+            var from = Cell(view, fromRow, fromField);
+            var to = Cell(view, toRow, toField);
+            Point target = to.Grid.PointToScreen(to.Center);
+            IntPtr window = to.Grid.Handle;
+            Cursor.Position = target;
+            Send(from.Grid, "OnMouseDown", from.Center, MouseButtons.Left);
+            var pointer = new Thread(() =>
             {
-                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(cell.grid, new object[] { e });
+                foreach (var step in new[] { (0x200, 5), (0x200, 0), (0x202, 0) }) // moves, then the release
+                {
+                    Thread.Sleep(200);
+                    var position = (IntPtr)((target.Y << 16) | (target.X + step.Item2));
+                    AnalyzerInterface.Utils.NativeInterops.PostMessage(window, step.Item1, IntPtr.Zero, position);
+                }
+            });
+            pointer.Start();
+            Send(from.Grid, "OnMouseMove", to.Center, MouseButtons.Left);
+            pointer.Join();
+            // the drop reaches the target after the drag loop
+            for (int i = 0; i < 10; i++)
+            {
+                Thread.Sleep(20);
+                DoEvents();
             }
+        }
+
+        /// <summary>The item at a path of captions (sub-menus first) in the context menu on screen.</summary>
+        public static ToolStripMenuItem MenuItem(params string[] path)
+        {
+            // Mono keeps every ToolStrip in ToolStripManager's list
+            var strips = (IEnumerable<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var menu = strips.Select(s => s.Target).OfType<ContextMenuStrip>().Last(m => m.Visible);
+            ToolStripMenuItem item = null;
+            foreach (string caption in path)
+                item = (item == null ? menu.Items : item.DropDownItems).OfType<ToolStripMenuItem>().Single(i => i.Text == caption);
+            return item;
+        }
+
+        /// <summary>Clicks the item at a path of captions in the context menu on screen, which then closes.</summary>
+        public static void ClickMenuItem(params string[] path)
+        {
+            ToolStripMenuItem item = MenuItem(path);
+            ToolStrip menu = item.Owner;
+            while (menu is ToolStripDropDown && ((ToolStripDropDown)menu).OwnerItem != null)
+                menu = ((ToolStripDropDown)menu).OwnerItem.Owner;
+            item.PerformClick();
+            ((ContextMenuStrip)menu).Close();
             DoEvents();
         }
 
