@@ -36,10 +36,15 @@ namespace AnalyzerInterface
         UNDEFINED
     }
 
-    /// <summary>Put before Call: the queries order options by strike, then put, call.</summary>
+    /// <summary>
+    /// Put before Call: the queries order options by strike, then put, call. Stock and Future: the OTYPE of a leg
+    /// that is no option (RealPositionsControlHelper.FillLegInfoFromInstrument).
+    /// </summary>
     public enum OptionType
     {
-        Put,
+        Future = -3,
+        Stock = -2,
+        Put = 0,
         put = Put,
         Call,
         call = Call

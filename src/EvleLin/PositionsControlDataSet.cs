@@ -188,6 +188,10 @@ namespace EvleLin
                 AddColumn(this, "LegMktPrice", typeof(double), 0d);
                 AddColumn(this, "LegVolatility", typeof(object));
                 AddColumn(this, "LegMktVolatility", typeof(object));
+                // the real positions' leg columns the leg calculator fills
+                AddColumn(this, "ITMAmount", typeof(object));
+                AddColumn(this, "ITMPercent", typeof(object));
+                AddColumn(this, "ExerciseValue", typeof(object));
                 TableEvents = new DataTableEventBlocker(this);
             }
 
@@ -250,7 +254,8 @@ namespace EvleLin
             public double UserPrice { get { return (double)this["UserPrice"]; } set { this["UserPrice"] = value; } }
             public bool UserPriceLocked { get { return (bool)this["UserPriceLocked"]; } set { this["UserPriceLocked"] = value; } }
             public double MktPrice { get { return (double)this["MktPrice"]; } set { this["MktPrice"] = value; } }
-            public string Description { get { return (string)this["Description"]; } set { this["Description"] = value; } }
+            // an empty spread has no description yet: read as empty (the schema's null value)
+            public string Description { get { return IsNull("Description") ? "" : (string)this["Description"]; } set { this["Description"] = value; } }
             public string ShortDesc { get { return (string)this["ShortDesc"]; } set { this["ShortDesc"] = value; } }
             public int Status { get { return (int)this["Status"]; } set { this["Status"] = value; } }
             public object Ask { get { return this["Ask"]; } set { this["Ask"] = value; } }

@@ -180,7 +180,8 @@ namespace AnalyzerHost
             search.Asset = underlying;
             search.AssetPrice = underlying.Last.Value;
             search.StockVolatility = _volStrategy.StockVolStrategy.GetStockVolatilityValue(underlying);
-            search.EndingDate = _data.Options(symbol).Select(o => o.EndTradingTime.Value).Min();
+            // the search ends at the first expiration after today (a search can't end today)
+            search.EndingDate = _data.Options(symbol).Select(o => o.EndTradingTime.Value).Where(t => t.Date > DateTime.Today).Min();
             _slices.Model.Last = underlying.Last.Value;
             _slicesSerializer.UpdateSlices(symbol);
             Reanalyze();
@@ -255,7 +256,22 @@ namespace AnalyzerHost
             _real.Initialize();
             vm.SetConnected(true, "C1", true);
             PositionEventsPrinted(vm);
-            return _real;
+
+            // the application's account chooser and beta weighting symbol
+            var bar = new Panel { Height = 30 };
+            var account = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(6, 4) };
+            account.Items.Add("ALL");
+            account.Items.AddRange(_data.Ox.Accounts.Select(a => a.AC_AccountName).ToArray());
+            account.SelectedIndexChanged += (s, e) => vm.SetDisplayAccountFilter((string)account.SelectedItem);
+            account.SelectedIndex = 0;
+            var beta = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160, Location = new Point(account.Right + 10, 4) };
+            beta.Items.Add("(no beta weighting)");
+            beta.Items.AddRange(_data.Cache.Instruments.Values.Where(i => !i.IsOption()).Select(i => i.Symbol.Value).ToArray());
+            beta.SelectedIndexChanged += (s, e) => _real.BetaWeightingSymbol = beta.SelectedIndex == 0 ? null : (string)beta.SelectedItem;
+            beta.SelectedIndex = 0;
+            bar.Controls.Add(account);
+            bar.Controls.Add(beta);
+            return Stacked(bar, _real);
         }
 
         private Control TheoPanel()

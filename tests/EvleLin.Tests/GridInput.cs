@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace EvleLin.Tests
@@ -63,6 +64,31 @@ namespace EvleLin.Tests
                     .Invoke(cell.grid, new object[] { e });
             }
             DoEvents();
+        }
+
+        /// <summary>Clicks the item of a menu found by its captions (a sub-menu's first), as the user does.</summary>
+        public static void Choose(DXSubMenuItem menu, params string[] captions)
+        {
+            DXMenuItem item = captions.Aggregate((DXMenuItem)menu, (m, caption) => ((DXSubMenuItem)m).Items.Single(i => i.Caption == caption));
+            if (!item.Enabled)
+                throw new InvalidOperationException(item.Caption + " is disabled");
+            typeof(DXMenuItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
+            DoEvents();
+        }
+
+        /// <summary>Answers the next modal dialog (a confirm box) once it shows.</summary>
+        public static void Answer(DialogResult answer)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box == null)
+                    return;
+                timer.Dispose();
+                box.DialogResult = answer;
+            };
+            timer.Start();
         }
 
         private static IEnumerable<DataGridView> Grids(Control parent)

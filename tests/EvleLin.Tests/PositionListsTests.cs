@@ -117,21 +117,6 @@ namespace EvleLin.Tests
             Assert.All(legs, l => Assert.Equal(Far, cache.Instruments.BySymbol(l.LegSymbol).Expiration.Value));
         }
 
-        // answers the next modal dialog (the confirm box) once it shows
-        private static void Answer(DialogResult answer)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (box == null)
-                    return;
-                timer.Dispose();
-                box.DialogResult = answer;
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void HeaderMenuDeletesAllTheoreticalSpreadsOnceConfirmed()
         {
@@ -144,11 +129,11 @@ namespace EvleLin.Tests
             var deleteAll = menu.Items.Single(i => Equals(i.Tag, PositionListHeaderButtonMenu.MenuAction.DeleteAllSpreads));
             Assert.True(deleteAll.Enabled);
 
-            Answer(DialogResult.Cancel);
+            GridInput.Answer(DialogResult.Cancel);
             handler.OnAllMenuItemClick(deleteAll, EventArgs.Empty);
             Assert.Single(vm.PositionsDataSet.Positions);
 
-            Answer(DialogResult.OK);
+            GridInput.Answer(DialogResult.OK);
             handler.OnAllMenuItemClick(deleteAll, EventArgs.Empty);
             Assert.Empty(vm.PositionsDataSet.Positions);
             Assert.Empty(vm.PositionsDataSet.Legs);

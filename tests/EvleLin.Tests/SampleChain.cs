@@ -31,7 +31,7 @@ namespace EvleLin.Tests
             return string.Format("XYZ{0:MMdd}{1}{2}", expiration, type == OptionType.Call ? 'C' : 'P', strike);
         }
 
-        private static Instrument Option(DateTime expiration, double strike, OptionType type)
+        public static Instrument Option(DateTime expiration, double strike, OptionType type)
         {
             var option = new Instrument(Symbol(expiration, strike, type), InstrumentType.Option);
             option.UnderlyingSymbol.Value = option.Root.Value = "XYZ";

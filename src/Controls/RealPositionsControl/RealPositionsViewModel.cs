@@ -1262,7 +1262,7 @@ namespace EvleLin.Controls.RealPositionsControl
                 if (!CanTradeSpread(view, rowHandle)) return false;
                 PositionsControlDataSet.PositionsRow sp = row as PositionsControlDataSet.PositionsRow;
                 PositionsControlDataSet.LegsRow[] lrows = (row as PositionsControlDataSet.PositionsRow).GetLegsRows();
-                if (sp.Side == (int)Side.Sold)
+                if (sp.Side == (int)Side.Sell)
                 {
                     if (lrows.Any(lr => !lr.IsEXPIRATIONNull() && lr.EXPIRATION.Date == DateTime.Now.Date))
                         return true;

@@ -947,6 +947,16 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
+            // text typed but not yet taken raises CellValueChanging first, as a value typed does
+            var textEdit = editor as TextEdit;
+            if (post && textEdit != null)
+            {
+                textEdit.CommitText();
+            }
+            if (_editor != editor)
+            {
+                return;
+            }
             _editor = null;
             if (post && _view != null)
             {

@@ -18,10 +18,10 @@ namespace EvleLin.Controls.RealPositionsControl
                 if (rows.Count() == 0)
                     return double.MinValue;
                 var realrow = rows.First();
-                if (leg.DataRow.Type.Value == InstrumentType.Option || leg.DataRow.Type.Value == InstrumentType.Future)
+                if (InstrumentHelper.IsUnderlying(leg.DataRow))
                     cost += realrow.RP_AvgPrice * leg.Ratio;
                 else
-                    if (leg.DataRow.Type.Value == InstrumentType.FutureOption || leg.DataRow.Type.Value == InstrumentType.OptionOnEquity)
+                    if (leg.DataRow.IsOption())
                     {
                         contractMultiply = leg.DataRow.ContractSize.Value;
                         cost += realrow.RP_AvgPrice * leg.Ratio * contractMultiply;
