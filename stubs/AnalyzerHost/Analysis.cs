@@ -91,7 +91,9 @@ namespace AnalyzerHost
                 foreach (ISpreadLeg leg in spread.Legs)
                 {
                     IInstrument instrument = leg.DataRow;
-                    OptionValues v = Value(instrument, price, date, _volStrategy.GetLegVolatility(volType, leg).Data);
+                    // a stock has no volatility (nor needs one)
+                    double volatility = instrument.IsOption() ? _volStrategy.GetLegVolatility(volType, leg).Data : 0;
+                    OptionValues v = Value(instrument, price, date, volatility);
                     if (v == null)
                     {
                         unknown = true;
@@ -118,12 +120,14 @@ namespace AnalyzerHost
             return pnl;
         }
 
-        /// <summary>the slice's P/L, value and greeks at its price and its plot's date</summary>
+        /// <summary>the slice's P/L, value and greeks at its price and its plot's date, described as the chart's legend</summary>
         public void Calculate(ISliceDataRow row)
         {
             double pnl;
             bool unknown;
-            OptionValues v = Totals(Spreads, row.UPrice, PlotDate(row.PlotID), out pnl, out unknown);
+            DateTime date = PlotDate(row.PlotID);
+            row.PlotDesc = PlotDescriptionFormatter.GetPlotDescription(row.PlotID - 1, date, EndDate);
+            OptionValues v = Totals(Spreads, row.UPrice, date, out pnl, out unknown);
             row.PnL = pnl;
             row.NE = unknown;
             row.TV = v.Value;

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace EvleLin.Tests
@@ -56,12 +57,41 @@ namespace EvleLin.Tests
                         where !bounds.IsEmpty && hit.RowHandle == rowHandle && hit.Column != null && hit.Column.FieldName == fieldName
                         select new { grid, center };
             var cell = cells.First();
-            var e = new MouseEventArgs(button, 1, cell.center.X, cell.center.Y, 0);
             foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-            {
-                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(cell.grid, new object[] { e });
-            }
+                Mouse(cell.grid, name, cell.center, button);
+            DoEvents();
+        }
+
+        /// <summary>Clicks a column's header (found by the view's own hit test).</summary>
+        public static void ClickHeader(GridView view, GridColumn column)
+        {
+            DoEvents();
+            var header = (from grid in Grids(view.GridControl)
+                          where grid.Visible
+                          from DataGridViewColumn c in grid.Columns
+                          let bounds = grid.GetCellDisplayRectangle(c.Index, -1, false)
+                          let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
+                          where !bounds.IsEmpty && view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center))).Column == column
+                          select new { grid, center }).First();
+            Mouse(header.grid, "OnMouseDown", header.center);
+            Mouse(header.grid, "OnMouseUp", header.center);
+            DoEvents();
+        }
+
+        /// <summary>One mouse event ("OnMouseDown", "OnMouseMove", ...) at a point of a control.</summary>
+        public static void Mouse(Control control, string name, Point at, MouseButtons button = MouseButtons.Left)
+        {
+            typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
+        }
+
+        /// <summary>A key pressed in the focused control as the message loop hands it: its parents' dialog keys first.</summary>
+        public static void Key(Control focused, Keys key)
+        {
+            const int WM_KEYDOWN = 0x100;
+            var m = Message.Create(focused.Handle, WM_KEYDOWN, (IntPtr)key, IntPtr.Zero);
+            if (!focused.PreProcessMessage(ref m))
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(focused, new object[] { m });
             DoEvents();
         }
 

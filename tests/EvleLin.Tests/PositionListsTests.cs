@@ -118,7 +118,7 @@ namespace EvleLin.Tests
         }
 
         // answers the next modal dialog (the confirm box) once it shows
-        private static void Answer(DialogResult answer)
+        internal static void Answer(DialogResult answer)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>

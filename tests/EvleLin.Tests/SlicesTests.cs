@@ -1,7 +1,12 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Windows.Forms;
 using AnalyzerInterface;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
 using EvleLin.Controls.AnalyzeSlicesControl;
 using Xunit;
 
@@ -17,6 +22,42 @@ namespace EvleLin.Tests
             var model = new SliceControlDataModel { Last = 100, NumPlots = 2 };
             model.SetExpectedMovePrices(ExpectedMoves);
             return model;
+        }
+
+        [Fact]
+        public void TableAddsTypedAndDeletesSlicesTheHostCalculates()
+        {
+            var control = new SlicesControl();
+            SliceControlDataModel model = control.Model;
+            // the host's part: each slice's P/L at its price
+            model.OnCalculateSlice += (sender, row) => row.PnL = 10 * (row.UPrice - 100);
+            Form form = GridInput.Show(control);
+            model.Last = 100;
+            model.NumPlots = 2;
+            var view = (GridView)control.Controls.OfType<GridControl>().Single().MainView;
+
+            for (int i = 0; i < 8; i++)
+                GridInput.ClickHeader(view, view.Columns.Cast<GridColumn>().Single(c => c.Caption == "Add"));
+            Assert.Equal(7, model.Slices.Count);
+            Assert.Equal(50, model.Slices[2].PnL);
+
+            // a price typed (Enter closes the editor) makes the slice manual
+            GridInput.Click(view, 1, "UPrice");
+            TextBox box = view.ActiveEditor.Controls.OfType<TextBox>().Single();
+            box.Text = "103.5";
+            GridInput.Key(box, Keys.Enter);
+            Assert.Null(view.ActiveEditor);
+            Assert.Equal("", model.Slices[1].Pinned);
+            Assert.Equal(35, model.Slices[1].PnL);
+
+            // the X header deletes them all once confirmed
+            PositionListsTests.Answer(DialogResult.No);
+            GridInput.ClickHeader(view, view.Columns.Cast<GridColumn>().Single(c => c.Name == "colRemove"));
+            Assert.Equal(7, model.Slices.Count);
+            PositionListsTests.Answer(DialogResult.Yes);
+            GridInput.ClickHeader(view, view.Columns.Cast<GridColumn>().Single(c => c.Name == "colRemove"));
+            Assert.Empty(model.Slices);
+            form.Close();
         }
 
         [Fact]
@@ -63,6 +104,20 @@ namespace EvleLin.Tests
         }
 
         [Fact]
+        public void SlicesKeepToThePlotsShown()
+        {
+            var model = NewModel();
+            model.NumPlots = 4;
+            model.AddSlice();
+            model.AddSlice();
+            model.SetSlicePlot(0, 4);
+
+            model.NumPlots = 2;
+
+            Assert.Equal(new[] { 2, 1 }, model.Slices.Select(s => s.PlotID));
+        }
+
+        [Fact]
         public void RemovingASliceReportsItsIndex()
         {
             var model = NewModel();
@@ -105,6 +160,18 @@ namespace EvleLin.Tests
             loader.UpdateSlices("ABC");
             Assert.Equal(new double[] { 95, 100, 105 }, restored.Slices.Select(s => s.UPrice));
             Directory.Delete(Path.GetDirectoryName(file), true);
+        }
+
+        [Fact]
+        public void SlicesSavedBeforeVersionsGoToPlotTwo()
+        {
+            var model = NewModel();
+            const string Slice = "<SliceInfo><Price>95</Price><Mode>Percent</Mode><Offset>-5</Offset><PlotID>1</PlotID>{0}</SliceInfo>";
+            string xml = "<ArrayOfSliceInfo>" + string.Format(Slice, "") + string.Format(Slice, "<Version>1</Version>") + "</ArrayOfSliceInfo>";
+
+            model.FromStream(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
+
+            Assert.Equal(new[] { 2, 1 }, model.Slices.Select(s => s.PlotID));
         }
     }
 }

@@ -30,6 +30,7 @@ namespace EvleLin.Controls.AnalyzeSlicesControl
         PriceMode Mode { get; set; }
         double Offset { get; set; }
         int PlotID { get; set; }
+        string PlotDesc { get; set; }
         Color Color { get; set; }
         double TV { get; set; }
         double PnL { get; set; }

@@ -987,6 +987,17 @@ namespace DevExpress.XtraGrid
             DoubleBuffered = true;
         }
 
+        /// <summary>Enter and Escape go to the cell's editor, which closes (the grid does not move to the next row).</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            if (_presenter.ActiveEditor != null && (key == Keys.Enter || key == Keys.Escape))
+            {
+                return false;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
             base.OnCellPainting(e);
