@@ -146,15 +146,15 @@ namespace EvleLin.Tests
             helper.GetType().GetMethod("MergeSpreads").Invoke(helper, new object[] { Spreads, Row(source), Row(target) });
         }
 
-        // types a value in a cell's editor and leaves it; false when the cell shows none
+        // types a value in a cell's editor and presses Enter; false when the cell shows none
         private static bool Type(GridView view, int row, string field, string text)
         {
             GridInput.Click(view, row, field);
             if (view.ActiveEditor == null)
                 return false;
-            view.ActiveEditor.Text = text;
-            view.CloseEditor();
-            GridInput.DoEvents();
+            TextBox box = view.ActiveEditor.Controls.OfType<TextBox>().Single();
+            box.Text = text;
+            GridInput.Key(box, Keys.Enter);
             return true;
         }
 
