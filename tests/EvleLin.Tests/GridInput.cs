@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
 // one test at a time: Mono's WinForms fails when windows are made and shown on several threads at once
@@ -53,7 +54,7 @@ namespace EvleLin.Tests
             DoEvents();
             var cell = Cell(view, rowHandle, fieldName);
             foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-                Send(cell.Grid, name, cell.Center, button);
+                Mouse(cell.Grid, name, cell.Center, button);
             DoEvents();
         }
 
@@ -72,12 +73,6 @@ namespace EvleLin.Tests
             return cells.First();
         }
 
-        private static void Send(DataGridView grid, string mouseEvent, Point location, MouseButtons button)
-        {
-            typeof(Control).GetMethod(mouseEvent, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(grid, new object[] { new MouseEventArgs(button, 1, location.X, location.Y, 0) });
-        }
-
         /// <summary>
         /// Drags one cell onto another with the left button: pressed on the first, moved onto the second, released
         /// there. The drag runs the window system's own loop until the release, so the pointer is put on the target
@@ -91,25 +86,68 @@ namespace EvleLin.Tests
             Point target = to.Grid.PointToScreen(to.Center);
             IntPtr window = to.Grid.Handle;
             Cursor.Position = target;
-            Send(from.Grid, "OnMouseDown", from.Center, MouseButtons.Left);
-            var pointer = new Thread(() =>
+            Mouse(from.Grid, "OnMouseDown", from.Center);
+            var pointer = new System.Threading.Thread(() =>
             {
                 foreach (var step in new[] { (0x200, 5), (0x200, 0), (0x202, 0) }) // moves, then the release
                 {
-                    Thread.Sleep(200);
+                    System.Threading.Thread.Sleep(200);
                     var position = (IntPtr)((target.Y << 16) | (target.X + step.Item2));
                     AnalyzerInterface.Utils.NativeInterops.PostMessage(window, step.Item1, IntPtr.Zero, position);
                 }
             });
             pointer.Start();
-            Send(from.Grid, "OnMouseMove", to.Center, MouseButtons.Left);
+            Mouse(from.Grid, "OnMouseMove", to.Center);
             pointer.Join();
             // the drop reaches the target after the drag loop
             for (int i = 0; i < 10; i++)
             {
-                Thread.Sleep(20);
+                System.Threading.Thread.Sleep(20);
                 DoEvents();
             }
+        }
+
+        /// <summary>Clicks a column's header (found by the view's own hit test).</summary>
+        public static void ClickHeader(GridView view, GridColumn column)
+        {
+            DoEvents();
+            var header = (from grid in Grids(view.GridControl)
+                          where grid.Visible
+                          from DataGridViewColumn c in grid.Columns
+                          let bounds = grid.GetCellDisplayRectangle(c.Index, -1, false)
+                          let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
+                          where !bounds.IsEmpty && view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center))).Column == column
+                          select new { grid, center }).First();
+            Mouse(header.grid, "OnMouseDown", header.center);
+            Mouse(header.grid, "OnMouseUp", header.center);
+            DoEvents();
+        }
+
+        /// <summary>One mouse event ("OnMouseDown", "OnMouseMove", ...) at a point of a control.</summary>
+        public static void Mouse(Control control, string name, Point at, MouseButtons button = MouseButtons.Left)
+        {
+            typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
+        }
+
+        /// <summary>A key pressed in the focused control as the message loop hands it: its parents' dialog keys first.</summary>
+        public static void Key(Control focused, Keys key)
+        {
+            const int WM_KEYDOWN = 0x100;
+            var m = Message.Create(focused.Handle, WM_KEYDOWN, (IntPtr)key, IntPtr.Zero);
+            if (!focused.PreProcessMessage(ref m))
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(focused, new object[] { m });
+            DoEvents();
+        }
+
+        /// <summary>Clicks the item of a menu found by its captions (a sub-menu's first), as the user does.</summary>
+        public static void Choose(DXSubMenuItem menu, params string[] captions)
+        {
+            DXMenuItem item = captions.Aggregate((DXMenuItem)menu, (m, caption) => ((DXSubMenuItem)m).Items.Single(i => i.Caption == caption));
+            if (!item.Enabled)
+                throw new InvalidOperationException(item.Caption + " is disabled");
+            typeof(DXMenuItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
+            DoEvents();
         }
 
         /// <summary>The item at a path of captions (sub-menus first) in the context menu on screen.</summary>
@@ -134,6 +172,21 @@ namespace EvleLin.Tests
             item.PerformClick();
             ((ContextMenuStrip)menu).Close();
             DoEvents();
+        }
+
+        /// <summary>Answers the next modal dialog (a confirm box) once it shows.</summary>
+        public static void Answer(DialogResult answer)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box == null)
+                    return;
+                timer.Dispose();
+                box.DialogResult = answer;
+            };
+            timer.Start();
         }
 
         private static IEnumerable<DataGridView> Grids(Control parent)

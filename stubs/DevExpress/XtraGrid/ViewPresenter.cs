@@ -997,6 +997,16 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
+            // text typed but not yet taken raises CellValueChanging first, as a value typed does
+            var textEdit = editor as TextEdit;
+            if (post && textEdit != null)
+            {
+                textEdit.CommitText();
+            }
+            if (_editor != editor)
+            {
+                return;
+            }
             _editor = null;
             if (post && _view != null)
             {
@@ -1035,6 +1045,17 @@ namespace DevExpress.XtraGrid
             ShowCellToolTips = false;
             StandardTab = true;
             DoubleBuffered = true;
+        }
+
+        /// <summary>Enter and Escape go to the cell's editor, which closes (the grid does not move to the next row).</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            if (_presenter.ActiveEditor != null && (key == Keys.Enter || key == Keys.Escape))
+            {
+                return false;
+            }
+            return base.ProcessDialogKey(keyData);
         }
 
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
