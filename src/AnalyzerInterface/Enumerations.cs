@@ -12,8 +12,8 @@ namespace AnalyzerInterface
         None,
         NONE = None,
         Buy,
-        Sell,
-        SellShort,
+        Sell = -Buy, // a leg's SIDE is the sign of its quantity: the handlers negate a side and take its sign
+        SellShort = 3,
         Cover,
         Covert,
         Long,
@@ -39,10 +39,10 @@ namespace AnalyzerInterface
     /// <summary>Put before Call: the queries order options by strike, then put, call.</summary>
     public enum OptionType
     {
-        Put,
-        put = Put,
-        Call,
-        call = Call
+        [Description("Put")] Put,
+        [Description("Put")] put = Put,
+        [Description("Call")] Call,
+        [Description("Call")] call = Call
     }
 
     public enum InstrumentType

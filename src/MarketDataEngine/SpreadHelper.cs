@@ -102,7 +102,7 @@ namespace MarketDataEngine
                 parts.Add(string.Join("/", options.Select(l => l.DataRow.Strike.Value).Distinct().OrderBy(k => k)));
                 var types = options.Select(l => l.DataRow.OptType.Value).Distinct().ToList();
                 if (types.Count == 1)
-                    parts.Add(types[0].ToString());
+                    parts.Add(Enums.GetDescription(types[0]));
             }
             return string.Join(" ", parts);
         }

@@ -91,7 +91,8 @@ namespace AnalyzerHost
                 foreach (ISpreadLeg leg in spread.Legs)
                 {
                     IInstrument instrument = leg.DataRow;
-                    OptionValues v = Value(instrument, price, date, _volStrategy.GetLegVolatility(volType, leg).Data);
+                    // a stock leg has no option volatility (none in the data)
+                    OptionValues v = Value(instrument, price, date, instrument.IsOption() ? _volStrategy.GetLegVolatility(volType, leg).Data : 0);
                     if (v == null)
                     {
                         unknown = true;

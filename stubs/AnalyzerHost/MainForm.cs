@@ -270,7 +270,17 @@ namespace AnalyzerHost
             vm.SetConnected(true, "C1", true);
             PositionEventsPrinted(vm);
             vm.OnSendOrder += (s, e) => PrintSpread("OnSendOrder", s, e.Spread, e.Keys);
-            return _theo;
+            // the analyzer's shift of the theoretical legs' volatilities, in percent
+            var bar = new Panel { Height = 30 };
+            var volAdjustment = new NumericUpDown { Minimum = -50, Maximum = 50, Width = 60, Location = new Point(150, 4) };
+            volAdjustment.ValueChanged += (s, e) =>
+            {
+                Program.Print("VolatilityAdjustment: {0:+0.##;-0.##;0}", volAdjustment.Value / 100);
+                vm.VolatilityAdjustment = (double)volAdjustment.Value / 100;
+            };
+            bar.Controls.Add(new Label { Text = "Volatility adjustment %", AutoSize = true, Location = new Point(6, 8) });
+            bar.Controls.Add(volAdjustment);
+            return Stacked(bar, _theo);
         }
 
         /// <summary>the events both position lists raise</summary>

@@ -46,12 +46,12 @@ namespace EvleLin.Tests
         public static void Click(GridView view, int rowHandle, string fieldName, MouseButtons button = MouseButtons.Left)
         {
             DoEvents();
-            // the shown cell that the view's own hit test names as that row and column
+            // the shown cell that the view's own hit test names as that row and column (a master row's detail lies under its cells)
             var cells = from grid in Grids(view.GridControl)
                         where grid.Visible && grid.RowCount > rowHandle
                         from DataGridViewColumn c in grid.Columns
                         let bounds = grid.GetCellDisplayRectangle(c.Index, rowHandle, false)
-                        let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
+                        let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + Math.Min(bounds.Height, grid.RowTemplate.Height) / 2)
                         let hit = view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center)))
                         where !bounds.IsEmpty && hit.RowHandle == rowHandle && hit.Column != null && hit.Column.FieldName == fieldName
                         select new { grid, center };

@@ -134,7 +134,16 @@ namespace DevExpress.XtraEditors
         /// <summary>A drop-down list sized to the editor.</summary>
         internal ListBox CreateList(Action<int> choose)
         {
-            var list = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle };
+            var list = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle, Font = Font };
+            // Mono's ListBox lays its items out only when resized while shown
+            list.VisibleChanged += (s, e) =>
+            {
+                if (list.Visible)
+                {
+                    list.Height--;
+                    list.Height++;
+                }
+            };
             list.MouseClick += (s, e) =>
             {
                 int index = list.IndexFromPoint(e.Location);
@@ -300,9 +309,13 @@ namespace DevExpress.XtraEditors
         {
             var list = (ListBox)popup;
             list.Items.Clear();
+            LookUpColumnInfo column = Properties.Columns[Properties.DisplayMember];
             foreach (object row in Properties.GetRows())
             {
-                list.Items.Add(Properties.DisplayFormat.GetDisplayText(Properties.GetMember(row, Properties.DisplayMember)));
+                // as the display member's column formats it, else as the editor does
+                object value = Properties.GetMember(row, Properties.DisplayMember);
+                list.Items.Add(column != null && !string.IsNullOrEmpty(column.FormatString) ? string.Format("{0:" + column.FormatString + "}", value)
+                    : Properties.DisplayFormat.GetDisplayText(value));
             }
             SizeList(list);
         }

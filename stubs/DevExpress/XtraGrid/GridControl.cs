@@ -18,9 +18,9 @@ using DevExpress.XtraGrid.Views.Grid;
 namespace DevExpress.XtraGrid
 {
     /// <summary>
-    /// A control showing the rows of its DataSource (DataMember) in its MainView, and the detail rows of the focused
-    /// master row, when expanded, in a second grid below. The inner grids' mouse, paint and drag events are raised
-    /// as the GridControl's own, in its coordinates.
+    /// A control showing the rows of its DataSource (DataMember) in its MainView, and the detail rows of each expanded
+    /// master row in a grid under that row. The inner grids' mouse, paint and drag events are raised as the
+    /// GridControl's own, in its coordinates.
     /// </summary>
     public class GridControl : UserControl, ISupportInitialize
     {
@@ -28,8 +28,6 @@ namespace DevExpress.XtraGrid
         internal const int InvalidRowHandle = int.MinValue;
 
         private readonly ViewPresenter _master;
-        private readonly ViewPresenter _detail;
-        private readonly Splitter _splitter;
         private object _dataSource;
         private string _dataMember = "";
         private BaseView _mainView;
@@ -47,11 +45,7 @@ namespace DevExpress.XtraGrid
             LookAndFeel = new UserLookAndFeel();
             EmbeddedNavigator = new ControlNavigator();
             _master = new ViewPresenter(this) { Dock = DockStyle.Fill };
-            _splitter = new Splitter { Dock = DockStyle.Bottom, Visible = false };
-            _detail = new ViewPresenter(this) { Dock = DockStyle.Bottom, Visible = false };
             Controls.Add(_master);
-            Controls.Add(_splitter);
-            Controls.Add(_detail);
         }
 
         public event EventHandler DataSourceChanged;
@@ -189,8 +183,10 @@ namespace DevExpress.XtraGrid
             set
             {
                 base.AllowDrop = value;
-                _master.Grid.AllowDrop = value;
-                _detail.Grid.AllowDrop = value;
+                foreach (ViewPresenter presenter in Presenters)
+                {
+                    presenter.Grid.AllowDrop = value;
+                }
             }
         }
 
@@ -214,11 +210,14 @@ namespace DevExpress.XtraGrid
         /// <summary>The view shown at a point (GridControl coordinates), or null.</summary>
         public BaseView GetViewAt(Point pt)
         {
-            if (_detail.Visible && _detail.Bounds.Contains(pt))
-            {
-                return _detail.View;
-            }
-            return _master.Bounds.Contains(pt) ? _master.View : null;
+            ViewPresenter presenter = Presenters.FirstOrDefault(p => p != _master && p.ViewBounds.Contains(pt));
+            return presenter != null ? presenter.View : _master.ViewBounds.Contains(pt) ? _master.View : null;
+        }
+
+        /// <summary>The presenters of the main view and of the detail views shown.</summary>
+        private IEnumerable<ViewPresenter> Presenters
+        {
+            get { return new[] { _master }.Concat(_master.Details); }
         }
 
         /// <summary>The list the main view shows: DataSource (DataMember), a DataSet's first table without one.</summary>
@@ -246,25 +245,13 @@ namespace DevExpress.XtraGrid
                 view.SetDataSource(GetDataList());
             }
             _master.View = _mainView as GridView;
-            UpdateDetail();
+            UpdateDetails();
         }
 
-        /// <summary>Shows the detail view of the focused master row if it is expanded, else hides the detail grid.</summary>
-        internal void UpdateDetail()
+        /// <summary>Shows the detail views of the expanded master rows under their rows.</summary>
+        internal void UpdateDetails()
         {
-            var main = _mainView as GridView;
-            GridView detail = main == null ? null : main.GetDetailView(main.FocusedRowHandle, 0) as GridView;
-            if (detail != null && detail.LevelTemplate != null)
-            {
-                detail.CopyEvents(detail.LevelTemplate);
-            }
-            _detail.View = detail;
-            if (_detail.Visible != (detail != null))
-            {
-                _detail.Height = Math.Max(60, Height * 2 / 5);
-                _detail.Visible = detail != null;
-                _splitter.Visible = detail != null;
-            }
+            _master.LayoutDetails();
         }
 
         internal void SetFocusedView(BaseView view)
@@ -293,8 +280,10 @@ namespace DevExpress.XtraGrid
         {
             if (_updateCount > 0 && --_updateCount == 0)
             {
-                _master.SyncAll();
-                _detail.SyncAll();
+                foreach (ViewPresenter presenter in Presenters.ToList())
+                {
+                    presenter.SyncAll();
+                }
             }
         }
 
@@ -318,8 +307,10 @@ namespace DevExpress.XtraGrid
         protected override void OnInvalidated(InvalidateEventArgs e)
         {
             base.OnInvalidated(e);
-            _master.InvalidateAll();
-            _detail.InvalidateAll();
+            foreach (ViewPresenter presenter in Presenters)
+            {
+                presenter.InvalidateAll();
+            }
         }
 
         #region Events of the inner grids, raised as the GridControl's own

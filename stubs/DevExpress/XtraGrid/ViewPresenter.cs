@@ -23,7 +23,8 @@ namespace DevExpress.XtraGrid
     /// Shows one grid view in a DataGridView in virtual mode, whose cells it paints from the view (appearance,
     /// display text, custom draw events). The grid's mouse input raises the view's mouse events (GridControl
     /// coordinates), RowCellClick, sorting, master row expansion and editing: a cell is edited in its repository
-    /// item's editor, hosted over the cell. A footer bar under the grid shows the column summaries.
+    /// item's editor, hosted over the cell. A footer bar under the grid shows the column summaries. The detail view
+    /// of an expanded master row is shown by a presenter of its own laid over the lower part of that row.
     /// </summary>
     internal sealed class ViewPresenter : Panel
     {
@@ -31,13 +32,16 @@ namespace DevExpress.XtraGrid
         private readonly GridControl _gridControl;
         private readonly FooterBar _footer;
         private readonly List<GridColumn> _columns = new List<GridColumn>();
+        private readonly Dictionary<GridView, ViewPresenter> _details = new Dictionary<GridView, ViewPresenter>();
         private GridView _view;
         private bool _syncing;
         private bool _widthFromGrid;
         private bool _refreshPosted;
         private bool _mouseDownHandled;
+        private bool _layingOutDetails;
         private BaseEdit _editor;
         private int _editRowHandle;
+        private object _editRow;
         private GridColumn _editColumn;
 
         public ViewPresenter(GridControl gridControl)
@@ -222,6 +226,10 @@ namespace DevExpress.XtraGrid
                 return;
             }
             _view.EnsureRows();
+            if (_editor != null && (_view.GetDataRow(_editRowHandle) ?? _view.GetRow(_editRowHandle)) != _editRow)
+            {
+                CloseEditor(false); // its row is gone or moved
+            }
             int count = Grid.ColumnCount == 0 ? 0 : _view.RowCount;
             if (Grid.RowCount != count)
             {
@@ -234,10 +242,107 @@ namespace DevExpress.XtraGrid
                 {
                     _syncing = false;
                 }
+                if (_view.IsDetailView)
+                {
+                    _gridControl.UpdateDetails();
+                }
             }
             ApplyColumnWidths();
+            LayoutDetails();
             SyncCurrentCell();
             InvalidateAll();
+        }
+
+        /// <summary>The presenters of the detail views shown under the rows.</summary>
+        internal IEnumerable<ViewPresenter> Details
+        {
+            get { return _details.Values; }
+        }
+
+        /// <summary>
+        /// Shows the detail view of each expanded master row under the row: the row grows by the detail's height
+        /// and a presenter of the detail is laid over that part; the presenters of details no longer shown go.
+        /// </summary>
+        internal void LayoutDetails()
+        {
+            if (_layingOutDetails || _view == null || _view.IsLockUpdate || _gridControl.IsLockUpdate || IsDisposed)
+            {
+                return;
+            }
+            _layingOutDetails = true;
+            try
+            {
+                var shown = new List<GridView>();
+                bool master = !_view.IsDetailView && _view.LevelNode != null && _view.LevelNode.Nodes.Count > 0;
+                for (int row = 0; master && row < Grid.RowCount; row++)
+                {
+                    var detail = _view.GetDetailView(row, 0) as GridView;
+                    int height = Grid.RowTemplate.Height;
+                    if (detail != null)
+                    {
+                        height += GetDetailPresenter(detail).PreferredHeight;
+                        shown.Add(detail);
+                    }
+                    if (Grid.Rows.SharedRow(row).Height != height)
+                    {
+                        Grid.Rows[row].Height = height;
+                    }
+                }
+                foreach (GridView gone in _details.Keys.Except(shown).ToList())
+                {
+                    ViewPresenter presenter = _details[gone];
+                    _details.Remove(gone);
+                    presenter.View = null;
+                    Grid.Controls.Remove(presenter);
+                    presenter.Dispose();
+                }
+                PlaceDetails();
+            }
+            finally
+            {
+                _layingOutDetails = false;
+            }
+        }
+
+        private ViewPresenter GetDetailPresenter(GridView detail)
+        {
+            ViewPresenter presenter;
+            if (!_details.TryGetValue(detail, out presenter))
+            {
+                presenter = new ViewPresenter(_gridControl);
+                presenter.Grid.AllowDrop = _gridControl.AllowDrop;
+                _details.Add(detail, presenter);
+                Grid.Controls.Add(presenter);
+            }
+            if (detail.LevelTemplate != null)
+            {
+                detail.CopyEvents(detail.LevelTemplate);
+            }
+            presenter.View = detail;
+            return presenter;
+        }
+
+        /// <summary>The height showing all the rows with the column headers and the footer.</summary>
+        private int PreferredHeight
+        {
+            get { return (Grid.ColumnHeadersVisible ? Grid.ColumnHeadersHeight : 0) + Grid.RowCount * Grid.RowTemplate.Height + (_footer.Visible ? _footer.Height : 0) + 2; }
+        }
+
+        /// <summary>Lays each detail presenter over the lower part of its master row; hidden while the row is not shown.</summary>
+        private void PlaceDetails()
+        {
+            int left = Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0;
+            int width = Math.Max(0, Grid.ClientSize.Width - left - (Grid.VerticalScrollBarVisible ? SystemInformation.VerticalScrollBarWidth : 0));
+            foreach (KeyValuePair<GridView, ViewPresenter> detail in _details)
+            {
+                int row = detail.Key.SourceRowHandle;
+                Rectangle bounds = row >= 0 && row < Grid.RowCount ? Grid.GetRowDisplayRectangle(row, false) : Rectangle.Empty;
+                detail.Value.Visible = !bounds.IsEmpty;
+                if (!bounds.IsEmpty)
+                {
+                    detail.Value.Bounds = new Rectangle(left, bounds.Top + Grid.RowTemplate.Height, width, bounds.Height - Grid.RowTemplate.Height);
+                }
+            }
         }
 
         /// <summary>Moves the grid's current cell to the view's focused row and column.</summary>
@@ -317,10 +422,24 @@ namespace DevExpress.XtraGrid
 
         #region Geometry (GridControl coordinates)
 
+        /// <summary>Where this presenter's origin is in the GridControl (a detail's lies in its master's grid).</summary>
+        private Point Origin
+        {
+            get
+            {
+                Point origin = Point.Empty;
+                for (Control control = this; control != null && control != _gridControl; control = control.Parent)
+                {
+                    origin.Offset(control.Left, control.Top);
+                }
+                return origin;
+            }
+        }
+
         /// <summary>Where the inner grid's origin is in the GridControl.</summary>
         private Point Offset
         {
-            get { return new Point(Left + Grid.Left, Top + Grid.Top); }
+            get { return new Point(Origin.X + Grid.Left, Origin.Y + Grid.Top); }
         }
 
         private Rectangle ToGridControl(Rectangle bounds)
@@ -335,18 +454,25 @@ namespace DevExpress.XtraGrid
 
         internal Rectangle ViewBounds
         {
-            get { return Visible ? Bounds : Rectangle.Empty; }
+            get { return Visible ? new Rectangle(Origin, Size) : Rectangle.Empty; }
         }
 
         internal Rectangle GetRowBounds(int rowHandle)
         {
-            return rowHandle >= 0 && rowHandle < Grid.RowCount ? ToGridControl(Grid.GetRowDisplayRectangle(rowHandle, false)) : Rectangle.Empty;
+            return rowHandle >= 0 && rowHandle < Grid.RowCount ? ToGridControl(RowPart(Grid.GetRowDisplayRectangle(rowHandle, false))) : Rectangle.Empty;
         }
 
         internal Rectangle GetHeaderBounds(GridColumn column)
         {
             int index = _columns.IndexOf(column);
             return index < 0 || !Grid.ColumnHeadersVisible ? Rectangle.Empty : ToGridControl(Grid.GetCellDisplayRectangle(index, -1, false));
+        }
+
+        /// <summary>The part of a row's bounds its cells take (a master row's detail lies under it).</summary>
+        private Rectangle RowPart(Rectangle bounds)
+        {
+            bounds.Height = Math.Min(bounds.Height, Grid.RowTemplate.Height);
+            return bounds;
         }
 
         internal GridViewRects GetViewRects()
@@ -357,7 +483,7 @@ namespace DevExpress.XtraGrid
                 Bounds = ViewBounds,
                 Client = ToGridControl(Grid.ClientRectangle),
                 ColumnPanel = header == 0 ? Rectangle.Empty : ToGridControl(new Rectangle(0, 0, Grid.Width, header)),
-                Footer = _footer.Visible ? new Rectangle(Left + _footer.Left, Top + _footer.Top, _footer.Width, _footer.Height) : Rectangle.Empty,
+                Footer = _footer.Visible ? new Rectangle(Origin.X + _footer.Left, Origin.Y + _footer.Top, _footer.Width, _footer.Height) : Rectangle.Empty,
                 IndicatorWidth = Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0
             };
         }
@@ -367,7 +493,7 @@ namespace DevExpress.XtraGrid
         {
             var info = new GridHitInfo(_view, pt);
             Point p = new Point(pt.X - Offset.X, pt.Y - Offset.Y);
-            if (_footer.Visible && _footer.Bounds.Contains(new Point(pt.X - Left, pt.Y - Top)))
+            if (_footer.Visible && _footer.Bounds.Contains(new Point(pt.X - Origin.X, pt.Y - Origin.Y)))
             {
                 info.HitTest = GridHitTest.Footer;
                 info.Column = GetColumn(Grid.HitTest(p.X, Grid.ColumnHeadersHeight + 1).ColumnIndex);
@@ -378,6 +504,10 @@ namespace DevExpress.XtraGrid
                 return info;
             }
             DataGridView.HitTestInfo hit = Grid.HitTest(p.X, p.Y);
+            if (hit.RowIndex >= 0 && p.Y >= Grid.GetRowDisplayRectangle(hit.RowIndex, false).Top + Grid.RowTemplate.Height)
+            {
+                return info; // the detail shown under the row
+            }
             switch (hit.Type)
             {
                 case DataGridViewHitTestType.Cell:
@@ -414,17 +544,22 @@ namespace DevExpress.XtraGrid
                 return;
             }
             var cache = new GraphicsCache(e.Graphics);
+            Rectangle bounds = RowPart(e.CellBounds);
+            if (e.RowIndex >= 0 && bounds.Height < e.CellBounds.Height)
+            {
+                e.Graphics.FillRectangle(SystemBrushes.Window, e.CellBounds);
+            }
             if (e.RowIndex < 0 && e.ColumnIndex >= 0)
             {
                 PaintHeader(e, cache);
             }
             else if (e.ColumnIndex < 0 && e.RowIndex >= 0)
             {
-                PaintIndicator(e, cache);
+                PaintIndicator(e, bounds, cache);
             }
             else if (e.RowIndex >= 0 && _view.IsValidRowHandle(e.RowIndex))
             {
-                PaintDataCell(e, cache);
+                PaintDataCell(e, bounds, cache);
             }
         }
 
@@ -458,14 +593,14 @@ namespace DevExpress.XtraGrid
             e.Handled = true;
         }
 
-        private void PaintIndicator(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
+        private void PaintIndicator(DataGridViewCellPaintingEventArgs e, Rectangle bounds, GraphicsCache cache)
         {
             int rowHandle = e.RowIndex;
             var row = _view.GetRow(rowHandle) as System.Data.DataRowView;
             int master = _view.LevelNode == null || _view.LevelNode.Nodes.Count == 0 || row == null ? 0 : _view.GetMasterRowExpanded(rowHandle) ? 2 : 1;
             var info = new IndicatorObjectInfoArgs
             {
-                Bounds = e.CellBounds,
+                Bounds = bounds,
                 Cache = cache,
                 IsRowIndicator = true,
                 ImageIndex = rowHandle == _view.FocusedRowHandle ? 0 : -1,
@@ -480,7 +615,7 @@ namespace DevExpress.XtraGrid
             e.Handled = true;
         }
 
-        private void PaintDataCell(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
+        private void PaintDataCell(DataGridViewCellPaintingEventArgs e, Rectangle bounds, GraphicsCache cache)
         {
             int rowHandle = e.RowIndex;
             GridColumn column = _columns[e.ColumnIndex];
@@ -490,13 +625,13 @@ namespace DevExpress.XtraGrid
             AppearanceObject appearance = _view.GetCellAppearance(rowHandle, column, value, highlighted);
             RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, false) ?? (value is bool ? new RepositoryItemCheckEdit() : null);
             string text = item is RepositoryItemCheckEdit ? "" : _view.GetRowCellDisplayText(rowHandle, column);
-            var info = new ObjectInfoArgs { Bounds = e.CellBounds, Cache = cache };
+            var info = new ObjectInfoArgs { Bounds = bounds, Cache = cache };
             var args = new RowCellCustomDrawEventArgs(cache, rowHandle, column, value, text, GridPainters.None, info, appearance);
             _view.RaiseCustomDrawCell(args);
             if (!args.Handled)
             {
                 bool buttons = ShowsButtons(rowHandle, column);
-                DrawCell(cache, e.CellBounds, args.Appearance, args.DisplayText, item, value, buttons);
+                DrawCell(cache, bounds, args.Appearance, args.DisplayText, item, value, buttons);
             }
             e.Handled = true;
         }
@@ -566,9 +701,13 @@ namespace DevExpress.XtraGrid
             return viewInfo;
         }
 
-        /// <summary>Raises CustomDrawEmptyForeground when there are no rows, then the GridControl's Paint.</summary>
+        /// <summary>
+        /// Raises CustomDrawEmptyForeground when there are no rows, then the GridControl's Paint; the details follow
+        /// their rows as scrolled.
+        /// </summary>
         internal void HandleGridPainted(PaintEventArgs e)
         {
+            PlaceDetails();
             if (_view != null && _view.RowCount == 0)
             {
                 int top = Grid.ColumnHeadersVisible ? Grid.ColumnHeadersHeight : 0;
@@ -846,7 +985,7 @@ namespace DevExpress.XtraGrid
                 _view.SetRowCellValue(rowHandle, column, isChecked);
                 return;
             }
-            Rectangle cell = Grid.GetCellDisplayRectangle(_columns.IndexOf(column), rowHandle, false);
+            Rectangle cell = RowPart(Grid.GetCellDisplayRectangle(_columns.IndexOf(column), rowHandle, false));
             if (cell.IsEmpty)
             {
                 return;
@@ -857,6 +996,7 @@ namespace DevExpress.XtraGrid
             editor.Bounds = cell;
             _editor = editor;
             _editRowHandle = rowHandle;
+            _editRow = _view.GetDataRow(rowHandle) ?? _view.GetRow(rowHandle);
             _editColumn = column;
             Grid.Controls.Add(editor);
             editor.EditValueChanged += Editor_EditValueChanged;

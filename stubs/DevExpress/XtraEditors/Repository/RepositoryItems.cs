@@ -271,7 +271,8 @@ namespace DevExpress.XtraEditors.Repository
             {
                 return row;
             }
-            PropertyDescriptor property = ListBindingHelper.GetListItemProperties(DataSource).Find(member, true);
+            // the row's own properties: a DataSource of objects (object[]) lists none
+            PropertyDescriptor property = row == null ? null : TypeDescriptor.GetProperties(row).Find(member, true);
             return property == null ? null : property.GetValue(row);
         }
 

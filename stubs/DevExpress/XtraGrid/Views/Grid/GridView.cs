@@ -562,7 +562,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (GridControl != null)
             {
-                GridControl.UpdateDetail();
+                GridControl.UpdateDetails();
             }
         }
 
@@ -576,7 +576,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _expanded.Clear();
             if (GridControl != null)
             {
-                GridControl.UpdateDetail();
+                GridControl.UpdateDetails();
             }
         }
 
@@ -640,15 +640,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
             }
             return _details.Where(d => _expanded.Contains(d.Key)).Select(d => d.Value).ToList();
-        }
-
-        internal override void RaiseFocusedRowChanged(int previous, int focused)
-        {
-            base.RaiseFocusedRowChanged(previous, focused);
-            if (GridControl != null && !IsDetailView)
-            {
-                GridControl.UpdateDetail();
-            }
         }
 
         #endregion
