@@ -185,7 +185,7 @@ namespace EvleLin
                 AddColumn(this, "ExpType", typeof(int), 0);
                 AddColumn(this, "Status", typeof(int), 0);
                 AddColumn(this, "LegPrice", typeof(double), 0d);
-                AddColumn(this, "LegMktPrice", typeof(double), 0d);
+                AddColumn(this, "LegMktPrice", typeof(double)); // a calculated field: an unsubscribed leg's is null
                 AddColumn(this, "LegVolatility", typeof(object));
                 AddColumn(this, "LegMktVolatility", typeof(object));
                 TableEvents = new DataTableEventBlocker(this);

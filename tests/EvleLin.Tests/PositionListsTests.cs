@@ -3,6 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AnalyzerInterface;
+using System.Data;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using EvleLin.Controls.PositionsControl;
@@ -99,22 +102,118 @@ namespace EvleLin.Tests
             return control;
         }
 
+        private static GridView Spreads(PositionListControl control)
+        {
+            return (GridView)control.Controls.OfType<GridControl>().Single().MainView;
+        }
+
+        // J11: the spread shows expanded with its legs under the real positions; a leg edited in its cell editor carries
+        // the linked legs along
         [Fact]
-        public void EditingATheoreticalLegUpdatesItsLinkedLegs()
+        public void TheoreticalSpreadShowsItsLegsAndALegEditCarriesTheOthers()
+        {
+            cache.Instruments.Remove(Symbol(Far, 105, OptionType.Call));
+            var control = TheoList(cache, out var butterfly);
+            var ds = control.ViewModel.PositionsDataSet;
+            var real = ds.AddRealPosSpreadRow("XYZ", "A1", "Equity", Side.Buy, "C1:1");
+            ds.AddRealPosLegRow(real.SpreadID, 100, cache.Instruments.BySymbol("XYZ"));
+            using (GridInput.Show(control))
+            {
+                Assert.Equal(real, Spreads(control).GetDataRow(0));
+                var legsView = (GridView)Spreads(control).GetDetailView(1, 0);
+                var legs = butterfly.GetLegsRows();
+                GridInput.Click(legsView, 0, "QTY");
+                legsView.ActiveEditor.EditValue = 3;
+                legsView.CloseEditor();
+                Assert.Equal(new[] { 3, -6, 3 }, legs.Select(l => l.QTY));
+                Assert.StartsWith("3 XYZ", butterfly.Description);
+
+                // the spread type editor offers the types the legs make
+                GridInput.Click(Spreads(control), 1, "SPREADTYPE");
+                Assert.Equal(new[] { "Butterfly", "Custom" }, ((ComboBoxEdit)Spreads(control).ActiveEditor).Properties.Items.Cast<object>());
+
+                // an expiration picked from the list: the legs follow it; the 105 wing has no option there
+                GridInput.Click(legsView, 0, "EXPIRATION");
+                var expirations = (LookUpEdit)legsView.ActiveEditor;
+                expirations.EditValue = ((object[])expirations.Properties.DataSource).Cast<Queries.ExpirationContainer>().Single(e => e.ExpirationDate == Far);
+                legsView.CloseEditor();
+                Assert.All(legs, l => Assert.Equal(Far, l.EXPIRATION));
+                Assert.Equal("???", legsView.GetRowCellDisplayText(2, legsView.Columns["STRIKE"]));
+                Assert.NotEmpty(butterfly.RowError);
+                Assert.False(butterfly.SEL);
+            }
+        }
+
+        private static string Quantities(PositionsControlDataSet.PositionsRow row)
+        {
+            return string.Join(",", row.GetLegsRows().Select(l => l.QTY));
+        }
+
+        // J12: a theoretical spread's row menu (its action button's): Trade, Analyze Duplicate / Opposite, Delete Spread
+        [Fact]
+        public void RowMenuTradesAnalyzesAndDeletesTheSpread()
+        {
+            var control = TheoList(cache, out _);
+            var vm = control.ViewModel;
+            var handler = (PositionListMenuHandler)vm.ColumnManager.GridCustomization;
+            ISpread order = null;
+            vm.OnSendOrder += (sender, e) => order = e.Spread;
+            void Choose(string caption)
+            {
+                var menu = new PositionActionMenu(handler, Spreads(control), 0);
+                menu.Init(null);
+                handler.OnTheoPositionMenuItemClick(menu.Items.Single(i => i.Caption == caption), EventArgs.Empty);
+            }
+            string Shown()
+            {
+                var view = Spreads(control);
+                return string.Join(" ", Enumerable.Range(0, view.RowCount).Select(i => Quantities((PositionsControlDataSet.PositionsRow)view.GetDataRow(i))));
+            }
+
+            Choose("Trade");
+            Assert.Equal("Butterfly 1,-2,1", order.Name + " " + string.Join(",", order.Legs.Select(l => l.Ratio)));
+            Choose("Analyze Duplicate Trade");
+            Choose("Analyze Opposite Trade");
+            Assert.Equal("1,-2,1 1,-2,1 -1,2,-1", Shown());
+            Choose("Delete Spread");
+            Assert.Equal("1,-2,1 -1,2,-1", Shown());
+        }
+
+        // the locked price stays against the market's ticks; the volatility adjustment shifts the legs' volatilities
+        [Fact]
+        public void LockedPriceStaysAndTheVolatilityAdjustmentShiftsTheLegs()
+        {
+            foreach (var option in cache.Instruments.Values.Where(i => i.IsOption()))
+                option.Volatility.Value = new DataWithStatus<double, IVStatus>(0.25, IVStatus.Success);
+            var control = TheoList(cache, out var butterfly);
+            var vm = control.ViewModel;
+            vm.LockSpreadPrice(butterfly, true);
+            butterfly.UserPrice = 2.5;
+            vm.SpreadDataCalculator.Refresh(true);
+            Assert.Equal(2.5, ((UserPricedSpread)vm.GetSpread(butterfly)).UserPrice);
+            vm.LockSpreadPrice(butterfly, false);
+            Assert.Equal(butterfly.MktPrice, butterfly.UserPrice);
+            Assert.NotEqual(2.5, butterfly.UserPrice);
+
+            vm.LegDataCalculator.Refresh(true);
+            vm.VolatilityAdjustment = 0.05;
+            Assert.All(butterfly.GetLegsRows(), l => Assert.Equal(0.30, (double)((NVP)l.LegVolatility).Value, 6));
+        }
+
+        // a leg's status as the validator reads it, and the spread's row error
+        [Fact]
+        public void ValidatorMarksEachLegsStatus()
         {
             TheoList(cache, out var butterfly);
-            var legs = butterfly.GetLegsRows();
-            Assert.Equal("Butterfly", butterfly.SPREADTYPE);
-            Assert.Equal(new[] { 1, -2, 1 }, legs.Select(l => l.QTY));
-
-            legs[0].QTY = 3;
-            Assert.Equal(new[] { 3, -6, 3 }, legs.Select(l => l.QTY));
-            Assert.StartsWith("3 XYZ", butterfly.Description);
-
-            // an expiration picked from the editor's list is written as its date; the other legs follow it
-            legs[0]["EXPIRATION"] = new Queries.ExpirationContainer(Far, ExpiryType.Monthly);
-            Assert.All(legs, l => Assert.Equal(Far, l.EXPIRATION));
-            Assert.All(legs, l => Assert.Equal(Far, cache.Instruments.BySymbol(l.LegSymbol).Expiration.Value));
+            var body = butterfly.GetLegsRows()[1];
+            body.STRIKE = 97;
+            Assert.Equal(2, body.Status); // NotLoaded: no such option
+            body.STRIKE = 0;
+            Assert.Equal(4, body.Status); // InvalidStrike
+            Assert.NotEmpty(butterfly.RowError);
+            body.STRIKE = 100;
+            Assert.All(butterfly.GetLegsRows(), l => Assert.Equal(0, l.Status));
+            Assert.Empty(butterfly.RowError);
         }
 
         // answers the next modal dialog (the confirm box) once it shows
@@ -132,26 +231,75 @@ namespace EvleLin.Tests
             timer.Start();
         }
 
+        // an item of the header's "All" menu, as its button shows it
+        private static DXMenuItem HeaderItem(PositionListControl control, PositionListHeaderButtonMenu.MenuAction action)
+        {
+            var menu = new PositionListHeaderButtonMenu((PositionListMenuHandler)control.ViewModel.ColumnManager.GridCustomization, Spreads(control));
+            menu.Init(null);
+            return menu.Items.Single(i => Equals(i.Tag, action));
+        }
+
+        private static void Choose(PositionListControl control, DXMenuItem item)
+        {
+            ((PositionListMenuHandler)control.ViewModel.ColumnManager.GridCustomization).OnAllMenuItemClick(item, EventArgs.Empty);
+        }
+
         [Fact]
         public void HeaderMenuDeletesAllTheoreticalSpreadsOnceConfirmed()
         {
             var control = TheoList(cache, out _);
             var vm = control.ViewModel;
-            var handler = (PositionListMenuHandler)vm.ColumnManager.GridCustomization;
-            var view = (GridView)control.Controls.OfType<GridControl>().Single().MainView;
-            var menu = new PositionListHeaderButtonMenu(handler, view);
-            menu.Init(null);
-            var deleteAll = menu.Items.Single(i => Equals(i.Tag, PositionListHeaderButtonMenu.MenuAction.DeleteAllSpreads));
+            var deleteAll = HeaderItem(control, PositionListHeaderButtonMenu.MenuAction.DeleteAllSpreads);
             Assert.True(deleteAll.Enabled);
 
             Answer(DialogResult.Cancel);
-            handler.OnAllMenuItemClick(deleteAll, EventArgs.Empty);
+            Choose(control, deleteAll);
             Assert.Single(vm.PositionsDataSet.Positions);
 
             Answer(DialogResult.OK);
-            handler.OnAllMenuItemClick(deleteAll, EventArgs.Empty);
+            Choose(control, deleteAll);
             Assert.Empty(vm.PositionsDataSet.Positions);
             Assert.Empty(vm.PositionsDataSet.Legs);
+        }
+
+        // expired theoretical legs go, and a spread left without legs with them; the others are recognized again
+        [Fact]
+        public void RemoveExpiredLegsDropsThemAndTheSpreadsLeftEmpty()
+        {
+            var expired = cache.Instruments.BySymbol(Symbol(Near, 95, OptionType.Call));
+            expired.EndTradingTime.Value = DateTime.Now.AddHours(-1);
+            var control = TheoList(cache, out var butterfly);
+            var vm = control.ViewModel;
+            var single = new Spread(Single.Name);
+            single.Legs.Add(new Spread.Leg(expired, 1));
+            var singleRow = vm.PositionsDataSet.Positions.FindBySpreadID(vm.AddSpread(single));
+            Assert.Equal((int)PositionStatus.Expired, butterfly.GetLegsRows()[0].Status);
+
+            Choose(control, HeaderItem(control, PositionListHeaderButtonMenu.MenuAction.RemoveExpiredLegs));
+            Assert.Equal(DataRowState.Detached, singleRow.RowState);
+            Assert.Equal("Ratio 1x2 -2,1", butterfly.SPREADTYPE + " " + Quantities(butterfly));
+        }
+
+        // J12: the header menu closes, or analyzes closing, the real positions selected
+        [Fact]
+        public void HeaderMenuClosesOrAnalyzesClosingTheSelectedRealPositions()
+        {
+            var control = TheoList(cache, out _);
+            var vm = control.ViewModel;
+            var ds = vm.PositionsDataSet;
+            foreach (var (symbol, qty) in new[] { ("XYZ", 100), (Symbol(Near, 100, OptionType.Call), -1) })
+            {
+                var real = ds.AddRealPosSpreadRow("XYZ", "A1", "Custom", Side.Buy, "C1:1");
+                ds.AddRealPosLegRow(real.SpreadID, qty, cache.Instruments.BySymbol(symbol));
+                real.SEL = true;
+            }
+            RealPositionSpread closed = null;
+            vm.OnClosePosition += (sender, e) => closed = e.Spread;
+
+            Choose(control, HeaderItem(control, PositionListHeaderButtonMenu.MenuAction.CloseSelectedPositions));
+            Assert.Equal("A1 100,-1", closed.Account + " " + string.Join(",", closed.Legs.Select(l => l.Ratio)));
+            Choose(control, HeaderItem(control, PositionListHeaderButtonMenu.MenuAction.AnalyzeClosingSelectedPositions));
+            Assert.Equal("-100,1", Quantities(ds.Positions.Last(p => !p.IsRealPosition())));
         }
     }
 }

@@ -176,6 +176,37 @@ namespace EvleLin.Tests
         }
 
         [Fact]
+        public void EachHandlerFamilyLinksItsLegs()
+        {
+            // a side picked from the list turns the quantity's sign
+            var single = ds.AddSpread(cache, Single.Name, (C(100), 2)).GetLegsRows();
+            Edit(single[0], ds.Legs.SIDEColumn, (int)Side.Sell);
+            Assert.Equal(-2, single[0].QTY);
+            var vertical = ds.AddSpread(cache, Vertical.Name, (C(100), 1), (C(105), -1)).GetLegsRows();
+            Edit(vertical[0], ds.Legs.SIDEColumn, (int)Side.Sell);
+            Assert.Equal(new[] { -1, 1 }, vertical.Select(l => l.QTY));
+
+            // calendar: the strike copied, the quantities opposite
+            var calendar = ds.AddSpread(cache, Calendar.Name, (C(100), -1), (C(100, true), 1)).GetLegsRows();
+            Edit(calendar[1], ds.Legs.STRIKEColumn, 105d);
+            Edit(calendar[1], ds.Legs.QTYColumn, 3);
+            Assert.Equal(new[] { "105:-3", "105:3" }, calendar.Select(l => l.STRIKE + ":" + l.QTY));
+
+            // condor: the outer legs take the quantity, the inner ones its opposite; strangle: both legs the same
+            var condor = ds.AddSpread(cache, Condor.Name, (C(90), 1), (C(95), -1), (C(105), -1), (C(110), 1)).GetLegsRows();
+            Edit(condor[2], ds.Legs.QTYColumn, -2);
+            Assert.Equal(new[] { 2, -2, -2, 2 }, condor.Select(l => l.QTY));
+            var strangle = ds.AddSpread(cache, Strangle.Name, (P(95), 1), (C(105), 1)).GetLegsRows();
+            Edit(strangle[0], ds.Legs.QTYColumn, -3);
+            Assert.Equal(new[] { -3, -3 }, strangle.Select(l => l.QTY));
+
+            // collar: the call sold against the put, as many shares as the put's contracts cover
+            var collar = ds.AddSpread(cache, "Collar", (P(95), 1), (C(105), -1), ("XYZ", 100)).GetLegsRows();
+            Edit(collar[0], ds.Legs.QTYColumn, 2);
+            Assert.Equal(new[] { 2, -2, 200 }, collar.Select(l => l.QTY));
+        }
+
+        [Fact]
         public void OutlookCategoriesQueryTheirStrategies()
         {
             var outlook = new MarketOutlookCategoryBuilder(manager);
