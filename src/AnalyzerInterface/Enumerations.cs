@@ -36,10 +36,15 @@ namespace AnalyzerInterface
         UNDEFINED
     }
 
-    /// <summary>Put before Call: the queries order options by strike, then put, call.</summary>
+    /// <summary>
+    /// Put before Call: the queries order options by strike, then put, call. Stock and Future: the OTYPE of a leg
+    /// that is no option (RealPositionsControlHelper.FillLegInfoFromInstrument).
+    /// </summary>
     public enum OptionType
     {
-        [Description("Put")] Put,
+        Future = -3,
+        Stock = -2,
+        [Description("Put")] Put = 0,
         [Description("Put")] put = Put,
         [Description("Call")] Call,
         [Description("Call")] call = Call

@@ -1,10 +1,9 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AnalyzerInterface;
-using System.Data;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -155,14 +154,14 @@ namespace EvleLin.Tests
         {
             var control = TheoList(cache, out _);
             var vm = control.ViewModel;
-            var handler = (PositionListMenuHandler)vm.ColumnManager.GridCustomization;
+            vm.SetConnected(true, "C1", true);
             ISpread order = null;
             vm.OnSendOrder += (sender, e) => order = e.Spread;
             void Choose(string caption)
             {
-                var menu = new PositionActionMenu(handler, Spreads(control), 0);
+                var menu = new PositionActionMenu((PositionListMenuHandler)vm.ColumnManager.GridCustomization, Spreads(control), 0);
                 menu.Init(null);
-                handler.OnTheoPositionMenuItemClick(menu.Items.Single(i => i.Caption == caption), EventArgs.Empty);
+                GridInput.Choose(menu, caption);
             }
             string Shown()
             {
@@ -216,32 +215,12 @@ namespace EvleLin.Tests
             Assert.Empty(butterfly.RowError);
         }
 
-        // answers the next modal dialog (the confirm box) once it shows
-        private static void Answer(DialogResult answer)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (box == null)
-                    return;
-                timer.Dispose();
-                box.DialogResult = answer;
-            };
-            timer.Start();
-        }
-
-        // an item of the header's "All" menu, as its button shows it
-        private static DXMenuItem HeaderItem(PositionListControl control, PositionListHeaderButtonMenu.MenuAction action)
+        // the header's "All" menu, as its button shows it
+        private static PositionListHeaderButtonMenu HeaderMenu(PositionListControl control)
         {
             var menu = new PositionListHeaderButtonMenu((PositionListMenuHandler)control.ViewModel.ColumnManager.GridCustomization, Spreads(control));
             menu.Init(null);
-            return menu.Items.Single(i => Equals(i.Tag, action));
-        }
-
-        private static void Choose(PositionListControl control, DXMenuItem item)
-        {
-            ((PositionListMenuHandler)control.ViewModel.ColumnManager.GridCustomization).OnAllMenuItemClick(item, EventArgs.Empty);
+            return menu;
         }
 
         [Fact]
@@ -249,15 +228,12 @@ namespace EvleLin.Tests
         {
             var control = TheoList(cache, out _);
             var vm = control.ViewModel;
-            var deleteAll = HeaderItem(control, PositionListHeaderButtonMenu.MenuAction.DeleteAllSpreads);
-            Assert.True(deleteAll.Enabled);
-
-            Answer(DialogResult.Cancel);
-            Choose(control, deleteAll);
+            GridInput.Answer(DialogResult.Cancel);
+            GridInput.Choose(HeaderMenu(control), "Delete All Spreads");
             Assert.Single(vm.PositionsDataSet.Positions);
 
-            Answer(DialogResult.OK);
-            Choose(control, deleteAll);
+            GridInput.Answer(DialogResult.OK);
+            GridInput.Choose(HeaderMenu(control), "Delete All Spreads");
             Assert.Empty(vm.PositionsDataSet.Positions);
             Assert.Empty(vm.PositionsDataSet.Legs);
         }
@@ -275,7 +251,7 @@ namespace EvleLin.Tests
             var singleRow = vm.PositionsDataSet.Positions.FindBySpreadID(vm.AddSpread(single));
             Assert.Equal((int)PositionStatus.Expired, butterfly.GetLegsRows()[0].Status);
 
-            Choose(control, HeaderItem(control, PositionListHeaderButtonMenu.MenuAction.RemoveExpiredLegs));
+            GridInput.Choose(HeaderMenu(control), "Remove Expired Legs");
             Assert.Equal(DataRowState.Detached, singleRow.RowState);
             Assert.Equal("Ratio 1x2 -2,1", butterfly.SPREADTYPE + " " + Quantities(butterfly));
         }
@@ -296,9 +272,9 @@ namespace EvleLin.Tests
             RealPositionSpread closed = null;
             vm.OnClosePosition += (sender, e) => closed = e.Spread;
 
-            Choose(control, HeaderItem(control, PositionListHeaderButtonMenu.MenuAction.CloseSelectedPositions));
+            GridInput.Choose(HeaderMenu(control), "Close Selected Positions");
             Assert.Equal("A1 100,-1", closed.Account + " " + string.Join(",", closed.Legs.Select(l => l.Ratio)));
-            Choose(control, HeaderItem(control, PositionListHeaderButtonMenu.MenuAction.AnalyzeClosingSelectedPositions));
+            GridInput.Choose(HeaderMenu(control), "Analyze Closing Selected Positions");
             Assert.Equal("-100,1", Quantities(ds.Positions.Last(p => !p.IsRealPosition())));
         }
     }
