@@ -12,8 +12,8 @@ namespace AnalyzerInterface
         None,
         NONE = None,
         Buy,
-        Sell,
-        SellShort,
+        Sell = -Buy, // a leg's SIDE is the sign of its quantity: the handlers negate a side and take its sign
+        SellShort = 3,
         Cover,
         Covert,
         Long,
@@ -44,10 +44,10 @@ namespace AnalyzerInterface
     {
         Future = -3,
         Stock = -2,
-        Put = 0,
-        put = Put,
-        Call,
-        call = Call
+        [Description("Put")] Put = 0,
+        [Description("Put")] put = Put,
+        [Description("Call")] Call,
+        [Description("Call")] call = Call
     }
 
     public enum InstrumentType

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -58,7 +57,10 @@ namespace EvleLin.Tests
             DoEvents();
         }
 
-        /// <summary>The shown cell that the view's own hit test names as that row and column.</summary>
+        /// <summary>
+        /// The shown cell that the view's own hit test names as that row and column, aimed at the row's top part (a
+        /// master row's detail lies under its cells).
+        /// </summary>
         private static (DataGridView Grid, Point Center) Cell(GridView view, int rowHandle, string fieldName)
         {
             var cells = from grid in Grids(view.GridControl)
@@ -66,7 +68,7 @@ namespace EvleLin.Tests
                         from row in Enumerable.Range(0, grid.RowCount)
                         from DataGridViewColumn c in grid.Columns
                         let bounds = grid.GetCellDisplayRectangle(c.Index, row, false)
-                        let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
+                        let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + Math.Min(bounds.Height, grid.RowTemplate.Height) / 2)
                         let hit = view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center)))
                         where !bounds.IsEmpty && hit.RowHandle == rowHandle && hit.Column != null && hit.Column.FieldName == fieldName
                         select (grid, center);
@@ -140,16 +142,6 @@ namespace EvleLin.Tests
             DoEvents();
         }
 
-        /// <summary>Clicks the item of a menu found by its captions (a sub-menu's first), as the user does.</summary>
-        public static void Choose(DXSubMenuItem menu, params string[] captions)
-        {
-            DXMenuItem item = captions.Aggregate((DXMenuItem)menu, (m, caption) => ((DXSubMenuItem)m).Items.Single(i => i.Caption == caption));
-            if (!item.Enabled)
-                throw new InvalidOperationException(item.Caption + " is disabled");
-            typeof(DXMenuItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
-            DoEvents();
-        }
-
         /// <summary>The item at a path of captions (sub-menus first) in the context menu on screen.</summary>
         public static ToolStripMenuItem MenuItem(params string[] path)
         {
@@ -162,10 +154,12 @@ namespace EvleLin.Tests
             return item;
         }
 
-        /// <summary>Clicks the item at a path of captions in the context menu on screen, which then closes.</summary>
-        public static void ClickMenuItem(params string[] path)
+        /// <summary>Clicks the item at a path of captions in the context menu on screen, as the user does; the menu then closes.</summary>
+        public static void Choose(params string[] path)
         {
             ToolStripMenuItem item = MenuItem(path);
+            if (!item.Enabled)
+                throw new InvalidOperationException(item.Text + " is disabled");
             ToolStrip menu = item.Owner;
             while (menu is ToolStripDropDown && ((ToolStripDropDown)menu).OwnerItem != null)
                 menu = ((ToolStripDropDown)menu).OwnerItem.Owner;

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AnalyzerInterface;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using EvleLin.Controls.RealPositionsControl;
@@ -101,9 +101,10 @@ namespace EvleLin.Tests
             return Enumerable.Range(0, Spreads.RowCount).Single(h => Spreads.GetDataRow(h) == spread);
         }
 
-        // the legs of a spread, shown as the user expands its row
+        // the legs of a spread, shown as the user opens its underlying's group and expands its row
         private GridView Legs(PositionsControlDataSet.PositionsRow spread)
         {
+            Spreads.SetRowExpanded(Spreads.GetParentRowHandle(Row(spread)), true);
             Spreads.FocusedRowHandle = Row(spread);
             Spreads.SetMasterRowExpanded(Row(spread), true);
             GridInput.DoEvents();
@@ -115,24 +116,24 @@ namespace EvleLin.Tests
             return string.Join(",", spread.GetLegsRows().Select(l => l.QTY));
         }
 
-        // the action menu of a spread or leg row, as its action button shows it
-        private DXSubMenuItem Menu(GridView view, int row)
+        // shows the action menu of a spread or leg row, as its action button does
+        private void Menu(GridView view, int row)
         {
             var menu = new RealPositionActionMenu((RealPositionMenuHandler)Vm.ColumnManager.GridCustomization, view, row);
             menu.Init(null);
-            return menu;
+            menu.Show(Point.Empty);
         }
 
-        private DXSubMenuItem Menu(PositionsControlDataSet.PositionsRow spread)
+        private void Menu(PositionsControlDataSet.PositionsRow spread)
         {
-            return Menu(Spreads, Row(spread));
+            Menu(Spreads, Row(spread));
         }
 
-        private DXSubMenuItem HeaderMenu()
+        private void HeaderMenu()
         {
             var menu = new RealPositionListHeaderButtonMenu((RealPositionMenuHandler)Vm.ColumnManager.GridCustomization, Spreads);
             menu.Init(null);
-            return menu;
+            menu.Show(Point.Empty);
         }
 
         // what dropping one spread row on another does (a test can't run the system's drag loop): the view model's drop
@@ -199,20 +200,26 @@ namespace EvleLin.Tests
             Connect();
             var spread = Holding("A1", call100).Single();
             GridView legs = Legs(spread);
-            GridInput.Choose(Menu(legs, 0), "Leg", "Split");
+            Menu(legs, 0);
+            GridInput.Choose("Leg", "Split");
             Assert.Equal("1,1", Qty(spread));
 
             // a locked spread's legs are neither split nor edited
-            GridInput.Choose(Menu(spread), "Lock Spread");
-            Assert.False(((DXSubMenuItem)Menu(legs, 0).Items.Single(i => i.Caption == "Leg")).Items.Single(i => i.Caption == "Split").Enabled);
+            Menu(spread);
+            GridInput.Choose("Lock Spread");
+            Menu(legs, 0);
+            Assert.False(GridInput.MenuItem("Leg", "Split").Enabled);
             Assert.False(Type(legs, 0, "QTY", "2"));
-            GridInput.Choose(Menu(spread), "Unlock Spread");
+            Menu(spread);
+            GridInput.Choose("Unlock Spread");
 
-            GridInput.Choose(Menu(spread), "Merge Common Legs");
+            Menu(spread);
+            GridInput.Choose("Merge Common Legs");
             Assert.Equal("2", Qty(spread));
 
             // Create New Spread: an empty Custom spread of the row's account and underlying
-            GridInput.Choose(Menu(spread), "Create New Spread");
+            Menu(spread);
+            GridInput.Choose("Create New Spread");
             var created = Vm.PositionsDataSet.Positions.Single(p => p.GetLegsRows().Length == 0);
             Assert.Equal("Custom A1 XYZ C1:1", string.Join(" ", created.SPREADTYPE, created.ACCOUNT, created.USYMBOL, created.FDCNKey));
         }
@@ -232,7 +239,8 @@ namespace EvleLin.Tests
             // what one leg takes the other gives; the flat leg goes with Remove Flat Legs
             Assert.True(Type(legs, 0, "QTY", "2"));
             Assert.Equal("2,0", Qty(spread));
-            GridInput.Choose(HeaderMenu(), "Remove Flat Legs");
+            HeaderMenu();
+            GridInput.Choose("Remove Flat Legs");
             Assert.Equal("2", Qty(spread));
         }
 
@@ -251,10 +259,12 @@ namespace EvleLin.Tests
             Assert.Equal("Vertical 2,-2", longCall.SPREADTYPE + " " + Qty(longCall));
 
             GridInput.Answer(DialogResult.Cancel);
-            GridInput.Choose(HeaderMenu(), "Reset All Spreads");
+            HeaderMenu();
+            GridInput.Choose("Reset All Spreads");
             Assert.Equal("2,-2", Qty(longCall));
             GridInput.Answer(DialogResult.OK);
-            GridInput.Choose(HeaderMenu(), "Reset All Spreads");
+            HeaderMenu();
+            GridInput.Choose("Reset All Spreads");
             Assert.Equal(new[] { "Single 2", "Single -2" }, new[] { call100, call110 }.Select(s => Holding("A1", s).Single())
                 .Select(s => s.SPREADTYPE + " " + Qty(s)));
         }
@@ -276,10 +286,16 @@ namespace EvleLin.Tests
 
             var spread = Holding("A1", call110).Single();
             foreach (string command in new[] { "Close this spread", "Roll this spread", "Analyze Close", "Analyze Duplicate", "Load Chain", "Copy Symbol" })
-                GridInput.Choose(Menu(spread), command);
-            GridInput.Choose(Menu(Legs(spread), 0), "Leg", "Roll Leg");
-            Assert.False(Menu(spread).Items.Single(i => i.Caption == "Exercise Position").Enabled);
-            GridInput.Choose(Menu(Holding("A1", expiring).Single()), "Exercise Position");
+            {
+                Menu(spread);
+                GridInput.Choose(command);
+            }
+            Menu(Legs(spread), 0);
+            GridInput.Choose("Leg", "Roll Leg");
+            Menu(spread);
+            Assert.False(GridInput.MenuItem("Exercise Position").Enabled);
+            Menu(Holding("A1", expiring).Single());
+            GridInput.Choose("Exercise Position");
 
             Assert.Equal(new[] { "close -2 A1 -2.6", "roll 1", "analyze 2 -1", "analyze -2 -1", "chain " + call110, "roll 1", "exercise " + expiring }, events);
             Assert.Equal(call110, Clipboard.GetText());
@@ -290,7 +306,8 @@ namespace EvleLin.Tests
         {
             Connect();
             var spread = Holding("A1", call100).Single();
-            GridInput.Choose(Menu(spread), "Lock Spread");
+            Menu(spread);
+            GridInput.Choose("Lock Spread");
             spread["CustomName"] = "hedge";
             Vm.SetConnected(false, "", true);
             Assert.True(File.Exists(Path.Combine(dir, "RealPositions", "RealPos.C1.1.xml")));

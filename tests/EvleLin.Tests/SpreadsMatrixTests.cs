@@ -143,19 +143,19 @@ namespace EvleLin.Tests
             matrix.AppWindowHandle = app.Handle;
 
             GridInput.Click(view, 1, "CALL_Bid", MouseButtons.Right);
-            GridInput.ClickMenuItem("Buy", "Butterfly");
+            GridInput.Choose("Buy", "Butterfly");
             GridInput.Click(view, 1, "CALL_Bid", MouseButtons.Right);
-            GridInput.ClickMenuItem("Sell", "Vertical");
+            GridInput.Choose("Sell", "Vertical");
             Assert.Equal(2, events.Count);
             Assert.Matches("^SendOrder Butterfly .*:1 .*:-2 .*:1 ", events[0]);
             Assert.Matches("^SendOrder Vertical .*" + call100 + ":-1 .*:1 ", events[1]);
 
             GridInput.Click(view, 1, "CALL_Bid", MouseButtons.Right);
-            GridInput.ClickMenuItem("Copy Symbol");
+            GridInput.Choose("Copy Symbol");
             Assert.Equal(call100, Clipboard.GetText());
 
             GridInput.Click(view, 1, "CALL_Bid", MouseButtons.Right);
-            GridInput.ClickMenuItem("F1: Help");
+            GridInput.Choose("F1: Help");
             Assert.Equal(new[] { (int)HelpConstants.ActivePanelEnum.SpreadsOptionsChain }, app.HelpPanels);
         }
 
@@ -171,7 +171,7 @@ namespace EvleLin.Tests
             // around an option there is no equity or future spread
             Assert.False(GridInput.MenuItem("Buy", "Equity").Enabled);
             Assert.False(GridInput.MenuItem("Buy", "Future").Enabled);
-            GridInput.ClickMenuItem("Analyze Buy", "Straddle");
+            GridInput.Choose("Analyze Buy", "Straddle");
             Assert.Matches("^SpreadClick .*" + call100 + ":1 ", events.Single());
         }
 
@@ -186,7 +186,7 @@ namespace EvleLin.Tests
             foreach (string item in new[] { "Roll Position", "Analyze Closing Trade", "Analyze Duplicate Trade" })
             {
                 GridInput.Click(view, 1, "CALL_Position", MouseButtons.Right);
-                GridInput.ClickMenuItem(item);
+                GridInput.Choose(item);
             }
             Assert.Equal(new[]
             {
@@ -212,7 +212,7 @@ namespace EvleLin.Tests
             // the order's 105 call leg onto the 95 call: the order with the 95 call in its place
             GridInput.Drag(view, 2, "CALL_Bid", 0, "CALL_Bid");
             GridInput.Click(view, 1, "CALL_Ask", MouseButtons.Right);
-            GridInput.ClickMenuItem("Remove Leg");
+            GridInput.Choose("Remove Leg");
             Assert.Equal(new[]
             {
                 "RollPosition " + call100 + ":2 to " + call105 + ":-2",

@@ -52,10 +52,10 @@ namespace EvleLin.Tests
             // the selected symbol alone, then all again
             events.Clear();
             GridInput.Click(view, 0, "Last", MouseButtons.Right);
-            GridInput.ClickMenuItem("Show Selected Symbol Only");
+            GridInput.Choose("Show Selected Symbol Only");
             Assert.Equal(1, view.RowCount);
             GridInput.Click(view, 0, "Last", MouseButtons.Right);
-            GridInput.ClickMenuItem("Show All Symbols");
+            GridInput.Choose("Show All Symbols");
             Assert.Equal(2, view.RowCount);
             Assert.Equal(new[] { "SwitchToSymbol ABC", "SwitchToSymbol " }, events);
         }
