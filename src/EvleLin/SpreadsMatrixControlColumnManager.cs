@@ -1,3 +1,4 @@
+using System.Linq;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -81,7 +82,8 @@ namespace EvleLin
                 bool call = FieldName.StartsWith(CallPrefix);
                 GridBand band = call ? _columnSet.GridBandCalls : _columnSet.GridBandPuts;
                 band.Columns.Add(col);
-                band.Columns.MoveTo(call ? band.Columns.Count - 3 : 2, col);
+                int shown = band.Columns.Cast<GridColumn>().Count(c => c.Visible && c != col);
+                band.Columns.MoveTo(call ? shown - 2 : 2, col);
             }
             return col;
         }

@@ -30,6 +30,7 @@ namespace AnalyzerHost
         private const int WM_HELP_REQUEST = 1026;
         private static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string SettingsFile = Path.Combine(Dir, "Settings.xml");
+        private static readonly string LayoutsDir = Path.Combine(Dir, "Layouts");
 
         private readonly SampleData _data = new SampleData(Path.Combine(Dir, "Data"));
         private readonly SettingsDataModel _settings = new SettingsDataModel();
@@ -72,6 +73,7 @@ namespace AnalyzerHost
             var menu = new MenuStrip();
             menu.Items.Add("&Settings...", null, (s, e) => new SettingsForm(_settings).ShowDialog(this));
             menu.Items.Add("Symbol &Search...", null, (s, e) => SearchSymbol());
+            menu.Items.Add("&Columns", null, (s, e) => ShowControlSettingsMenu());
             Controls.Add(_tabs);
             Controls.Add(menu);
             MainMenuStrip = menu;
@@ -88,6 +90,7 @@ namespace AnalyzerHost
             _matrix.AppWindowHandle = _underlier.AppWindowHandle = _real.AppWindowHandle = _theo.AppWindowHandle = _orders.AppWindowHandle
                 = _search.AppWindowHandle = Handle;
 
+            KeepLayouts(false);
             _slicesSerializer.Deserialize();
             SetSymbol("XYZ");
             _data.Ox.DataEvents.SetDataReady(true);
@@ -196,11 +199,51 @@ namespace AnalyzerHost
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             _settings.SaveSettings(SettingsFile);
+            KeepLayouts(true);
             _real.ViewModel.SavePositions();
             _slicesSerializer.UpdateMap(_symbol);
             _slicesSerializer.Serialize();
             base.OnFormClosed(e);
         }
+
+        #region Layouts
+
+        /// <summary>the grids' column layouts, kept in Layouts beside the exe: saved at close, restored at start</summary>
+        private void KeepLayouts(bool save)
+        {
+            Directory.CreateDirectory(LayoutsDir);
+            KeepLayout("Matrix", _matrix.SaveLayout, _matrix.RestoreLayout, save);
+            KeepLayout("Underlier", _underlier.SaveLayout, _underlier.RestoreLayout, save);
+            KeepLayout("RealPositions", _real.SaveLayout, _real.RestoreLayout, save);
+            KeepLayout("TheoPositions", _theo.SaveLayout, _theo.RestoreLayout, save);
+            KeepLayout("Orders", _orders.SaveLayout, _orders.RestoreLayout, save);
+            KeepLayout("Search", _search.SaveLayout, _search.RestoreLayout, save);
+        }
+
+        private static void KeepLayout(string name, Action<string> saveLayout, Action<string> restoreLayout, bool save)
+        {
+            string file = Path.Combine(LayoutsDir, name + ".xml");
+            if (save)
+                saveLayout(file);
+            else if (File.Exists(file))
+                restoreLayout(file);
+        }
+
+        /// <summary>the control settings menu (Format Columns, Best Fit...) of the panel shown, where the panel begins</summary>
+        private void ShowControlSettingsMenu()
+        {
+            var at = new Point(0, 0);
+            switch (_tabs.SelectedTab.Name)
+            {
+                case "matrix": _matrix.ShowControlSettingsMenu(at, _matrix); break;
+                case "real": _real.ShowControlSettingsMenu(at, _real); break;
+                case "theo": _theo.ShowControlSettingsMenu(at, _theo); break;
+                case "orders": _orders.ShowControlSettingsMenu(at, _orders); break;
+                default: Program.Print("the {0} panel has no control settings menu", _tabs.SelectedTab.Name); break;
+            }
+        }
+
+        #endregion
 
         #region Settings and symbol search
 

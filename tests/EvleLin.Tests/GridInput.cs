@@ -5,6 +5,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+// one test at a time: Mono's WinForms deadlocks when two threads make controls at once
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace EvleLin.Tests
 {
@@ -42,7 +46,7 @@ namespace EvleLin.Tests
             return form;
         }
 
-        /// <summary>Clicks the cell of a row handle and column field name with a mouse button.</summary>
+        /// <summary>Clicks the cell of a row handle and column field name with a mouse button (row handle -1: the column's header).</summary>
         public static void Click(GridView view, int rowHandle, string fieldName, MouseButtons button = MouseButtons.Left)
         {
             DoEvents();
@@ -53,7 +57,8 @@ namespace EvleLin.Tests
                         let bounds = grid.GetCellDisplayRectangle(c.Index, rowHandle, false)
                         let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
                         let hit = view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center)))
-                        where !bounds.IsEmpty && hit.RowHandle == rowHandle && hit.Column != null && hit.Column.FieldName == fieldName
+                        where !bounds.IsEmpty && (rowHandle < 0 ? hit.InColumn : hit.RowHandle == rowHandle)
+                            && hit.Column != null && hit.Column.FieldName == fieldName
                         select new { grid, center };
             var cell = cells.First();
             var e = new MouseEventArgs(button, 1, cell.center.X, cell.center.Y, 0);
@@ -62,6 +67,22 @@ namespace EvleLin.Tests
                 typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(cell.grid, new object[] { e });
             }
+            DoEvents();
+        }
+
+        /// <summary>The context menu shown (Mono keeps the tool strips it made in ToolStripManager.toolstrips).</summary>
+        public static ContextMenuStrip ShownMenu()
+        {
+            var strips = (List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return strips.Select(s => s.Target).OfType<ContextMenuStrip>().Last(s => s.Visible);
+        }
+
+        /// <summary>Clicks the item of the shown context menu with that caption; the menu closes.</summary>
+        public static void ClickMenuItem(string caption)
+        {
+            ContextMenuStrip menu = ShownMenu();
+            menu.Items.Cast<ToolStripItem>().Single(i => i.Text == caption).PerformClick();
+            menu.Close();
             DoEvents();
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using AnalyzerInterface;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -12,7 +13,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J23: column layouts saved and restored; J1-J2: the spreads matrix shows the calculator's quotes and trades a click.
+    // J23: column layouts saved and restored (a matrix field in its place in the bands); J1-J2: the spreads matrix shows the calculator's quotes and trades a click.
     public class GridTests
     {
         [Fact]
@@ -37,6 +38,30 @@ namespace EvleLin.Tests
             manager.RestoreDefaultLayout();
             manager.RestoreLayout(file);
             Assert.True(view.Columns["B"].Visible);
+        }
+
+        [Fact]
+        public void MatrixLayoutRestoresAFieldInItsPlaceInTheBands()
+        {
+            var cache = SampleChain.Build();
+            var matrix = new SpreadsMartixControl { DataCalculator = new MarketDataSpreadCalculator(false) };
+            matrix.Initialize(cache, null, null, null, new SpreadsManager(new PositionsControlDataSet(), cache));
+            string file = Path.GetTempFileName();
+            matrix.SaveLayout(file);
+            // as saved with Delta shown: second in the calls band, third in the puts band
+            var layout = new XmlDocument();
+            layout.Load(file);
+            foreach (var column in new[] { Tuple.Create("colCALL_Delta", 1), Tuple.Create("colPUT_Delta", 2) })
+            {
+                XmlNode info = layout.SelectSingleNode("//ColumnInfo[ColumnName='" + column.Item1 + "']");
+                info["Visible"].InnerText = "true";
+                info["VisibleIndex"].InnerText = column.Item2.ToString();
+            }
+            layout.Save(file);
+
+            matrix.RestoreLayout(file);
+            Assert.Equal(new[] { "CALL_Position", "CALL_Delta", "CALL_Bid", "CALL_Ask", "STRIKE", "PUT_Bid", "PUT_Ask", "PUT_Delta", "PUT_Position" },
+                matrix.GetGridView().VisibleColumns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Select(c => c.FieldName));
         }
 
         [Fact]

@@ -39,6 +39,7 @@ namespace DevExpress.XtraGrid
         private BaseEdit _editor;
         private int _editRowHandle;
         private GridColumn _editColumn;
+        private bool _editReadOnly;
 
         public ViewPresenter(GridControl gridControl)
         {
@@ -828,19 +829,24 @@ namespace DevExpress.XtraGrid
 
         /// <summary>
         /// Edits a cell if the view, the column and ShowingEditor allow it: a check box toggles at once; other
-        /// editors are shown over the cell, and a click on one of a button editor's buttons presses it.
+        /// editors are shown over the cell, and a click on one of a button editor's buttons presses it. A read-only
+        /// view or column shows its editors (their buttons work) but keeps its values.
         /// </summary>
         private void ShowEditor(int rowHandle, GridColumn column, Point location)
         {
-            if (!_view.OptionsBehavior.Editable || _view.OptionsBehavior.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly
-                || !_view.RaiseShowingEditor())
+            if (!_view.OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit || !_view.RaiseShowingEditor())
             {
                 return;
             }
             object value = _view.GetRowCellValue(rowHandle, column);
             RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, true) ?? (value is bool ? new RepositoryItemCheckEdit() : _defaultEdit);
+            bool readOnly = _view.OptionsBehavior.ReadOnly || column.OptionsColumn.ReadOnly;
             if (item is RepositoryItemCheckEdit)
             {
+                if (readOnly)
+                {
+                    return;
+                }
                 bool isChecked = !IsChecked(value);
                 _view.RaiseCellValueChanging(rowHandle, column, isChecked);
                 _view.SetRowCellValue(rowHandle, column, isChecked);
@@ -854,6 +860,7 @@ namespace DevExpress.XtraGrid
             BaseEdit editor = item.CreateEditInstance();
             editor.EditValue = value;
             editor.AttachProperties(item);
+            _editReadOnly = readOnly;
             editor.Bounds = cell;
             _editor = editor;
             _editRowHandle = rowHandle;
@@ -925,6 +932,10 @@ namespace DevExpress.XtraGrid
             if (textEdit != null)
             {
                 textEdit.CommitText();
+            }
+            if (_editReadOnly)
+            {
+                return;
             }
             object value = _view.ConvertToFieldType(column, editor.EditValue), old = _view.GetRowCellValue(rowHandle, column);
             bool bothEmpty = (value == null || value is DBNull) && (old == null || old is DBNull);

@@ -64,7 +64,7 @@ namespace EvleLin.Controls.SpreadsMtxControl
         {
             _hi = hi;
             DevExpress.XtraGrid.Menu.GridViewMenu menu = null;
-            if (hi.HitTest == GridHitTest.ColumnButton && hi.Column != null)
+            if (hi.HitTest == GridHitTest.Column && hi.Column != null)
             {
                 menu = new GridViewColumnHeaderMenu(view,hi.Column, this);
             }

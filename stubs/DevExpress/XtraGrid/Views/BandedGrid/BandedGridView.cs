@@ -203,11 +203,17 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             List.Add(column);
         }
 
-        /// <summary>Moves the column to the position in this band.</summary>
+        /// <summary>
+        /// Moves the column to a place among the band's shown columns, as its ColVIndex counts them (past them: after
+        /// the last one).
+        /// </summary>
         public void MoveTo(int newIndex, BandedGridColumn column)
         {
             List.Remove(column);
-            List.Insert(System.Math.Max(0, System.Math.Min(newIndex, List.Count)), column);
+            List<GridColumn> shown = List.Cast<GridColumn>().Where(c => c.Visible).ToList();
+            int index = shown.Count == 0 ? System.Math.Min(System.Math.Max(0, newIndex), List.Count)
+                : newIndex < shown.Count ? List.IndexOf(shown[System.Math.Max(0, newIndex)]) : List.IndexOf(shown[shown.Count - 1]) + 1;
+            List.Insert(index, column);
         }
 
         protected override void OnInsertComplete(int index, object value)

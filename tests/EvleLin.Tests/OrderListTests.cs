@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using AnalyzerInterface;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using MarketDataEngine;
+using OXDoc;
+using Xunit;
+
+namespace EvleLin.Tests
+{
+    // J13: the orders blotter's action menu raises the order's events; its items follow the order's status. J23: the
+    // legs' columns follow the orders' columns.
+    public class OrderListTests
+    {
+        private static OrderListControl Blotter(out GridView view, params object[][] orders)
+        {
+            var ox = new OXDataSet();
+            foreach (object[] o in orders)
+            {
+                var row = (OXDataSet.OrdersRow)ox.Orders.NewRow();
+                row.OrderID = (string)o[0];
+                row.Status = (int)o[1];
+                row.Advanced = (string)o[2];
+                row.Account = "A1";
+                row.Symbol = row.Underlier = "XYZ";
+                row.Category = "Stock";
+                row.OrderType = "MKT";
+                row.Duration = "DAY";
+                row.SideInt = 1;
+                row.Quantity = 100;
+                row["EnteredTime"] = DateTime.Today;
+                ox.Orders.Rows.Add(row);
+            }
+            var blotter = new OrderListControl { DataCalculator = new MarketDataSpreadCalculator(false) };
+            blotter.Initialize(SampleChain.Build(false), ox);
+            GridInput.Show(blotter, 1400);
+            view = (GridView)blotter.Controls.OfType<GridControl>().Single().MainView;
+            return blotter;
+        }
+
+        private static int RowOf(GridView view, string orderId)
+        {
+            return Enumerable.Range(0, view.RowCount).Single(h => ((OXDataSet.OrdersRow)view.GetDataRow(h)).OrderID == orderId);
+        }
+
+        [Fact]
+        public void CancelOrderFromTheActionMenuRaisesOnCancelOrderWithItsId()
+        {
+            OrderListControl blotter = Blotter(out GridView view, new object[] { "1001", (int)OrderStatusId.Sent, "" });
+            var cancelled = new List<string>();
+            blotter.OnCancelOrder += (s, e) => cancelled.Add(e.OrderId);
+
+            GridInput.Click(view, 0, "");
+            GridInput.ClickMenuItem("Cancel Order");
+            Assert.Equal(new[] { "1001" }, cancelled);
+            blotter.FindForm().Close();
+        }
+
+        [Fact]
+        public void ActionMenuEnablesModifyCancelAndCancelExercisePerOrder()
+        {
+            Constants.IsExerciseOptionEnabled = true;
+            OrderListControl blotter = Blotter(out GridView view,
+                new object[] { "sent", (int)OrderStatusId.Sent, "" },
+                new object[] { "filled", (int)OrderStatusId.Filled, "" },
+                new object[] { "exercise", (int)OrderStatusId.Received, "EXO=1" });
+            blotter.OnCancelOrder += (s, e) => { };
+            blotter.OnCanReplace += (s, id) => true;
+            string[] items = { "Modify Order", "Cancel Order", "Cancel Exercise" };
+
+            Func<string, bool[]> enabled = id =>
+            {
+                GridInput.Click(view, RowOf(view, id), "");
+                ContextMenuStrip menu = GridInput.ShownMenu();
+                bool[] result = items.Select(text => menu.Items.Cast<ToolStripItem>().Single(i => i.Text == text).Enabled).ToArray();
+                menu.Close();
+                return result;
+            };
+            Assert.Equal(new[] { true, true, false }, enabled("sent"));
+            // a filled order can't be cancelled; an exercise is cancelled only as an exercise
+            Assert.Equal(new[] { true, false, false }, enabled("filled"));
+            Assert.Equal(new[] { false, false, true }, enabled("exercise"));
+            blotter.FindForm().Close();
+        }
+
+        [Fact]
+        public void LegColumnsFollowTheOrderColumns()
+        {
+            OrderListControl blotter = Blotter(out GridView view, new object[] { "1001", (int)OrderStatusId.Sent, "" });
+            var legs = (GridView)view.GridControl.LevelTree.Nodes[0].LevelTemplate;
+
+            GridInput.Click(view, -1, "Symbol", MouseButtons.Right);
+            GridInput.ClickMenuItem("Remove Column");
+            view.Columns["Quantity"].Width = 120;
+            Assert.False(view.Columns["Symbol"].Visible);
+            Assert.False(legs.Columns["Symbol"].Visible);
+            Assert.Equal(120, legs.Columns["Quantity"].Width);
+            blotter.FindForm().Close();
+        }
+    }
+}
