@@ -12,8 +12,8 @@ namespace AnalyzerInterface
         None,
         NONE = None,
         Buy,
-        Sell,
-        SellShort,
+        Sell = -Buy, // a leg's SIDE is the sign of its quantity: the handlers negate a side and take its sign
+        SellShort = 3,
         Cover,
         Covert,
         Long,
@@ -36,13 +36,18 @@ namespace AnalyzerInterface
         UNDEFINED
     }
 
-    /// <summary>Put before Call: the queries order options by strike, then put, call.</summary>
+    /// <summary>
+    /// Put before Call: the queries order options by strike, then put, call. Stock and Future: the OTYPE of a leg
+    /// that is no option (RealPositionsControlHelper.FillLegInfoFromInstrument).
+    /// </summary>
     public enum OptionType
     {
-        Put,
-        put = Put,
-        Call,
-        call = Call
+        Future = -3,
+        Stock = -2,
+        [Description("Put")] Put = 0,
+        [Description("Put")] put = Put,
+        [Description("Call")] Call,
+        [Description("Call")] call = Call
     }
 
     public enum InstrumentType

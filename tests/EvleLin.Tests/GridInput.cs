@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
@@ -46,27 +48,65 @@ namespace EvleLin.Tests
             return form;
         }
 
-        /// <summary>Clicks the cell of a row handle and column field name with a mouse button (row handle -1: the column's header).</summary>
+        /// <summary>Clicks the cell of a row handle and column field name with a mouse button.</summary>
         public static void Click(GridView view, int rowHandle, string fieldName, MouseButtons button = MouseButtons.Left)
         {
             DoEvents();
-            // the shown cell that the view's own hit test names as that row and column
+            // the shown cell that the view's own hit test names as that row and column (a master row's detail lies under its cells)
             var cells = from grid in Grids(view.GridControl)
                         where grid.Visible && grid.RowCount > rowHandle
                         from DataGridViewColumn c in grid.Columns
                         let bounds = grid.GetCellDisplayRectangle(c.Index, rowHandle, false)
-                        let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
+                        let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + Math.Min(bounds.Height, grid.RowTemplate.Height) / 2)
                         let hit = view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center)))
-                        where !bounds.IsEmpty && (rowHandle < 0 ? hit.InColumn : hit.RowHandle == rowHandle)
-                            && hit.Column != null && hit.Column.FieldName == fieldName
+                        where !bounds.IsEmpty && hit.RowHandle == rowHandle && hit.Column != null && hit.Column.FieldName == fieldName
                         select new { grid, center };
             var cell = cells.First();
-            var e = new MouseEventArgs(button, 1, cell.center.X, cell.center.Y, 0);
             foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-            {
-                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(cell.grid, new object[] { e });
-            }
+                Mouse(cell.grid, name, cell.center, button);
+            DoEvents();
+        }
+
+        /// <summary>Clicks a column's header (found by the view's own hit test) with a mouse button.</summary>
+        public static void ClickHeader(GridView view, GridColumn column, MouseButtons button = MouseButtons.Left)
+        {
+            DoEvents();
+            var header = (from grid in Grids(view.GridControl)
+                          where grid.Visible
+                          from DataGridViewColumn c in grid.Columns
+                          let bounds = grid.GetCellDisplayRectangle(c.Index, -1, false)
+                          let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
+                          where !bounds.IsEmpty && view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center))).Column == column
+                          select new { grid, center }).First();
+            Mouse(header.grid, "OnMouseDown", header.center, button);
+            Mouse(header.grid, "OnMouseUp", header.center, button);
+            DoEvents();
+        }
+
+        /// <summary>One mouse event ("OnMouseDown", "OnMouseMove", ...) at a point of a control.</summary>
+        public static void Mouse(Control control, string name, Point at, MouseButtons button = MouseButtons.Left)
+        {
+            typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
+        }
+
+        /// <summary>A key pressed in the focused control as the message loop hands it: its parents' dialog keys first.</summary>
+        public static void Key(Control focused, Keys key)
+        {
+            const int WM_KEYDOWN = 0x100;
+            var m = Message.Create(focused.Handle, WM_KEYDOWN, (IntPtr)key, IntPtr.Zero);
+            if (!focused.PreProcessMessage(ref m))
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(focused, new object[] { m });
+            DoEvents();
+        }
+
+        /// <summary>Clicks the item of a menu found by its captions (a sub-menu's first), as the user does.</summary>
+        public static void Choose(DXSubMenuItem menu, params string[] captions)
+        {
+            DXMenuItem item = captions.Aggregate((DXMenuItem)menu, (m, caption) => ((DXSubMenuItem)m).Items.Single(i => i.Caption == caption));
+            if (!item.Enabled)
+                throw new InvalidOperationException(item.Caption + " is disabled");
+            typeof(DXMenuItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
             DoEvents();
         }
 
@@ -84,6 +124,21 @@ namespace EvleLin.Tests
             menu.Items.Cast<ToolStripItem>().Single(i => i.Text == caption).PerformClick();
             menu.Close();
             DoEvents();
+        }
+
+        /// <summary>Answers the next modal dialog (a confirm box) once it shows.</summary>
+        public static void Answer(DialogResult answer)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box == null)
+                    return;
+                timer.Dispose();
+                box.DialogResult = answer;
+            };
+            timer.Start();
         }
 
         private static IEnumerable<DataGridView> Grids(Control parent)

@@ -92,7 +92,7 @@ namespace EvleLin.Tests
             OrderListControl blotter = Blotter(out GridView view, new object[] { "1001", (int)OrderStatusId.Sent, "" });
             var legs = (GridView)view.GridControl.LevelTree.Nodes[0].LevelTemplate;
 
-            GridInput.Click(view, -1, "Symbol", MouseButtons.Right);
+            GridInput.ClickHeader(view, view.Columns["Symbol"], MouseButtons.Right);
             GridInput.ClickMenuItem("Remove Column");
             view.Columns["Quantity"].Width = 120;
             Assert.False(view.Columns["Symbol"].Visible);
