@@ -6,9 +6,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
 
-// one test at a time: Mono's WinForms fails when windows are made and shown on several threads at once
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+// one test at a time: Mono's WinForms deadlocks when two threads make controls at once
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace EvleLin.Tests
 {
@@ -109,8 +110,8 @@ namespace EvleLin.Tests
             }
         }
 
-        /// <summary>Clicks a column's header (found by the view's own hit test).</summary>
-        public static void ClickHeader(GridView view, GridColumn column)
+        /// <summary>Clicks a column's header (found by the view's own hit test) with a mouse button.</summary>
+        public static void ClickHeader(GridView view, GridColumn column, MouseButtons button = MouseButtons.Left)
         {
             DoEvents();
             var header = (from grid in Grids(view.GridControl)
@@ -120,8 +121,8 @@ namespace EvleLin.Tests
                           let center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)
                           where !bounds.IsEmpty && view.CalcHitInfo(view.GridControl.PointToClient(grid.PointToScreen(center))).Column == column
                           select new { grid, center }).First();
-            Mouse(header.grid, "OnMouseDown", header.center);
-            Mouse(header.grid, "OnMouseUp", header.center);
+            Mouse(header.grid, "OnMouseDown", header.center, button);
+            Mouse(header.grid, "OnMouseUp", header.center, button);
             DoEvents();
         }
 

@@ -44,6 +44,7 @@ namespace DevExpress.XtraGrid
         private int _editRowHandle;
         private object _editRow;
         private GridColumn _editColumn;
+        private bool _editReadOnly;
 
         public ViewPresenter(GridControl gridControl)
         {
@@ -1012,20 +1013,24 @@ namespace DevExpress.XtraGrid
         /// <summary>
         /// Edits a cell if the view, the column and ShowingEditor allow it (true then): a check box toggles at once
         /// (a radio one only checks); other editors are shown over the cell, and a click on one of a button editor's
-        /// buttons presses it.
+        /// buttons presses it. A read-only view or column shows its editors (their buttons work) but keeps its values.
         /// </summary>
         private bool ShowEditor(int rowHandle, GridColumn column, Point location)
         {
-            if (!_view.OptionsBehavior.Editable || _view.OptionsBehavior.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly
-                || !_view.RaiseShowingEditor())
+            if (!_view.OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit || !_view.RaiseShowingEditor())
             {
                 return false;
             }
             object value = _view.GetRowCellValue(rowHandle, column);
             RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, true) ?? (value is bool ? new RepositoryItemCheckEdit() : _defaultEdit);
+            bool readOnly = _view.OptionsBehavior.ReadOnly || column.OptionsColumn.ReadOnly;
             var check = item as RepositoryItemCheckEdit;
             if (check != null)
             {
+                if (readOnly)
+                {
+                    return false;
+                }
                 bool isChecked = !IsChecked(value);
                 if (isChecked || check.RadioGroupIndex < 0)
                 {
@@ -1042,6 +1047,7 @@ namespace DevExpress.XtraGrid
             BaseEdit editor = item.CreateEditInstance();
             editor.EditValue = value;
             editor.AttachProperties(item);
+            _editReadOnly = readOnly;
             editor.Bounds = cell;
             _editor = editor;
             _editRowHandle = rowHandle;
@@ -1115,6 +1121,10 @@ namespace DevExpress.XtraGrid
             if (textEdit != null)
             {
                 textEdit.CommitText();
+            }
+            if (_editReadOnly)
+            {
+                return;
             }
             object value = _view.ConvertToFieldType(column, editor.EditValue), old = _view.GetRowCellValue(rowHandle, column);
             bool bothEmpty = (value == null || value is DBNull) && (old == null || old is DBNull);
