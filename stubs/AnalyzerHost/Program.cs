@@ -14,6 +14,9 @@ namespace AnalyzerHost
         private static void Main(string[] args)
         {
             Application.EnableVisualStyles();
+            // as the WinForms default does on Windows: an error in a handler is reported and the window goes on
+            // (Mono's default closes every window)
+            Application.ThreadException += (sender, e) => Print("error: {0}", e.Exception.Message);
             Application.Run(new MainForm(args.Length > 0 ? args[0] : "matrix"));
         }
 
