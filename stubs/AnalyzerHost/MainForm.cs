@@ -30,6 +30,7 @@ namespace AnalyzerHost
         private const int WM_HELP_REQUEST = 1026;
         private static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string SettingsFile = Path.Combine(Dir, "Settings.xml");
+        private static readonly string LayoutsDir = Path.Combine(Dir, "Layouts");
 
         private readonly SampleData _data = new SampleData(Path.Combine(Dir, "Data"));
         private readonly SettingsDataModel _settings = new SettingsDataModel();
@@ -72,6 +73,15 @@ namespace AnalyzerHost
             var menu = new MenuStrip();
             menu.Items.Add("&Settings...", null, (s, e) => new SettingsForm(_settings).ShowDialog(this));
             menu.Items.Add("Symbol &Search...", null, (s, e) => SearchSymbol());
+            // what a left click on a quote does in the matrix and the underlier bar: trade or analyze
+            var leftClick = new ToolStripMenuItem("Left &Click: Trade");
+            leftClick.Click += (s, e) =>
+            {
+                _matrix.LeftClickAction = _underlier.LeftClickAction = _matrix.LeftClickAction == ClickAction.Trade ? ClickAction.Analyze : ClickAction.Trade;
+                leftClick.Text = "Left &Click: " + _matrix.LeftClickAction;
+            };
+            menu.Items.Add(leftClick);
+            menu.Items.Add("&Columns", null, (s, e) => ShowControlSettingsMenu());
             Controls.Add(_tabs);
             Controls.Add(menu);
             MainMenuStrip = menu;
@@ -89,6 +99,7 @@ namespace AnalyzerHost
             _matrix.AppWindowHandle = _underlier.AppWindowHandle = _real.AppWindowHandle = _theo.AppWindowHandle = _orders.AppWindowHandle
                 = _search.AppWindowHandle = Handle;
 
+            KeepLayouts(false);
             _slicesSerializer.Deserialize();
             SetSymbol("XYZ");
             _data.Ox.DataEvents.SetDataReady(true);
@@ -181,7 +192,8 @@ namespace AnalyzerHost
             search.Asset = underlying;
             search.AssetPrice = underlying.Last.Value;
             search.StockVolatility = _volStrategy.StockVolStrategy.GetStockVolatilityValue(underlying);
-            search.EndingDate = _data.Options(symbol).Select(o => o.EndTradingTime.Value).Min();
+            // the search ends at the first expiration after today (a search can't end today)
+            search.EndingDate = _data.Options(symbol).Select(o => o.EndTradingTime.Value).Where(t => t.Date > DateTime.Today).Min();
             _slices.Model.Last = underlying.Last.Value;
             _slicesSerializer.UpdateSlices(symbol);
             Reanalyze();
@@ -197,11 +209,51 @@ namespace AnalyzerHost
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             _settings.SaveSettings(SettingsFile);
+            KeepLayouts(true);
             _real.ViewModel.SavePositions();
             _slicesSerializer.UpdateMap(_symbol);
             _slicesSerializer.Serialize();
             base.OnFormClosed(e);
         }
+
+        #region Layouts
+
+        /// <summary>the grids' column layouts, kept in Layouts beside the exe: saved at close, restored at start</summary>
+        private void KeepLayouts(bool save)
+        {
+            Directory.CreateDirectory(LayoutsDir);
+            KeepLayout("Matrix", _matrix.SaveLayout, _matrix.RestoreLayout, save);
+            KeepLayout("Underlier", _underlier.SaveLayout, _underlier.RestoreLayout, save);
+            KeepLayout("RealPositions", _real.SaveLayout, _real.RestoreLayout, save);
+            KeepLayout("TheoPositions", _theo.SaveLayout, _theo.RestoreLayout, save);
+            KeepLayout("Orders", _orders.SaveLayout, _orders.RestoreLayout, save);
+            KeepLayout("Search", _search.SaveLayout, _search.RestoreLayout, save);
+        }
+
+        private static void KeepLayout(string name, Action<string> saveLayout, Action<string> restoreLayout, bool save)
+        {
+            string file = Path.Combine(LayoutsDir, name + ".xml");
+            if (save)
+                saveLayout(file);
+            else if (File.Exists(file))
+                restoreLayout(file);
+        }
+
+        /// <summary>the control settings menu (Format Columns, Best Fit...) of the panel shown, where the panel begins</summary>
+        private void ShowControlSettingsMenu()
+        {
+            var at = new Point(0, 0);
+            switch (_tabs.SelectedTab.Name)
+            {
+                case "matrix": _matrix.ShowControlSettingsMenu(at, _matrix); break;
+                case "real": _real.ShowControlSettingsMenu(at, _real); break;
+                case "theo": _theo.ShowControlSettingsMenu(at, _theo); break;
+                case "orders": _orders.ShowControlSettingsMenu(at, _orders); break;
+                default: Program.Print("the {0} panel has no control settings menu", _tabs.SelectedTab.Name); break;
+            }
+        }
+
+        #endregion
 
         #region Settings and symbol search
 
@@ -269,7 +321,22 @@ namespace AnalyzerHost
             _real.Initialize();
             vm.SetConnected(true, "C1", true);
             PositionEventsPrinted(vm);
-            return _real;
+
+            // the application's account chooser and beta weighting symbol
+            var bar = new Panel { Height = 30 };
+            var account = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(6, 4) };
+            account.Items.Add("ALL");
+            account.Items.AddRange(_data.Ox.Accounts.Select(a => a.AC_AccountName).ToArray());
+            account.SelectedIndexChanged += (s, e) => vm.SetDisplayAccountFilter((string)account.SelectedItem);
+            account.SelectedIndex = 0;
+            var beta = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160, Location = new Point(account.Right + 10, 4) };
+            beta.Items.Add("(no beta weighting)");
+            beta.Items.AddRange(_data.Cache.Instruments.Values.Where(i => !i.IsOption()).Select(i => i.Symbol.Value).ToArray());
+            beta.SelectedIndexChanged += (s, e) => _real.BetaWeightingSymbol = beta.SelectedIndex == 0 ? null : (string)beta.SelectedItem;
+            beta.SelectedIndex = 0;
+            bar.Controls.Add(account);
+            bar.Controls.Add(beta);
+            return Stacked(bar, _real);
         }
 
         private Control TheoPanel()
@@ -284,7 +351,17 @@ namespace AnalyzerHost
             vm.SetConnected(true, "C1", true);
             PositionEventsPrinted(vm);
             vm.OnSendOrder += (s, e) => PrintSpread("OnSendOrder", s, e.Spread, e.Keys);
-            return _theo;
+            // the analyzer's shift of the theoretical legs' volatilities, in percent
+            var bar = new Panel { Height = 30 };
+            var volAdjustment = new NumericUpDown { Minimum = -50, Maximum = 50, Width = 60, Location = new Point(150, 4) };
+            volAdjustment.ValueChanged += (s, e) =>
+            {
+                Program.Print("VolatilityAdjustment: {0:+0.##;-0.##;0}", volAdjustment.Value / 100);
+                vm.VolatilityAdjustment = (double)volAdjustment.Value / 100;
+            };
+            bar.Controls.Add(new Label { Text = "Volatility adjustment %", AutoSize = true, Location = new Point(6, 8) });
+            bar.Controls.Add(volAdjustment);
+            return Stacked(bar, _theo);
         }
 
         /// <summary>the events both position lists raise</summary>

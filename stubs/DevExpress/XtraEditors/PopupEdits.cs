@@ -102,8 +102,6 @@ namespace DevExpress.XtraEditors
             _host.Size = _host.Control.Size;
             _openPopups.Add(this);
             _dropDown.Show(this, new Point(0, Height));
-            // Mono places the hosted control below the drop-down's top
-            _host.Control.Location = Point.Empty;
         }
 
         public void ClosePopup()
@@ -147,6 +145,15 @@ namespace DevExpress.XtraEditors
         internal ListBox CreateList(Action<int> choose)
         {
             var list = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle, Font = Font };
+            // Mono's ListBox lays its items out only when resized while shown
+            list.VisibleChanged += (s, e) =>
+            {
+                if (list.Visible)
+                {
+                    list.Height--;
+                    list.Height++;
+                }
+            };
             list.MouseClick += (s, e) =>
             {
                 int index = list.IndexFromPoint(e.Location);
@@ -312,9 +319,13 @@ namespace DevExpress.XtraEditors
         {
             var list = (ListBox)popup;
             list.Items.Clear();
+            LookUpColumnInfo column = Properties.Columns[Properties.DisplayMember];
             foreach (object row in Properties.GetRows())
             {
-                list.Items.Add(Properties.DisplayFormat.GetDisplayText(Properties.GetMember(row, Properties.DisplayMember)));
+                // as the display member's column formats it, else as the editor does
+                object value = Properties.GetMember(row, Properties.DisplayMember);
+                list.Items.Add(column != null && !string.IsNullOrEmpty(column.FormatString) ? string.Format("{0:" + column.FormatString + "}", value)
+                    : Properties.DisplayFormat.GetDisplayText(value));
             }
             SizeList(list);
         }

@@ -21,9 +21,11 @@ namespace DevExpress.XtraGrid
 {
     /// <summary>
     /// Shows one grid view in a DataGridView in virtual mode, whose cells it paints from the view (appearance,
-    /// display text, custom draw events). The grid's mouse input raises the view's mouse events (GridControl
-    /// coordinates), RowCellClick, sorting, master row expansion and editing: a cell is edited in its repository
-    /// item's editor, hosted over the cell. A footer bar under the grid shows the column summaries.
+    /// display text, custom draw events); its rows are the view's shown rows (group rows painted across the grid).
+    /// The grid's mouse input raises the view's mouse events (GridControl coordinates), RowCellClick, sorting,
+    /// group and master row expansion and editing: a cell is edited in its repository item's editor, hosted over
+    /// the cell. A footer bar under the grid shows the column summaries. The detail view of an expanded master row
+    /// is shown by a presenter of its own laid over the lower part of that row.
     /// </summary>
     internal sealed class ViewPresenter : Panel
     {
@@ -31,14 +33,18 @@ namespace DevExpress.XtraGrid
         private readonly GridControl _gridControl;
         private readonly FooterBar _footer;
         private readonly List<GridColumn> _columns = new List<GridColumn>();
+        private readonly Dictionary<GridView, ViewPresenter> _details = new Dictionary<GridView, ViewPresenter>();
         private GridView _view;
         private bool _syncing;
         private bool _widthFromGrid;
         private bool _refreshPosted;
         private bool _mouseDownHandled;
+        private bool _layingOutDetails;
         private BaseEdit _editor;
         private int _editRowHandle;
+        private object _editRow;
         private GridColumn _editColumn;
+        private bool _editReadOnly;
 
         public ViewPresenter(GridControl gridControl)
         {
@@ -222,7 +228,11 @@ namespace DevExpress.XtraGrid
                 return;
             }
             _view.EnsureRows();
-            int count = Grid.ColumnCount == 0 ? 0 : _view.RowCount;
+            if (_editor != null && (_view.GetDataRow(_editRowHandle) ?? _view.GetRow(_editRowHandle)) != _editRow)
+            {
+                CloseEditor(false); // its row is gone or moved
+            }
+            int count = Grid.ColumnCount == 0 ? 0 : _view.ShownRowCount;
             if (Grid.RowCount != count)
             {
                 _syncing = true;
@@ -234,10 +244,107 @@ namespace DevExpress.XtraGrid
                 {
                     _syncing = false;
                 }
+                if (_view.IsDetailView)
+                {
+                    _gridControl.UpdateDetails();
+                }
             }
             ApplyColumnWidths();
+            LayoutDetails();
             SyncCurrentCell();
             InvalidateAll();
+        }
+
+        /// <summary>The presenters of the detail views shown under the rows.</summary>
+        internal IEnumerable<ViewPresenter> Details
+        {
+            get { return _details.Values; }
+        }
+
+        /// <summary>
+        /// Shows the detail view of each expanded master row under the row: the row grows by the detail's height
+        /// and a presenter of the detail is laid over that part; the presenters of details no longer shown go.
+        /// </summary>
+        internal void LayoutDetails()
+        {
+            if (_layingOutDetails || _view == null || _view.IsLockUpdate || _gridControl.IsLockUpdate || IsDisposed)
+            {
+                return;
+            }
+            _layingOutDetails = true;
+            try
+            {
+                var shown = new List<GridView>();
+                bool master = !_view.IsDetailView && _view.LevelNode != null && _view.LevelNode.Nodes.Count > 0;
+                for (int row = 0; master && row < Grid.RowCount; row++)
+                {
+                    var detail = _view.GetDetailView(_view.GetShownRowHandle(row), 0) as GridView;
+                    int height = Grid.RowTemplate.Height;
+                    if (detail != null)
+                    {
+                        height += GetDetailPresenter(detail).PreferredHeight;
+                        shown.Add(detail);
+                    }
+                    if (Grid.Rows.SharedRow(row).Height != height)
+                    {
+                        Grid.Rows[row].Height = height;
+                    }
+                }
+                foreach (GridView gone in _details.Keys.Except(shown).ToList())
+                {
+                    ViewPresenter presenter = _details[gone];
+                    _details.Remove(gone);
+                    presenter.View = null;
+                    Grid.Controls.Remove(presenter);
+                    presenter.Dispose();
+                }
+                PlaceDetails();
+            }
+            finally
+            {
+                _layingOutDetails = false;
+            }
+        }
+
+        private ViewPresenter GetDetailPresenter(GridView detail)
+        {
+            ViewPresenter presenter;
+            if (!_details.TryGetValue(detail, out presenter))
+            {
+                presenter = new ViewPresenter(_gridControl);
+                presenter.Grid.AllowDrop = _gridControl.AllowDrop;
+                _details.Add(detail, presenter);
+                Grid.Controls.Add(presenter);
+            }
+            if (detail.LevelTemplate != null)
+            {
+                detail.CopyEvents(detail.LevelTemplate);
+            }
+            presenter.View = detail;
+            return presenter;
+        }
+
+        /// <summary>The height showing all the rows with the column headers and the footer.</summary>
+        private int PreferredHeight
+        {
+            get { return (Grid.ColumnHeadersVisible ? Grid.ColumnHeadersHeight : 0) + Grid.RowCount * Grid.RowTemplate.Height + (_footer.Visible ? _footer.Height : 0) + 2; }
+        }
+
+        /// <summary>Lays each detail presenter over the lower part of its master row; hidden while the row is not shown.</summary>
+        private void PlaceDetails()
+        {
+            int left = Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0;
+            int width = Math.Max(0, Grid.ClientSize.Width - left - (Grid.VerticalScrollBarVisible ? SystemInformation.VerticalScrollBarWidth : 0));
+            foreach (KeyValuePair<GridView, ViewPresenter> detail in _details)
+            {
+                int row = _view.GetShownIndex(detail.Key.SourceRowHandle);
+                Rectangle bounds = row >= 0 && row < Grid.RowCount ? Grid.GetRowDisplayRectangle(row, false) : Rectangle.Empty;
+                detail.Value.Visible = !bounds.IsEmpty;
+                if (!bounds.IsEmpty)
+                {
+                    detail.Value.Bounds = new Rectangle(left, bounds.Top + Grid.RowTemplate.Height, width, bounds.Height - Grid.RowTemplate.Height);
+                }
+            }
         }
 
         /// <summary>Moves the grid's current cell to the view's focused row and column.</summary>
@@ -247,7 +354,7 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
-            int row = _view.FocusedRowHandle;
+            int row = _view.GetShownIndex(_view.FocusedRowHandle);
             int column = Math.Max(0, _columns.IndexOf(_view.FocusedColumn));
             if (row < 0 || row >= Grid.RowCount)
             {
@@ -285,26 +392,29 @@ namespace DevExpress.XtraGrid
 
         internal void InvalidateRow(int rowHandle)
         {
-            if (rowHandle >= 0 && rowHandle < Grid.RowCount)
+            int row = _view.GetShownIndex(rowHandle);
+            if (row >= 0 && row < Grid.RowCount)
             {
-                Grid.InvalidateRow(rowHandle);
+                Grid.InvalidateRow(row);
             }
         }
 
-        /// <summary>Repaints a cell (row -1: the column header).</summary>
+        /// <summary>Repaints a cell (row InvalidRowHandle: the column header).</summary>
         internal void InvalidateCell(int rowHandle, GridColumn column)
         {
             int index = _columns.IndexOf(column);
-            if (index >= 0 && rowHandle >= -1 && rowHandle < Grid.RowCount)
+            int row = rowHandle == GridControl.InvalidRowHandle ? -1 : _view.GetShownIndex(rowHandle);
+            if (index >= 0 && (row >= 0 || rowHandle == GridControl.InvalidRowHandle) && row < Grid.RowCount)
             {
-                Grid.InvalidateCell(index, rowHandle);
+                Grid.InvalidateCell(index, row);
             }
         }
 
         internal void SelectCells(int startRowHandle, GridColumn startColumn, int endRowHandle, GridColumn endColumn)
         {
             int column1 = _columns.IndexOf(startColumn), column2 = _columns.IndexOf(endColumn);
-            for (int row = Math.Max(0, Math.Min(startRowHandle, endRowHandle)); row <= Math.Max(startRowHandle, endRowHandle) && row < Grid.RowCount; row++)
+            int start = _view.GetShownIndex(startRowHandle), end = _view.GetShownIndex(endRowHandle);
+            for (int row = Math.Max(0, Math.Min(start, end)); row <= Math.Max(start, end) && row < Grid.RowCount; row++)
             {
                 for (int column = Math.Max(0, Math.Min(column1, column2)); column <= Math.Max(column1, column2); column++)
                 {
@@ -317,10 +427,24 @@ namespace DevExpress.XtraGrid
 
         #region Geometry (GridControl coordinates)
 
+        /// <summary>Where this presenter's origin is in the GridControl (a detail's lies in its master's grid).</summary>
+        private Point Origin
+        {
+            get
+            {
+                Point origin = Point.Empty;
+                for (Control control = this; control != null && control != _gridControl; control = control.Parent)
+                {
+                    origin.Offset(control.Left, control.Top);
+                }
+                return origin;
+            }
+        }
+
         /// <summary>Where the inner grid's origin is in the GridControl.</summary>
         private Point Offset
         {
-            get { return new Point(Left + Grid.Left, Top + Grid.Top); }
+            get { return new Point(Origin.X + Grid.Left, Origin.Y + Grid.Top); }
         }
 
         private Rectangle ToGridControl(Rectangle bounds)
@@ -335,18 +459,26 @@ namespace DevExpress.XtraGrid
 
         internal Rectangle ViewBounds
         {
-            get { return Visible ? Bounds : Rectangle.Empty; }
+            get { return Visible ? new Rectangle(Origin, Size) : Rectangle.Empty; }
         }
 
         internal Rectangle GetRowBounds(int rowHandle)
         {
-            return rowHandle >= 0 && rowHandle < Grid.RowCount ? ToGridControl(Grid.GetRowDisplayRectangle(rowHandle, false)) : Rectangle.Empty;
+            int row = _view.GetShownIndex(rowHandle);
+            return row >= 0 && row < Grid.RowCount ? ToGridControl(RowPart(Grid.GetRowDisplayRectangle(row, false))) : Rectangle.Empty;
         }
 
         internal Rectangle GetHeaderBounds(GridColumn column)
         {
             int index = _columns.IndexOf(column);
             return index < 0 || !Grid.ColumnHeadersVisible ? Rectangle.Empty : ToGridControl(Grid.GetCellDisplayRectangle(index, -1, false));
+        }
+
+        /// <summary>The part of a row's bounds its cells take (a master row's detail lies under it).</summary>
+        private Rectangle RowPart(Rectangle bounds)
+        {
+            bounds.Height = Math.Min(bounds.Height, Grid.RowTemplate.Height);
+            return bounds;
         }
 
         internal GridViewRects GetViewRects()
@@ -357,7 +489,7 @@ namespace DevExpress.XtraGrid
                 Bounds = ViewBounds,
                 Client = ToGridControl(Grid.ClientRectangle),
                 ColumnPanel = header == 0 ? Rectangle.Empty : ToGridControl(new Rectangle(0, 0, Grid.Width, header)),
-                Footer = _footer.Visible ? new Rectangle(Left + _footer.Left, Top + _footer.Top, _footer.Width, _footer.Height) : Rectangle.Empty,
+                Footer = _footer.Visible ? new Rectangle(Origin.X + _footer.Left, Origin.Y + _footer.Top, _footer.Width, _footer.Height) : Rectangle.Empty,
                 IndicatorWidth = Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0
             };
         }
@@ -367,7 +499,7 @@ namespace DevExpress.XtraGrid
         {
             var info = new GridHitInfo(_view, pt);
             Point p = new Point(pt.X - Offset.X, pt.Y - Offset.Y);
-            if (_footer.Visible && _footer.Bounds.Contains(new Point(pt.X - Left, pt.Y - Top)))
+            if (_footer.Visible && _footer.Bounds.Contains(new Point(pt.X - Origin.X, pt.Y - Origin.Y)))
             {
                 info.HitTest = GridHitTest.Footer;
                 info.Column = GetColumn(Grid.HitTest(p.X, Grid.ColumnHeadersHeight + 1).ColumnIndex);
@@ -378,12 +510,17 @@ namespace DevExpress.XtraGrid
                 return info;
             }
             DataGridView.HitTestInfo hit = Grid.HitTest(p.X, p.Y);
+            if (hit.RowIndex >= 0 && p.Y >= Grid.GetRowDisplayRectangle(hit.RowIndex, false).Top + Grid.RowTemplate.Height)
+            {
+                return info; // the detail shown under the row
+            }
             switch (hit.Type)
             {
                 case DataGridViewHitTestType.Cell:
-                    info.HitTest = GridHitTest.RowCell;
-                    info.RowHandle = hit.RowIndex;
-                    info.Column = GetColumn(hit.ColumnIndex);
+                    info.RowHandle = _view.GetShownRowHandle(hit.RowIndex);
+                    bool groupRow = _view.IsGroupRow(info.RowHandle);
+                    info.HitTest = groupRow ? GridHitTest.Row : GridHitTest.RowCell;
+                    info.Column = groupRow ? null : GetColumn(hit.ColumnIndex);
                     break;
                 case DataGridViewHitTestType.ColumnHeader:
                     info.HitTest = GridHitTest.Column;
@@ -391,7 +528,7 @@ namespace DevExpress.XtraGrid
                     break;
                 case DataGridViewHitTestType.RowHeader:
                     info.HitTest = GridHitTest.RowIndicator;
-                    info.RowHandle = hit.RowIndex;
+                    info.RowHandle = _view.GetShownRowHandle(hit.RowIndex);
                     break;
                 case DataGridViewHitTestType.TopLeftHeader:
                     info.HitTest = GridHitTest.ColumnButton;
@@ -414,17 +551,26 @@ namespace DevExpress.XtraGrid
                 return;
             }
             var cache = new GraphicsCache(e.Graphics);
+            Rectangle bounds = RowPart(e.CellBounds);
+            if (e.RowIndex >= 0 && bounds.Height < e.CellBounds.Height)
+            {
+                e.Graphics.FillRectangle(SystemBrushes.Window, e.CellBounds);
+            }
             if (e.RowIndex < 0 && e.ColumnIndex >= 0)
             {
                 PaintHeader(e, cache);
             }
             else if (e.ColumnIndex < 0 && e.RowIndex >= 0)
             {
-                PaintIndicator(e, cache);
+                PaintIndicator(e, bounds, cache);
             }
-            else if (e.RowIndex >= 0 && _view.IsValidRowHandle(e.RowIndex))
+            else if (e.RowIndex >= 0 && _view.IsGroupRow(_view.GetShownRowHandle(e.RowIndex)))
             {
-                PaintDataCell(e, cache);
+                e.Handled = true; // HandleRowPainted paints the whole group row
+            }
+            else if (e.RowIndex >= 0 && _view.IsValidRowHandle(_view.GetShownRowHandle(e.RowIndex)))
+            {
+                PaintDataCell(e, bounds, cache, _view.GetShownRowHandle(e.RowIndex));
             }
         }
 
@@ -458,13 +604,13 @@ namespace DevExpress.XtraGrid
             e.Handled = true;
         }
 
-        private void PaintIndicator(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
+        private void PaintIndicator(DataGridViewCellPaintingEventArgs e, Rectangle bounds, GraphicsCache cache)
         {
-            int rowHandle = e.RowIndex;
+            int rowHandle = _view.GetShownRowHandle(e.RowIndex);
             int master = !_view.IsMasterRow(rowHandle) ? 0 : _view.GetMasterRowExpanded(rowHandle) ? 2 : 1;
             var info = new IndicatorObjectInfoArgs
             {
-                Bounds = e.CellBounds,
+                Bounds = bounds,
                 Cache = cache,
                 IsRowIndicator = true,
                 ImageIndex = rowHandle == _view.FocusedRowHandle ? 0 : -1,
@@ -479,9 +625,8 @@ namespace DevExpress.XtraGrid
             e.Handled = true;
         }
 
-        private void PaintDataCell(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
+        private void PaintDataCell(DataGridViewCellPaintingEventArgs e, Rectangle bounds, GraphicsCache cache, int rowHandle)
         {
-            int rowHandle = e.RowIndex;
             GridColumn column = _columns[e.ColumnIndex];
             object value = _view.GetRowCellValue(rowHandle, column);
             bool focusedRow = rowHandle == _view.FocusedRowHandle;
@@ -489,13 +634,13 @@ namespace DevExpress.XtraGrid
             AppearanceObject appearance = _view.GetCellAppearance(rowHandle, column, value, highlighted);
             RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, false) ?? (value is bool ? new RepositoryItemCheckEdit() : null);
             string text = item is RepositoryItemCheckEdit ? "" : _view.GetRowCellDisplayText(rowHandle, column);
-            var info = new ObjectInfoArgs { Bounds = e.CellBounds, Cache = cache };
+            var info = new ObjectInfoArgs { Bounds = bounds, Cache = cache };
             var args = new RowCellCustomDrawEventArgs(cache, rowHandle, column, value, text, GridPainters.None, info, appearance);
             _view.RaiseCustomDrawCell(args);
             if (!args.Handled)
             {
                 bool buttons = ShowsButtons(rowHandle, column);
-                DrawCell(cache, e.CellBounds, args.Appearance, args.DisplayText, item, value, buttons);
+                DrawCell(cache, bounds, args.Appearance, args.DisplayText, item, value, buttons);
             }
             e.Handled = true;
         }
@@ -528,7 +673,15 @@ namespace DevExpress.XtraGrid
             if (item is RepositoryItemCheckEdit)
             {
                 var box = new Rectangle(bounds.Left + (bounds.Width - 13) / 2, bounds.Top + (bounds.Height - 13) / 2, 13, 13);
-                ControlPaint.DrawCheckBox(g, box, (IsChecked(value) ? ButtonState.Checked : ButtonState.Normal) | ButtonState.Flat);
+                ButtonState state = (IsChecked(value) ? ButtonState.Checked : ButtonState.Normal) | ButtonState.Flat;
+                if (((RepositoryItemCheckEdit)item).RadioGroupIndex >= 0)
+                {
+                    ControlPaint.DrawRadioButton(g, box, state);
+                }
+                else
+                {
+                    ControlPaint.DrawCheckBox(g, box, state);
+                }
                 return;
             }
             Rectangle textBounds = Rectangle.Inflate(bounds, -2, 0);
@@ -565,9 +718,36 @@ namespace DevExpress.XtraGrid
             return viewInfo;
         }
 
-        /// <summary>Raises CustomDrawEmptyForeground when there are no rows, then the GridControl's Paint.</summary>
+        /// <summary>Paints a group row across the grid: CustomDrawGroupRow, else its default painting.</summary>
+        internal void HandleRowPainted(DataGridViewRowPostPaintEventArgs e)
+        {
+            int rowHandle = _view == null ? GridControl.InvalidRowHandle : _view.GetShownRowHandle(e.RowIndex);
+            if (_view == null || !_view.IsGroupRow(rowHandle))
+            {
+                return;
+            }
+            int left = Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0;
+            var bounds = new Rectangle(left, e.RowBounds.Top, Math.Max(0, Grid.ClientSize.Width - left), e.RowBounds.Height);
+            var appearance = new AppearanceObject { BackColor = SystemColors.Control, ForeColor = SystemColors.ControlText };
+            GridView.CopyAppearance(_view.Appearance.GroupRow, appearance);
+            var cache = new GraphicsCache(e.Graphics);
+            GridGroupRowInfo info = _view.GetGroupRowInfo(rowHandle, bounds, appearance);
+            info.Cache = cache;
+            var args = new RowObjectCustomDrawEventArgs(cache, rowHandle, GridPainters.GroupRow, info, appearance);
+            _view.RaiseCustomDrawGroupRow(args);
+            if (!args.Handled)
+            {
+                GridPainters.GroupRow.DrawObject(info);
+            }
+        }
+
+        /// <summary>
+        /// Raises CustomDrawEmptyForeground when there are no rows, then the GridControl's Paint; the details follow
+        /// their rows as scrolled.
+        /// </summary>
         internal void HandleGridPainted(PaintEventArgs e)
         {
+            PlaceDetails();
             if (_view != null && _view.RowCount == 0)
             {
                 int top = Grid.ColumnHeadersVisible ? Grid.ColumnHeadersHeight : 0;
@@ -688,7 +868,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>A click: Click, then RowCellClick and editing, master row expansion, or PopupMenuShowing.</summary>
+        /// <summary>A click: Click, then editing or RowCellClick, group or master row expansion, or PopupMenuShowing.</summary>
         internal void HandleMouseClick(MouseEventArgs e)
         {
             if (_view == null || _mouseDownHandled)
@@ -701,17 +881,20 @@ namespace DevExpress.XtraGrid
             GridHitInfo hit = CalcHitInfo(args.Location);
             if (hit.InRowCell)
             {
-                var cellArgs = new RowCellClickEventArgs(args, hit.RowHandle, hit.Column);
-                _view.RaiseRowCellClick(cellArgs);
-                if (!cellArgs.Handled && e.Button == MouseButtons.Left)
+                // a click that edits the cell goes to its editor, not to RowCellClick
+                if (e.Button != MouseButtons.Left || !ShowEditor(hit.RowHandle, hit.Column, e.Location))
                 {
-                    ShowEditor(hit.RowHandle, hit.Column, e.Location);
+                    _view.RaiseRowCellClick(new RowCellClickEventArgs(args, hit.RowHandle, hit.Column));
                 }
+            }
+            else if (hit.InGroupRow && e.Button == MouseButtons.Left)
+            {
+                _view.SetRowExpanded(hit.RowHandle, !_view.GetRowExpanded(hit.RowHandle));
             }
             else if (hit.HitTest == GridHitTest.RowIndicator && e.Button == MouseButtons.Left)
             {
                 _view.SetMasterRowExpanded(hit.RowHandle, !_view.GetMasterRowExpanded(hit.RowHandle));
-                Grid.InvalidateRow(hit.RowHandle);
+                InvalidateRow(hit.RowHandle);
             }
             if (e.Button == MouseButtons.Right)
             {
@@ -754,11 +937,12 @@ namespace DevExpress.XtraGrid
                 return;
             }
             GridColumn column = GetColumn(current.ColumnIndex);
-            if (_editor != null && (current.RowIndex != _editRowHandle || column != _editColumn))
+            int rowHandle = _view.GetShownRowHandle(current.RowIndex);
+            if (_editor != null && (rowHandle != _editRowHandle || column != _editColumn))
             {
                 CloseEditor(true);
             }
-            _view.OnUserFocusedCell(current.RowIndex, column);
+            _view.OnUserFocusedCell(rowHandle, column);
             Grid.Invalidate();
         }
 
@@ -826,51 +1010,55 @@ namespace DevExpress.XtraGrid
         #region Editing
 
         /// <summary>
-        /// Edits a cell if the view, the column and ShowingEditor allow it: a check box toggles at once; other
-        /// editors are shown over the cell, and a click on one of a button editor's buttons presses it (also in a
-        /// read-only cell, which shows no editor).
+        /// Edits a cell if the view, the column and ShowingEditor allow it (true then): a check box toggles at once
+        /// (a radio one only checks); other editors are shown over the cell, and a click on one of a button editor's
+        /// buttons presses it. A read-only view or column shows its editors (their buttons work) but keeps its values.
         /// </summary>
-        private void ShowEditor(int rowHandle, GridColumn column, Point location)
+        private bool ShowEditor(int rowHandle, GridColumn column, Point location)
         {
             if (!_view.OptionsBehavior.Editable || !column.OptionsColumn.AllowEdit || !_view.RaiseShowingEditor())
             {
-                return;
+                return false;
             }
-            bool readOnly = _view.OptionsBehavior.ReadOnly || column.OptionsColumn.ReadOnly;
             object value = _view.GetRowCellValue(rowHandle, column);
             RepositoryItem item = _view.GetRowCellRepositoryItem(rowHandle, column, true) ?? (value is bool ? new RepositoryItemCheckEdit() : _defaultEdit);
-            if (item is RepositoryItemCheckEdit)
+            bool readOnly = _view.OptionsBehavior.ReadOnly || column.OptionsColumn.ReadOnly;
+            var check = item as RepositoryItemCheckEdit;
+            if (check != null)
             {
-                if (!readOnly)
+                if (readOnly)
                 {
-                    bool isChecked = !IsChecked(value);
+                    return false;
+                }
+                bool isChecked = !IsChecked(value);
+                if (isChecked || check.RadioGroupIndex < 0)
+                {
                     _view.RaiseCellValueChanging(rowHandle, column, isChecked);
                     _view.SetRowCellValue(rowHandle, column, isChecked);
                 }
-                return;
+                return true;
             }
-            Rectangle cell = Grid.GetCellDisplayRectangle(_columns.IndexOf(column), rowHandle, false);
+            Rectangle cell = RowPart(Grid.GetCellDisplayRectangle(_columns.IndexOf(column), _view.GetShownIndex(rowHandle), false));
             if (cell.IsEmpty)
             {
-                return;
+                return false;
             }
             BaseEdit editor = item.CreateEditInstance();
             editor.EditValue = value;
             editor.AttachProperties(item);
+            _editReadOnly = readOnly;
             editor.Bounds = cell;
-            if (!readOnly)
-            {
-                _editor = editor;
-                _editRowHandle = rowHandle;
-                _editColumn = column;
-                Grid.Controls.Add(editor);
-                editor.EditValueChanged += Editor_EditValueChanged;
-                editor.KeyDown += Editor_KeyDown;
-                editor.Leave += Editor_Leave;
-                var textEdit = editor as TextEdit;
-                (textEdit != null ? textEdit.TextBox : (Control)editor).Focus();
-                _view.RaiseShownEditor();
-            }
+            _editor = editor;
+            _editRowHandle = rowHandle;
+            _editRow = _view.GetDataRow(rowHandle) ?? _view.GetRow(rowHandle);
+            _editColumn = column;
+            Grid.Controls.Add(editor);
+            editor.EditValueChanged += Editor_EditValueChanged;
+            editor.KeyDown += Editor_KeyDown;
+            editor.Leave += Editor_Leave;
+            var textEdit = editor as TextEdit;
+            (textEdit != null ? textEdit.TextBox : (Control)editor).Focus();
+            _view.RaiseShownEditor();
             var buttonEdit = editor as ButtonEdit;
             var buttons = item as RepositoryItemButtonEdit;
             if (buttonEdit != null && buttons != null)
@@ -884,6 +1072,7 @@ namespace DevExpress.XtraGrid
                     }
                 }
             }
+            return true;
         }
 
         private void Editor_EditValueChanged(object sender, EventArgs e)
@@ -932,6 +1121,10 @@ namespace DevExpress.XtraGrid
             {
                 textEdit.CommitText();
             }
+            if (_editReadOnly)
+            {
+                return;
+            }
             object value = _view.ConvertToFieldType(column, editor.EditValue), old = _view.GetRowCellValue(rowHandle, column);
             bool bothEmpty = (value == null || value is DBNull) && (old == null || old is DBNull);
             if (!_view.IsValidRowHandle(rowHandle) || bothEmpty || Equals(value, old))
@@ -950,6 +1143,16 @@ namespace DevExpress.XtraGrid
         {
             BaseEdit editor = _editor;
             if (editor == null)
+            {
+                return;
+            }
+            // text typed but not yet taken raises CellValueChanging first, as a value typed does
+            var textEdit = editor as TextEdit;
+            if (post && textEdit != null)
+            {
+                textEdit.CommitText();
+            }
+            if (_editor != editor)
             {
                 return;
             }
@@ -993,6 +1196,17 @@ namespace DevExpress.XtraGrid
             DoubleBuffered = true;
         }
 
+        /// <summary>Enter and Escape go to the cell's editor, which closes (the grid does not move to the next row).</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            if (_presenter.ActiveEditor != null && (key == Keys.Enter || key == Keys.Escape))
+            {
+                return false;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
             base.OnCellPainting(e);
@@ -1000,6 +1214,12 @@ namespace DevExpress.XtraGrid
             {
                 _presenter.PaintCell(e);
             }
+        }
+
+        protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
+        {
+            base.OnRowPostPaint(e);
+            _presenter.HandleRowPainted(e);
         }
 
         protected override void OnPaint(PaintEventArgs e)
