@@ -141,7 +141,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>A drop-down list sized to the editor, in its font.</summary>
+        /// <summary>A drop-down list sized to the editor.</summary>
         internal ListBox CreateList(Action<int> choose)
         {
             var list = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle, Font = Font };
