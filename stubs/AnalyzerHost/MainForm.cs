@@ -287,8 +287,16 @@ namespace AnalyzerHost
         private Control SettingsPanel()
         {
             var panel = new SettingsControl();
-            if (File.Exists(SettingsFile))
-                panel.LoadSettings(SettingsFile);
+            try
+            {
+                if (File.Exists(SettingsFile))
+                    panel.LoadSettings(SettingsFile);
+            }
+            catch (Exception ex)
+            {
+                Program.Print("LoadSettings (SettingsControl): {0}", ex.Message);
+                panel.LoadDefaultSettings();
+            }
             panel.InitRealtimeData(_data.Ox);
             panel.SettingsChanged += (s, col) => Program.Print("SettingsChanged (SettingsControl): {0} = {1}", col == null ? "(all)" : col.ColumnName,
                 col == null ? "" : panel.DataSet.Settings[0][col]);
