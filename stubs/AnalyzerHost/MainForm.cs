@@ -192,8 +192,9 @@ namespace AnalyzerHost
             search.Asset = underlying;
             search.AssetPrice = underlying.Last.Value;
             search.StockVolatility = _volStrategy.StockVolStrategy.GetStockVolatilityValue(underlying);
-            // the search ends at the first expiration after today (a search can't end today)
-            search.EndingDate = _data.Options(symbol).Select(o => o.EndTradingTime.Value).Where(t => t.Date > DateTime.Today).Min();
+            // the search ends at the first expiration after today (a search can't end today), in a month without options
+            search.EndingDate = _data.Options(symbol).Select(o => o.EndTradingTime.Value).Where(t => t.Date > DateTime.Today)
+                .DefaultIfEmpty(DateTime.Today.AddDays(30)).Min();
             _slices.Model.Last = underlying.Last.Value;
             _slicesSerializer.UpdateSlices(symbol);
             Reanalyze();
