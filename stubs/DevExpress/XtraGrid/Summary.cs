@@ -77,7 +77,7 @@ namespace DevExpress.XtraGrid
         }
     }
 
-    /// <summary>A summary of group rows (the stand-in shows no group rows, so none is calculated).</summary>
+    /// <summary>A summary of the rows of each group, shown in the group row.</summary>
     public class GridGroupSummaryItem : GridSummaryItem
     {
         public GridGroupSummaryItem(SummaryItemType summaryType, string fieldName, GridColumn showInGroupColumnFooter, string displayFormat)

@@ -739,6 +739,35 @@ namespace DevExpress.XtraGrid
             {
                 GridPainters.GroupRow.DrawObject(info);
             }
+            if (_view.OptionsBehavior.AlignGroupSummaryInGroupRow == DefaultBoolean.True)
+            {
+                PaintGroupSummaryCells(cache, rowHandle, bounds, appearance);
+            }
+        }
+
+        /// <summary>The group summaries shown under their columns: CustomDrawGroupRowCell, else the summary's text.</summary>
+        private void PaintGroupSummaryCells(GraphicsCache cache, int rowHandle, Rectangle rowBounds, AppearanceObject rowAppearance)
+        {
+            System.Collections.Hashtable values = _view.GetGroupSummaryValues(rowHandle);
+            foreach (GridSummaryItem summary in _view.GroupSummary)
+            {
+                var item = summary as GridGroupSummaryItem;
+                int index = item == null ? -1 : _columns.IndexOf(item.ShowInGroupColumnFooter);
+                Rectangle shown = index < 0 ? Rectangle.Empty : Grid.GetColumnDisplayRectangle(index, false);
+                if (shown.IsEmpty)
+                {
+                    continue;
+                }
+                var cellAppearance = new AppearanceObject();
+                GridView.CopyAppearance(rowAppearance, cellAppearance);
+                var info = new ObjectInfoArgs { Bounds = new Rectangle(shown.Left, rowBounds.Top, shown.Width, rowBounds.Height), Cache = cache };
+                var args = new RowGroupRowCellEventArgs(cache, item, values[item], GridPainters.None, info, cellAppearance);
+                _view.RaiseCustomDrawGroupRowCell(args);
+                if (!args.Handled)
+                {
+                    GridPainters.DrawText(cache.Graphics, item.GetDisplayText(values[item], false), cellAppearance, Rectangle.Inflate(info.Bounds, -3, 0), HorzAlignment.Far);
+                }
+            }
         }
 
         /// <summary>

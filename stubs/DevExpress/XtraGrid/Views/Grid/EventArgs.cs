@@ -139,7 +139,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void RowGroupRowCellEventHandler(object sender, RowGroupRowCellEventArgs e);
 
-    /// <summary>Custom painting of a summary in a group row (never raised: the stand-in shows no group rows).</summary>
+    /// <summary>Custom painting of a group summary shown under its column in a group row.</summary>
     public class RowGroupRowCellEventArgs : CustomDrawObjectEventArgs
     {
         public RowGroupRowCellEventArgs(GraphicsCache cache, GridGroupSummaryItem summaryItem, object value, ObjectPainter painter, ObjectInfoArgs info, AppearanceObject appearance)

@@ -637,7 +637,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = GroupedColumns[group.Level];
             string valueText = GetGroupValueText(column, group.Value, group.FirstRow, rowHandle);
             Hashtable summaries = GetGroupSummaryValues(rowHandle);
-            string summaryText = string.Join(" ", GroupSummary.Cast<GridSummaryItem>().Select(i => i.GetDisplayText(summaries[i], false)).Where(t => t.Length > 0));
+            bool aligned = OptionsBehavior.AlignGroupSummaryInGroupRow == DefaultBoolean.True;
+            string summaryText = string.Join(" ", GroupSummary.Cast<GridSummaryItem>().Where(i => !aligned || (i as GridGroupSummaryItem)?.ShowInGroupColumnFooter == null)
+                .Select(i => i.GetDisplayText(summaries[i], false)).Where(t => t.Length > 0));
             int indent = group.Level * 16;
             return new GridGroupRowInfo(rowHandle, bounds, appearance)
             {
@@ -652,6 +654,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void RaiseCustomDrawGroupRow(RowObjectCustomDrawEventArgs e)
         {
             CustomDrawGroupRow?.Invoke(this, e);
+        }
+
+        internal void RaiseCustomDrawGroupRowCell(RowGroupRowCellEventArgs e)
+        {
+            CustomDrawGroupRowCell?.Invoke(this, e);
         }
 
         #endregion
