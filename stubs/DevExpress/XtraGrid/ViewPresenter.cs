@@ -761,11 +761,12 @@ namespace DevExpress.XtraGrid
                 var cellAppearance = new AppearanceObject();
                 GridView.CopyAppearance(rowAppearance, cellAppearance);
                 var info = new ObjectInfoArgs { Bounds = new Rectangle(shown.Left, rowBounds.Top, shown.Width, rowBounds.Height), Cache = cache };
-                var args = new RowGroupRowCellEventArgs(cache, item, values[item], GridPainters.None, info, cellAppearance);
+                object value = values[item];
+                var args = new RowGroupRowCellEventArgs(cache, item, value, GridPainters.None, info, cellAppearance);
                 _view.RaiseCustomDrawGroupRowCell(args);
                 if (!args.Handled)
                 {
-                    GridPainters.DrawText(cache.Graphics, item.GetDisplayText(values[item], false), cellAppearance, Rectangle.Inflate(info.Bounds, -3, 0), HorzAlignment.Far);
+                    GridPainters.DrawText(cache.Graphics, item.GetDisplayText(value, false), cellAppearance, Rectangle.Inflate(info.Bounds, -3, 0), HorzAlignment.Far);
                 }
             }
         }

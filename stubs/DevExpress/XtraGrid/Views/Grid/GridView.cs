@@ -638,7 +638,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             string valueText = GetGroupValueText(column, group.Value, group.FirstRow, rowHandle);
             Hashtable summaries = GetGroupSummaryValues(rowHandle);
             bool aligned = OptionsBehavior.AlignGroupSummaryInGroupRow == DefaultBoolean.True;
-            string summaryText = string.Join(" ", GroupSummary.Cast<GridSummaryItem>().Where(i => !aligned || (i as GridGroupSummaryItem)?.ShowInGroupColumnFooter == null)
+            string summaryText = string.Join(" ", GroupSummary.Cast<GridSummaryItem>().Where(i => !aligned || (i as GridGroupSummaryItem)?.ShowInGroupColumnFooter?.Visible != true)
                 .Select(i => i.GetDisplayText(summaries[i], false)).Where(t => t.Length > 0));
             int indent = group.Level * 16;
             return new GridGroupRowInfo(rowHandle, bounds, appearance)
