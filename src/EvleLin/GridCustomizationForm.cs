@@ -31,13 +31,7 @@ namespace EvleLin
             moves.Controls.Add(CreateButton("Up", (s, e) => Shift(-1)));
             moves.Controls.Add(CreateButton("Down", (s, e) => Shift(1)));
 
-            var ok = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK };
-            var cancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
-            AcceptButton = ok;
-            CancelButton = cancel;
+            Control buttons = CreateOkCancelButtons(this);
 
             var lists = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, Padding = new Padding(8) };
             lists.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
@@ -70,6 +64,19 @@ namespace EvleLin
         {
             list.Items.Clear();
             list.Items.AddRange(items.ToArray());
+        }
+
+        /// <summary>The OK and Cancel buttons of a dialog, at its bottom right; Enter and Escape press them.</summary>
+        internal static Control CreateOkCancelButtons(Form form)
+        {
+            var ok = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK };
+            var cancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.Add(cancel);
+            buttons.Controls.Add(ok);
+            form.AcceptButton = ok;
+            form.CancelButton = cancel;
+            return buttons;
         }
 
         private static Button CreateButton(string text, EventHandler click)

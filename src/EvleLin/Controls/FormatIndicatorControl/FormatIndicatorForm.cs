@@ -24,13 +24,7 @@ namespace EvleLin.Controls.FormatIndicatorControl
             ShowInTaskbar = false;
             ClientSize = new System.Drawing.Size(360, 300);
 
-            var ok = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK };
-            var cancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
-            AcceptButton = ok;
-            CancelButton = cancel;
+            Control buttons = GridCustomizationForm.CreateOkCancelButtons(this);
             Controls.Add(_grid);
             Controls.Add(buttons);
         }
