@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 
+using DevExpress.XtraVerticalGrid.Rows;
 
 namespace EvleLin.Controls.UnderlierControl
 {
