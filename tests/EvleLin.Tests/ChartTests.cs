@@ -70,14 +70,16 @@ namespace EvleLin.Tests
             }
         }
 
-        [Fact]
-        public void BarChartBreaksItsScaleAtSessionEndsAndFitsTheBarsAdded()
+        [Theory]
+        [InlineData(2)]
+        [InlineData(1)] // a new session of one bar breaks too
+        public void BarChartBreaksItsScaleAtSessionEndsAndFitsTheBarsAdded(int newSessionBars)
         {
             var bars = new Bars();
             var control = new BarChartControl { BarProvider = bars, Style = ChartStyle.CandleWithTrend };
             Form form = GridInput.Show(control);
             DateTime close = new DateTime(2024, 6, 20, 15, 59, 0), open = new DateTime(2024, 6, 21, 9, 30, 0);
-            foreach (DateTime date in new[] { close.AddMinutes(-1), close, open, open.AddMinutes(1) })
+            foreach (DateTime date in new[] { close.AddMinutes(-1), close, open, open.AddMinutes(1) }.Take(2 + newSessionBars))
                 bars.BarData.Add(new ChartBar { Date = date, Open = 100, High = 101, Low = 99, Close = 100.5, EndSession = date == close });
             GridInput.DoEvents();
 
@@ -86,7 +88,7 @@ namespace EvleLin.Tests
             Assert.IsType<CandleStickSeriesView>(chart.Series[0].View);
             Assert.Single(axis.ScaleBreaks);
             Assert.Equal(open.AddSeconds(-30).ToString("MM/dd"), axis.CustomLabels.Single().Name);
-            Assert.Equal(open.AddMinutes(1).AddSeconds(30), axis.VisualRange.MaxValue);
+            Assert.Equal(open.AddMinutes(newSessionBars - 1).AddSeconds(30), axis.VisualRange.MaxValue);
             form.Close();
         }
     }

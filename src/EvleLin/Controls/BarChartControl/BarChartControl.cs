@@ -195,7 +195,7 @@ namespace EvleLin.Controls.BarChartControl
             this.Diagram.AxisX.ScaleBreaks.Clear();
 
             // ScaleBreak 'between' EndSession(d) and previous reading
-            for (int i = 0; i < this._barProvider.BarData.Count - 2; i++)
+            for (int i = 0; i < this._barProvider.BarData.Count - 1; i++)
             {
                 ChartBar b1 = this._barProvider.BarData[i];
                 ChartBar b2 = this._barProvider.BarData[i + 1];
