@@ -186,5 +186,20 @@ namespace EvleLin.Tests
             model.SettingsRow["BarsBack"] = 30;
             Assert.Equal(1, changes);
         }
+
+        [Fact]
+        public void FixedOptionVolatilityIsTheFixedValueInPercent()
+        {
+            var model = new SettingsDataModel();
+            var strategy = new SpreadVolatilityStrategy(model, new MarketDataEngine.Engine());
+            var spread = new Spread();
+            spread.Legs.Add(new Spread.Leg(SampleChain.Option(SampleChain.Near, 100, OptionType.Call), 1));
+
+            model.SettingsRow.OptVolatilityType = (int)OptionVolatilityTypeId.Const;
+            model.SettingsRow.OptVolatilityFixedValue = 40;
+            OptionVolatilityTypeId type = strategy.GetSpreadVolatilityType(spread);
+            Assert.Equal(OptionVolatilityTypeId.Const, type);
+            Assert.Equal(0.40, strategy.GetSpreadVolatilityValue(type, spread).Data, 6);
+        }
     }
 }

@@ -12,6 +12,7 @@ namespace EvleLin
         protected readonly ISettingsDataModel _sm;
 
         protected OptionVolatilityTypeId optVolatilityType;
+        protected double optVolatilityFixedValue;
         protected bool optVolatilityAllowTrim;
         protected double optVolatilityTrimValue;
 
@@ -88,6 +89,8 @@ namespace EvleLin
                     {
                         return new DataWithStatus<double, IVStatus>(leg.DataRow.ApproximatedIV.Value, IVStatus.Success);
                     }
+                case OptionVolatilityTypeId.Const:
+                    return new DataWithStatus<double, IVStatus>(optVolatilityFixedValue / 100.0, IVStatus.Success);
             }
             return new DataWithStatus<double, IVStatus>(0.0, IVStatus.Success);
          }
@@ -192,6 +195,7 @@ namespace EvleLin
         private void readSettings()
         {
             optVolatilityType = (OptionVolatilityTypeId)_sm.SettingsRow.OptVolatilityType;
+            optVolatilityFixedValue = _sm.SettingsRow.OptVolatilityFixedValue;
             useMidPrice = _sm.SettingsRow.UseMidAsPrice;
         }
 
