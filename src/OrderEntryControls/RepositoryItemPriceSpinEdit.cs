@@ -5,7 +5,8 @@ using DevExpress.XtraEditors.Repository;
 namespace OrderEntryControls
 {
     /// <summary>
-    /// A spin editor of prices: shows them with its Formatter and spins them by Increment.
+    /// A spin editor of prices: shows them with its Formatter, spins them by Increment and takes none below the
+    /// Formatter's MinValue.
     /// </summary>
     public class RepositoryItemPriceSpinEdit : RepositoryItemSpinEdit
     {
@@ -18,6 +19,12 @@ namespace OrderEntryControls
             set
             {
                 _formatter = value;
+                if (value != null)
+                {
+                    // the formatter's minimum, and no maximum unless one is set (both 0 would be no limit)
+                    MinValue = value.MinValue;
+                    MaxValue = MaxValue == 0m ? decimal.MaxValue : MaxValue;
+                }
                 foreach (FormatInfo format in new[] { DisplayFormat, EditFormat })
                 {
                     format.FormatType = value == null ? FormatType.None : FormatType.Numeric;

@@ -196,6 +196,7 @@ namespace AnalyzerHost
             search.EndingDate = _data.Options(symbol).Select(o => o.EndTradingTime.Value).Where(t => t.Date > DateTime.Today)
                 .DefaultIfEmpty(DateTime.Today.AddDays(30)).Min();
             _slices.Model.Last = underlying.Last.Value;
+            _slices.BaseCode = underlying.BaseCode.Value;
             _slicesSerializer.UpdateSlices(symbol);
             Reanalyze();
         }
