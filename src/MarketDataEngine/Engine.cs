@@ -82,7 +82,8 @@ namespace MarketDataEngine
                 Delta = call ? N(d1) : N(d1) - 1,
                 Gamma = density / (s * v * sqrtT),
                 Theta = (-s * density * v / (2 * sqrtT) + (call ? -r * k * discount * N(d2) : r * k * discount * N(-d2))) / 365,
-                Vega = s * density * sqrtT / 100
+                Vega = s * density * sqrtT / 100,
+                Rho = (call ? k * t * discount * N(d2) : -k * t * discount * N(-d2)) / 100
             };
         }
 
@@ -105,7 +106,8 @@ namespace MarketDataEngine
     }
 
     /// <summary>
-    /// Model value of one option (per share) and its greeks: theta per day, vega per volatility point.
+    /// Model value of one option (per share) and its greeks: theta per day, vega per volatility point, rho per
+    /// interest rate point.
     /// </summary>
     public class OptionValues
     {
@@ -114,5 +116,6 @@ namespace MarketDataEngine
         public double Gamma { get; set; }
         public double Theta { get; set; }
         public double Vega { get; set; }
+        public double Rho { get; set; }
     }
 }

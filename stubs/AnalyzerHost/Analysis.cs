@@ -105,6 +105,7 @@ namespace AnalyzerHost
                     total.Gamma += units * v.Gamma;
                     total.Theta += units * v.Theta;
                     total.Vega += units * v.Vega;
+                    total.Rho += units * v.Rho;
                     pnl += units * (v.Value - (instrument.Bid.Value + instrument.Ask.Value) / 2);
                 }
             }
@@ -135,6 +136,7 @@ namespace AnalyzerHost
             row.Gamma = v.Gamma;
             row.Theta = v.Theta;
             row.Vega = v.Vega;
+            row.Rho = v.Rho;
         }
 
         /// <summary>the P/L curves from low to high, one per plot date, computed as the slices are</summary>

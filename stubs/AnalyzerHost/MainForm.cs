@@ -592,8 +592,8 @@ namespace AnalyzerHost
             model.OnCalculateSlice += (s, row) =>
             {
                 _analysis.Calculate(row);
-                Program.Print("OnCalculateSlice: {0:0.00} plot {1}: P/L {2:0.00} value {3:0.00} delta {4:0.00} gamma {5:0.0000} theta {6:0.00} vega {7:0.00}{8}",
-                    row.UPrice, row.PlotID, row.PnL, row.TV, row.Delta, row.Gamma, row.Theta, row.Vega, row.NE ? " (not all legs valued)" : "");
+                Program.Print("OnCalculateSlice: {0:0.00} plot {1}: P/L {2:0.00} value {3:0.00} delta {4:0.00} gamma {5:0.0000} theta {6:0.00} vega {7:0.00} rho {8:0.00}{9}",
+                    row.UPrice, row.PlotID, row.PnL, row.TV, row.Delta, row.Gamma, row.Theta, row.Vega, row.Rho, row.NE ? " (not all legs valued)" : "");
             };
             model.OnBatchRowChange += (s, batch) => Program.Print("OnBatchRowChange: {0}", batch);
 
