@@ -96,7 +96,7 @@ namespace MarketDataEngine
         }
 
         /// <summary>standard normal distribution (Abramowitz-Stegun 26.2.17)</summary>
-        private static double N(double x)
+        public static double N(double x)
         {
             double t = 1 / (1 + 0.2316419 * Math.Abs(x));
             double poly = t * (0.319381530 + t * (-0.356563782 + t * (1.781477937 + t * (-1.821255978 + t * 1.330274429))));

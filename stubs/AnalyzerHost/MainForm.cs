@@ -52,7 +52,7 @@ namespace AnalyzerHost
         private readonly SlicesSerializer _slicesSerializer;
         private readonly SearchControl _search = new SearchControl();
         private string _symbol;
-        private double _graphLow, _graphHigh;
+        private double _graphLow, _graphHigh, _sigmaMove;
 
         public MainForm(string panel)
         {
@@ -578,16 +578,19 @@ namespace AnalyzerHost
             {
                 Program.Print("OnNewSlice: {0:0.00} ({1}) plot {2}", row.UPrice, row.Pinned, row.PlotID);
                 _chart.AddSliceLine(row.UPrice, row.Color);
+                ShowProbabilities();
             };
             model.OnSliceRemoved += (s, index) =>
             {
                 Program.Print("OnSliceRemoved: {0}", index);
                 _chart.RemoveSliceLine(index);
+                ShowProbabilities();
             };
             model.OnSliceMoved += (s, index, price) =>
             {
                 Program.Print("OnSliceMoved: {0} to {1:0.00}", index, price);
                 _chart.MoveSliceLine(index, price);
+                ShowProbabilities();
             };
             model.OnCalculateSlice += (s, row) =>
             {
@@ -648,7 +651,34 @@ namespace AnalyzerHost
             }
             model.SetExpectedMovePrices(sigmas);
             model.RecalculateSlices();
-            DrawGraph(sigmas[2], sigmas[5]);
+            // without σ (no time left to the end date) the chart shows ±15% around the last price
+            _sigmaMove = sigmas[3] - last;
+            DrawGraph(_sigmaMove > 0 ? sigmas[2] : last * 0.85, _sigmaMove > 0 ? sigmas[5] : last * 1.15);
+            ShowProbabilities();
+        }
+
+        /// <summary>
+        /// The chart's labels: the probability of each price range between the slices (lowest first) at the end date,
+        /// the price spread normally around Last by its σ move to then; the range between the outer slices shaded.
+        /// </summary>
+        private void ShowProbabilities()
+        {
+            List<double> prices = _slices.Model.Slices.Select(r => r.UPrice).OrderBy(p => p).ToList();
+            if (_sigmaMove <= 0 || prices.Count == 0)
+            {
+                _chart.ResetProbabilityLabels();
+                _chart.ClearProbabilityShade();
+                return;
+            }
+            string format = new NumericFormatProvider((int)_settings.SettingsRow["ProbDecimals"], false).Format;
+            double below = 0;
+            for (int i = 0; i <= prices.Count; i++)
+            {
+                double upTo = i < prices.Count ? CoreCalculator.N((prices[i] - _slices.Model.Last) / _sigmaMove) : 1;
+                _chart.SetProbabilityLabelText(i, ((upTo - below) * 100).ToString(format) + "%");
+                below = upTo;
+            }
+            _chart.AddProbabilityShadeITM(prices[0], prices[prices.Count - 1]);
         }
 
         private void DrawGraph(double low, double high)
