@@ -2,6 +2,7 @@
 // the application would wire them; every event the controls raise is printed to standard output, one line each.
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -28,6 +29,7 @@ namespace AnalyzerHost
     internal class MainForm : Form
     {
         private const int WM_HELP_REQUEST = 1026;
+        private const double MarketInterestRate = 4.25;
         private static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string SettingsFile = Path.Combine(Dir, "Settings.xml");
         private static readonly string LayoutsDir = Path.Combine(Dir, "Layouts");
@@ -61,6 +63,8 @@ namespace AnalyzerHost
             Constants.IsExerciseOptionEnabled = true;
             if (File.Exists(SettingsFile))
                 _settings.LoadSettings(SettingsFile);
+            // the rate the market gives, in percent: the settings' automatic interest rate
+            _settings.SettingsRow["InterestRateAutoValue"] = MarketInterestRate;
             _volStrategy = new SpreadVolatilityStrategy(_settings, _engine);
             // the spreads manager and the theoretical positions work on the real positions' data set: one list of both
             _spreads = new SpreadsManager(_real.ViewModel.PositionsDataSet, _data.Cache);
@@ -264,6 +268,9 @@ namespace AnalyzerHost
             _settings.SettingsChanged += (s, col) =>
             {
                 Program.Print("SettingsChanged: {0} = {1}", col == null ? "(all)" : col.ColumnName, col == null ? "" : _settings.SettingsRow[col]);
+                // the defaults put back: the automatic interest rate is the market's again
+                if (col == null)
+                    _settings.SettingsRow["InterestRateAutoValue"] = MarketInterestRate;
                 Recalculate();
             };
             _settings.OnResetAllRefaults += (s, e) =>
@@ -285,25 +292,31 @@ namespace AnalyzerHost
             _volStrategy.DataChanged += s => Program.Print("DataChanged (SpreadVolatilityStrategy)");
         }
 
-        /// <summary>the settings panel: its own settings, read from the settings file; its events printed</summary>
+        /// <summary>the settings panel: it shows and edits the dialog's settings (a copy kept in step both ways); its events printed</summary>
         private Control SettingsPanel()
         {
             var panel = new SettingsControl();
-            try
+            DataRow row = panel.DataSet.Settings[0];
+            row.ItemArray = _settings.SettingsRow.ItemArray;
+            panel.SettingsChanged += (s, col) =>
             {
-                if (File.Exists(SettingsFile))
-                    panel.LoadSettings(SettingsFile);
-            }
-            catch (Exception ex)
-            {
-                Program.Print("LoadSettings (SettingsControl): {0}", ex.Message);
-                panel.LoadDefaultSettings();
-            }
+                Program.Print("SettingsChanged (SettingsControl): {0} = {1}", col == null ? "(all)" : col.ColumnName, col == null ? "" : row[col]);
+                CopySettings(row, _settings.SettingsRow, col);
+            };
+            _settings.SettingsChanged += (s, col) => CopySettings(_settings.SettingsRow, row, col);
             panel.InitRealtimeData(_data.Ox);
-            panel.SettingsChanged += (s, col) => Program.Print("SettingsChanged (SettingsControl): {0} = {1}", col == null ? "(all)" : col.ColumnName,
-                col == null ? "" : panel.DataSet.Settings[0][col]);
             panel.OnHelp += () => Program.Print("OnHelp (SettingsControl)");
             return panel;
+        }
+
+        /// <summary>a setting (all of them for none) from one copy of the settings to the other, where they differ</summary>
+        private static void CopySettings(DataRow from, DataRow to, DataColumn col)
+        {
+            foreach (DataColumn c in col == null ? from.Table.Columns.Cast<DataColumn>() : new[] { col })
+            {
+                if (!Equals(from[c.ColumnName], to[c.ColumnName]))
+                    to[c.ColumnName] = from[c.ColumnName];
+            }
         }
 
         private void SearchSymbol()
@@ -638,7 +651,8 @@ namespace AnalyzerHost
                 _chart.SetPlotColor(plot, color);
             }
             _slices.GreeksDecimals = (int)_settings.SettingsRow["GreeksDecimals"];
-            _engine.CoreCalculator.InterestRate = _settings.SettingsRow.InterestRateFixedValue / 100;
+            _engine.CoreCalculator.InterestRate = ((InterestRateTypeId)_settings.SettingsRow.InterestRateType == InterestRateTypeId.Automatic
+                ? (double)_settings.SettingsRow["InterestRateAutoValue"] : _settings.SettingsRow.InterestRateFixedValue) / 100;
 
             double last = model.Last, high, low;
             var sigmas = new double[6];
