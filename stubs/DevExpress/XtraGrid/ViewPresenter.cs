@@ -275,7 +275,8 @@ namespace DevExpress.XtraGrid
             try
             {
                 var shown = new List<GridView>();
-                bool master = !_view.IsDetailView && _view.LevelNode != null && _view.LevelNode.Nodes.Count > 0;
+                // a master: rows of a level with detail levels, or object rows with lists of rows
+                bool master = !_view.IsDetailView;
                 for (int row = 0; master && row < Grid.RowCount; row++)
                 {
                     var detail = _view.GetDetailView(_view.GetShownRowHandle(row), 0) as GridView;
