@@ -72,11 +72,12 @@ namespace AnalyzerHost
 
         /// <summary>
         /// The spreads of the category or strategy chosen, within the proximities and sides asked, ranked by their
-        /// return at the projected price.
+        /// return at the projected price; the spread builder's error when there are none.
         /// </summary>
         public void Run()
         {
             ISearchSettings ss = _model.Settings;
+            _model.SearchStarted();
             string symbol = ss.Asset.Symbol.Value;
             int strikes = ss.StrikeProximity == 0 ? All : ss.StrikeProximity / 2;
             int expirations = ss.ExpirationProximity == 0 ? All : ss.ExpirationProximity;
@@ -84,6 +85,13 @@ namespace AnalyzerHost
             IEnumerable<ISpread> found = category != null
                 ? _builder.GetSpreads(category, ss.SpreadWidth, ss.ExpInterval, symbol, strikes, strikes, expirations)
                 : _builder.GetSpreads((IOptionStrategy)ss.Strategy, ss.SpreadWidth, ss.ExpInterval, symbol, strikes, strikes, expirations);
+            // no spread at all: the spread builder tells why (a symbol without options...)
+            string error = _builder.SpreadBuilder.GetLastError();
+            if (!found.Any() && !string.IsNullOrEmpty(error))
+            {
+                _model.SetError(error);
+                return;
+            }
             List<ISpread> spreads = found.Where(s => (ss.IncludeCallStrategies || !s.HasCall()) && (ss.IncludePutStrategies || !s.HasPut())
                 && (SpreadHelper.GetSpreadSide(s) == Side.Buy ? ss.IncludeLongStrategies : ss.IncludeShortStrategies)).ToList();
 
