@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using AnalyzerInterface.Utils;
 
 namespace AnalyzerInterface
@@ -8,10 +7,13 @@ namespace AnalyzerInterface
     {
         private const int WM_RIGHTCLICK_HELP = 1026;
 
+        /// <summary>The application's main window, which shows the help; set by the application.</summary>
+        public static IntPtr AppWindowHandle { get; set; }
+
         /// <summary>Asks the application's main window to show the help of a panel.</summary>
         public static void InvokeHelp(HelpConstants.ActivePanelEnum panel)
         {
-            NativeInterops.PostMessage(Process.GetCurrentProcess().MainWindowHandle, WM_RIGHTCLICK_HELP, (IntPtr)(int)panel, IntPtr.Zero);
+            NativeInterops.PostMessage(AppWindowHandle, WM_RIGHTCLICK_HELP, (IntPtr)(int)panel, IntPtr.Zero);
         }
     }
 }

@@ -101,7 +101,7 @@ namespace AnalyzerHost
             AddPanel("settings", "Settings Panel", SettingsPanel());
             _data.LoadBars();
             _matrix.AppWindowHandle = _underlier.AppWindowHandle = _real.AppWindowHandle = _theo.AppWindowHandle = _orders.AppWindowHandle
-                = _search.AppWindowHandle = Handle;
+                = _search.AppWindowHandle = HelpHelper.AppWindowHandle = Handle;
 
             KeepLayouts(false);
             _slicesSerializer.Deserialize();
