@@ -82,7 +82,8 @@ namespace MarketDataEngine
                 Delta = call ? N(d1) : N(d1) - 1,
                 Gamma = density / (s * v * sqrtT),
                 Theta = (-s * density * v / (2 * sqrtT) + (call ? -r * k * discount * N(d2) : r * k * discount * N(-d2))) / 365,
-                Vega = s * density * sqrtT / 100
+                Vega = s * density * sqrtT / 100,
+                Rho = (call ? k * t * discount * N(d2) : -k * t * discount * N(-d2)) / 100
             };
         }
 
@@ -95,7 +96,7 @@ namespace MarketDataEngine
         }
 
         /// <summary>standard normal distribution (Abramowitz-Stegun 26.2.17)</summary>
-        private static double N(double x)
+        public static double N(double x)
         {
             double t = 1 / (1 + 0.2316419 * Math.Abs(x));
             double poly = t * (0.319381530 + t * (-0.356563782 + t * (1.781477937 + t * (-1.821255978 + t * 1.330274429))));
@@ -105,7 +106,8 @@ namespace MarketDataEngine
     }
 
     /// <summary>
-    /// Model value of one option (per share) and its greeks: theta per day, vega per volatility point.
+    /// Model value of one option (per share) and its greeks: theta per day, vega per volatility point, rho per
+    /// interest rate point.
     /// </summary>
     public class OptionValues
     {
@@ -114,5 +116,6 @@ namespace MarketDataEngine
         public double Gamma { get; set; }
         public double Theta { get; set; }
         public double Vega { get; set; }
+        public double Rho { get; set; }
     }
 }

@@ -2,6 +2,7 @@
 // the application would wire them; every event the controls raise is printed to standard output, one line each.
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -28,6 +29,7 @@ namespace AnalyzerHost
     internal class MainForm : Form
     {
         private const int WM_HELP_REQUEST = 1026;
+        private const double MarketInterestRate = 4.25;
         private static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string SettingsFile = Path.Combine(Dir, "Settings.xml");
         private static readonly string LayoutsDir = Path.Combine(Dir, "Layouts");
@@ -52,7 +54,7 @@ namespace AnalyzerHost
         private readonly SlicesSerializer _slicesSerializer;
         private readonly SearchControl _search = new SearchControl();
         private string _symbol;
-        private double _graphLow, _graphHigh;
+        private double _graphLow, _graphHigh, _sigmaMove;
 
         public MainForm(string panel)
         {
@@ -61,6 +63,8 @@ namespace AnalyzerHost
             Constants.IsExerciseOptionEnabled = true;
             if (File.Exists(SettingsFile))
                 _settings.LoadSettings(SettingsFile);
+            // the rate the market gives, in percent: the settings' automatic interest rate
+            _settings.SettingsRow["InterestRateAutoValue"] = MarketInterestRate;
             _volStrategy = new SpreadVolatilityStrategy(_settings, _engine);
             // the spreads manager and the theoretical positions work on the real positions' data set: one list of both
             _spreads = new SpreadsManager(_real.ViewModel.PositionsDataSet, _data.Cache);
@@ -97,7 +101,7 @@ namespace AnalyzerHost
             AddPanel("settings", "Settings Panel", SettingsPanel());
             _data.LoadBars();
             _matrix.AppWindowHandle = _underlier.AppWindowHandle = _real.AppWindowHandle = _theo.AppWindowHandle = _orders.AppWindowHandle
-                = _search.AppWindowHandle = Handle;
+                = _search.AppWindowHandle = HelpHelper.AppWindowHandle = Handle;
 
             KeepLayouts(false);
             _slicesSerializer.Deserialize();
@@ -196,6 +200,7 @@ namespace AnalyzerHost
             search.EndingDate = _data.Options(symbol).Select(o => o.EndTradingTime.Value).Where(t => t.Date > DateTime.Today)
                 .DefaultIfEmpty(DateTime.Today.AddDays(30)).Min();
             _slices.Model.Last = underlying.Last.Value;
+            _slices.BaseCode = underlying.BaseCode.Value;
             _slicesSerializer.UpdateSlices(symbol);
             Reanalyze();
         }
@@ -263,6 +268,9 @@ namespace AnalyzerHost
             _settings.SettingsChanged += (s, col) =>
             {
                 Program.Print("SettingsChanged: {0} = {1}", col == null ? "(all)" : col.ColumnName, col == null ? "" : _settings.SettingsRow[col]);
+                // the defaults put back: the automatic interest rate is the market's again
+                if (col == null)
+                    _settings.SettingsRow["InterestRateAutoValue"] = MarketInterestRate;
                 Recalculate();
             };
             _settings.OnResetAllRefaults += (s, e) =>
@@ -284,25 +292,31 @@ namespace AnalyzerHost
             _volStrategy.DataChanged += s => Program.Print("DataChanged (SpreadVolatilityStrategy)");
         }
 
-        /// <summary>the settings panel: its own settings, read from the settings file; its events printed</summary>
+        /// <summary>the settings panel: it shows and edits the dialog's settings (a copy kept in step both ways); its events printed</summary>
         private Control SettingsPanel()
         {
             var panel = new SettingsControl();
-            try
+            DataRow row = panel.DataSet.Settings[0];
+            row.ItemArray = _settings.SettingsRow.ItemArray;
+            panel.SettingsChanged += (s, col) =>
             {
-                if (File.Exists(SettingsFile))
-                    panel.LoadSettings(SettingsFile);
-            }
-            catch (Exception ex)
-            {
-                Program.Print("LoadSettings (SettingsControl): {0}", ex.Message);
-                panel.LoadDefaultSettings();
-            }
+                Program.Print("SettingsChanged (SettingsControl): {0} = {1}", col == null ? "(all)" : col.ColumnName, col == null ? "" : row[col]);
+                CopySettings(row, _settings.SettingsRow, col);
+            };
+            _settings.SettingsChanged += (s, col) => CopySettings(_settings.SettingsRow, row, col);
             panel.InitRealtimeData(_data.Ox);
-            panel.SettingsChanged += (s, col) => Program.Print("SettingsChanged (SettingsControl): {0} = {1}", col == null ? "(all)" : col.ColumnName,
-                col == null ? "" : panel.DataSet.Settings[0][col]);
             panel.OnHelp += () => Program.Print("OnHelp (SettingsControl)");
             return panel;
+        }
+
+        /// <summary>a setting (all of them for none) from one copy of the settings to the other, where they differ</summary>
+        private static void CopySettings(DataRow from, DataRow to, DataColumn col)
+        {
+            foreach (DataColumn c in col == null ? from.Table.Columns.Cast<DataColumn>() : new[] { col })
+            {
+                if (!Equals(from[c.ColumnName], to[c.ColumnName]))
+                    to[c.ColumnName] = from[c.ColumnName];
+            }
         }
 
         private void SearchSymbol()
@@ -577,22 +591,25 @@ namespace AnalyzerHost
             {
                 Program.Print("OnNewSlice: {0:0.00} ({1}) plot {2}", row.UPrice, row.Pinned, row.PlotID);
                 _chart.AddSliceLine(row.UPrice, row.Color);
+                ShowProbabilities();
             };
             model.OnSliceRemoved += (s, index) =>
             {
                 Program.Print("OnSliceRemoved: {0}", index);
                 _chart.RemoveSliceLine(index);
+                ShowProbabilities();
             };
             model.OnSliceMoved += (s, index, price) =>
             {
                 Program.Print("OnSliceMoved: {0} to {1:0.00}", index, price);
                 _chart.MoveSliceLine(index, price);
+                ShowProbabilities();
             };
             model.OnCalculateSlice += (s, row) =>
             {
                 _analysis.Calculate(row);
-                Program.Print("OnCalculateSlice: {0:0.00} plot {1}: P/L {2:0.00} value {3:0.00} delta {4:0.00} gamma {5:0.0000} theta {6:0.00} vega {7:0.00}{8}",
-                    row.UPrice, row.PlotID, row.PnL, row.TV, row.Delta, row.Gamma, row.Theta, row.Vega, row.NE ? " (not all legs valued)" : "");
+                Program.Print("OnCalculateSlice: {0:0.00} plot {1}: P/L {2:0.00} value {3:0.00} delta {4:0.00} gamma {5:0.0000} theta {6:0.00} vega {7:0.00} rho {8:0.00}{9}",
+                    row.UPrice, row.PlotID, row.PnL, row.TV, row.Delta, row.Gamma, row.Theta, row.Vega, row.Rho, row.NE ? " (not all legs valued)" : "");
             };
             model.OnBatchRowChange += (s, batch) => Program.Print("OnBatchRowChange: {0}", batch);
 
@@ -634,7 +651,8 @@ namespace AnalyzerHost
                 _chart.SetPlotColor(plot, color);
             }
             _slices.GreeksDecimals = (int)_settings.SettingsRow["GreeksDecimals"];
-            _engine.CoreCalculator.InterestRate = _settings.SettingsRow.InterestRateFixedValue / 100;
+            _engine.CoreCalculator.InterestRate = ((InterestRateTypeId)_settings.SettingsRow.InterestRateType == InterestRateTypeId.Automatic
+                ? (double)_settings.SettingsRow["InterestRateAutoValue"] : _settings.SettingsRow.InterestRateFixedValue) / 100;
 
             double last = model.Last, high, low;
             var sigmas = new double[6];
@@ -647,7 +665,34 @@ namespace AnalyzerHost
             }
             model.SetExpectedMovePrices(sigmas);
             model.RecalculateSlices();
-            DrawGraph(sigmas[2], sigmas[5]);
+            // without σ (no time left to the end date) the chart shows ±15% around the last price
+            _sigmaMove = sigmas[3] - last;
+            DrawGraph(_sigmaMove > 0 ? sigmas[2] : last * 0.85, _sigmaMove > 0 ? sigmas[5] : last * 1.15);
+            ShowProbabilities();
+        }
+
+        /// <summary>
+        /// The chart's labels: the probability of each price range between the slices (lowest first) at the end date,
+        /// the price spread normally around Last by its σ move to then; the range between the outer slices shaded.
+        /// </summary>
+        private void ShowProbabilities()
+        {
+            List<double> prices = _slices.Model.Slices.Select(r => r.UPrice).OrderBy(p => p).ToList();
+            if (_sigmaMove <= 0 || prices.Count == 0)
+            {
+                _chart.ResetProbabilityLabels();
+                _chart.ClearProbabilityShade();
+                return;
+            }
+            string format = new NumericFormatProvider((int)_settings.SettingsRow["ProbDecimals"], false).Format;
+            double below = 0;
+            for (int i = 0; i <= prices.Count; i++)
+            {
+                double upTo = i < prices.Count ? CoreCalculator.N((prices[i] - _slices.Model.Last) / _sigmaMove) : 1;
+                _chart.SetProbabilityLabelText(i, ((upTo - below) * 100).ToString(format) + "%");
+                below = upTo;
+            }
+            _chart.AddProbabilityShadeITM(prices[0], prices[prices.Count - 1]);
         }
 
         private void DrawGraph(double low, double high)
