@@ -225,6 +225,7 @@ namespace EvleLin.Tests
             menu.Show(Point.Empty);
         }
 
+        // J12: Delete All, once confirmed, deletes every spread shown
         [Fact]
         public void HeaderMenuDeletesAllTheoreticalSpreadsOnceConfirmed()
         {
@@ -235,6 +236,9 @@ namespace EvleLin.Tests
             GridInput.Choose("Delete All Spreads");
             Assert.Single(vm.PositionsDataSet.Positions);
 
+            // a spread deleted before, legs and all, leaves the others to go
+            vm.AddSpread(vm.GetSpread(vm.PositionsDataSet.Positions[0]));
+            vm.DeleteSpread(Spreads(control), 0);
             GridInput.Answer(DialogResult.OK);
             HeaderMenu(control);
             GridInput.Choose("Delete All Spreads");

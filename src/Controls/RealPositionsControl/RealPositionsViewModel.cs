@@ -1673,7 +1673,7 @@ namespace EvleLin.Controls.RealPositionsControl
                 BlockEvents();
                 view.BeginUpdate();
                 prow.Delete();
-                prow.Table.AcceptChanges();
+                PosDataSet.AcceptChanges();
             }
             finally
             {
