@@ -84,7 +84,7 @@ namespace EvleLin.Tests
             Assert.All(vm.PositionsDataSet.Positions, p => Assert.False(p.Locked));
         }
 
-        private static PositionListControl TheoList(IInstrumentsDataSet cache, out PositionsControlDataSet.PositionsRow butterfly)
+        private static PositionListControl TheoList(IInstrumentsDataSet cache, out PositionsControlDataSet.PositionsRow butterfly, string type = "Butterfly")
         {
             var control = new PositionListControl();
             var vm = control.ViewModel;
@@ -96,7 +96,7 @@ namespace EvleLin.Tests
             control.Initialize();
             vm.SetSymbolsFilter(new[] { "XYZ" });
             vm.SetCurrentUnderlying("XYZ");
-            var spread = vm.SpreadBuilder.QuerySpreads(true, 1, "Butterfly", "XYZ", new EmptyFilter(), 1, 10, 10, 1)
+            var spread = vm.SpreadBuilder.QuerySpreads(true, 1, type, "XYZ", new EmptyFilter(), 1, 10, 10, 1)
                 .Single(s => s.Call.Legs[0].DataRow.Strike.Value == 95).Call;
             butterfly = vm.PositionsDataSet.Positions.FindBySpreadID(vm.AddSpread(spread));
             return control;
@@ -141,6 +141,32 @@ namespace EvleLin.Tests
                 Assert.Equal("???", legsView.GetRowCellDisplayText(2, legsView.Columns["STRIKE"]));
                 Assert.NotEmpty(butterfly.RowError);
                 Assert.False(butterfly.SEL);
+            }
+        }
+
+        // J11: after a leg edit the spread reads as its legs now are: its type changed, or a strike picked for a leg left "???"
+        [Fact]
+        public void ALegEditLeavesTheSpreadAsItsLegsNowAre()
+        {
+            cache.Instruments.Remove(Symbol(Far, 95, OptionType.Put));
+            var control = TheoList(cache, out var vertical, "Vertical");
+            using (GridInput.Show(control))
+            {
+                var legsView = (GridView)Spreads(control).GetDetailView(0, 0);
+                void Edit(string field, Func<object, object> value)
+                {
+                    GridInput.Click(legsView, 0, field);
+                    legsView.ActiveEditor.EditValue = value(legsView.ActiveEditor);
+                    legsView.CloseEditor();
+                }
+                Assert.EndsWith("95/100 Call Vertical", vertical.Description);
+                Edit("OTYPE", editor => (int)OptionType.Put);
+                Assert.EndsWith("95/100 Put Vertical", vertical.Description);
+                Edit("EXPIRATION", editor => ((object[])((LookUpEdit)editor).Properties.DataSource).Cast<Queries.ExpirationContainer>().Single(e => e.ExpirationDate == Far));
+                Assert.Equal("???", legsView.GetRowCellDisplayText(0, legsView.Columns["STRIKE"]));
+                Edit("STRIKE", editor => 90d);
+                Assert.EndsWith("90/100 Put Vertical", vertical.Description);
+                Assert.Equal((int)Side.Sell, vertical.Side);
             }
         }
 

@@ -152,6 +152,8 @@ namespace EvleLin.Controls.PositionsControl
                 this.BlockEvents();
                 this.SpreadsManager.OnColumnChanged(sender, e);
                 this.validator.ValidateOnColumnChanged(e.Row, e.Column);
+                // the description and side from the legs' options as now resolved
+                this.SpreadsManager.FindHandlerBySpreadName(pr.SPREADTYPE)?.UpdateCalculatedValues(pr);
                 this.ValidateAndSubscribeSpread(pr);
             }
             finally
