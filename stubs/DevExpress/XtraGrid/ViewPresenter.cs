@@ -45,6 +45,7 @@ namespace DevExpress.XtraGrid
         private object _editRow;
         private GridColumn _editColumn;
         private bool _editReadOnly;
+        private object _editValue; // the cell's value when its editor opened
 
         public ViewPresenter(GridControl gridControl)
         {
@@ -1080,6 +1081,7 @@ namespace DevExpress.XtraGrid
             editor.Bounds = cell;
             _editor = editor;
             _editRowHandle = rowHandle;
+            _editValue = value;
             _editRow = _view.GetDataRow(rowHandle) ?? _view.GetRow(rowHandle);
             _editColumn = column;
             Grid.Controls.Add(editor);
@@ -1135,7 +1137,11 @@ namespace DevExpress.XtraGrid
             });
         }
 
-        /// <summary>Writes the editor's value to its cell (after ValidatingEditor) if it changed.</summary>
+        /// <summary>
+        /// Writes the editor's value to its cell (after ValidatingEditor) if it changed. As in DevExpress, a modified
+        /// editor is validated even when its value already reached the cell (a CellValueChanging handler wrote it); a
+        /// value refused gives the cell back its value from before the edit.
+        /// </summary>
         internal void PostEditor()
         {
             if (_editor != null)
@@ -1157,14 +1163,15 @@ namespace DevExpress.XtraGrid
             }
             object value = _view.ConvertToFieldType(column, editor.EditValue), old = _view.GetRowCellValue(rowHandle, column);
             bool bothEmpty = (value == null || value is DBNull) && (old == null || old is DBNull);
-            if (!_view.IsValidRowHandle(rowHandle) || bothEmpty || Equals(value, old))
+            if (!_view.IsValidRowHandle(rowHandle) || bothEmpty || Equals(value, old) && Equals(value, _editValue))
             {
                 return;
             }
             var e = new BaseContainerValidateEditorEventArgs(value);
-            if (_view.RaiseValidatingEditor(e))
+            value = _view.RaiseValidatingEditor(e) ? e.Value : _editValue;
+            if (!Equals(value, old))
             {
-                _view.SetRowCellValue(rowHandle, column, e.Value);
+                _view.SetRowCellValue(rowHandle, column, value);
             }
         }
 
