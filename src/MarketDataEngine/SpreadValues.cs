@@ -112,7 +112,7 @@ namespace MarketDataEngine
 
         private void CalculateGreeks()
         {
-            if (_greeksDone || _spread.Legs.Count == 0)
+            if (_greeksDone)
                 return;
             _greeksDone = true;
             double delta = 0, gamma = 0, theta = 0, vega = 0;
@@ -268,11 +268,9 @@ namespace MarketDataEngine
             get { return _spread.Legs.Where(leg => leg.DataRow.IsOption()); }
         }
 
-        /// <summary>ratio-weighted sum of a leg field per unit; null when a leg lacks it</summary>
+        /// <summary>ratio-weighted sum of a leg field per unit (0 without legs); null when a leg lacks it</summary>
         private double? Sum(Func<ISpreadLeg, Field<double>> field)
         {
-            if (_spread.Legs.Count == 0)
-                return null;
             double sum = 0;
             foreach (ISpreadLeg leg in _spread.Legs)
             {

@@ -1028,7 +1028,6 @@ namespace EvleLin.Controls.RealPositionsControl
         {
             if (!RealPositionsControlHelper.IsRealPosition(sr)) return;
             PositionsControlDataSet.LegsRow[] lrows = sr.GetLegsRows();
-            if (lrows.Length == 0) return;
             if (lrows.Any(lr => lr.IsINSTRUMENTNull())) return;
             RealPositionsControlHelper.SetSpreadExpiration(sr);
             SpreadsManager.RecognizeSpread(sr.SpreadID);
