@@ -21,6 +21,10 @@ namespace EvleLin.Controls.OrderControl
             {
                 return;
             }
+            // the order list's commands read the focused view's row, Copy reads this handler's view: both the leg's order
+            ordersView.FocusedRowHandle = legsView.SourceRowHandle;
+            ordersView.GridControl.FocusedView = ordersView;
+            View = ordersView;
             ShowPopup(ordersView, hi.HitPoint, legsView.SourceRowHandle);
         }
     }
