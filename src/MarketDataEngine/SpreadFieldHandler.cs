@@ -57,7 +57,8 @@ namespace MarketDataEngine
                 new SpreadFieldHandler("OpenPL", "Open P/L", amount, v => v.OpenPL),
                 new SpreadFieldHandler("EstClosingPrice", "Est. Closing Price", price, v => v.Bid),
                 new SpreadFieldHandler("EstClosingCost", "Est. Closing Cost", cost, v => v.EstClosingCost),
-                new SpreadFieldHandler("EstClosingPL", "Est. Closing P/L", amount, v => v.EstClosingPL),
+                // the real positions list captions the estimated closing P/L "Open P/L" (and its percent "Est Closing P/L %")
+                new SpreadFieldHandler("EstClosingPL", "Open P/L", amount, v => v.EstClosingPL),
                 new RealSpreadEstimatedClosingPLPercentHandler(),
                 new SpreadFieldHandler("MaxReward", "Max Profit", amount, v => v.ExpirationPL(true)),
                 new SpreadFieldHandler("MaxRisk", "Max Loss", amount, v => v.ExpirationPL(false)),
@@ -78,7 +79,7 @@ namespace MarketDataEngine
         internal const string NotAvailable = "N/A";
 
         internal RealSpreadEstimatedClosingPLPercentHandler()
-            : base("EstClosingPLPct", "Est. Closing P/L %", "0.00 %",
+            : base("EstClosingPLPct", "Est Closing P/L %", "0.00 %",
                 v => v.EstClosingPL.HasValue ? CalculateValue(v.EstClosingPL.Value, v.TradeCost.Value) : null)
         {
         }
