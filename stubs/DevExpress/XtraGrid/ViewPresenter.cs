@@ -233,6 +233,19 @@ namespace DevExpress.XtraGrid
             {
                 CloseEditor(false); // its row is gone or moved
             }
+            SyncRowCount();
+            ApplyColumnWidths();
+            LayoutDetails();
+            SyncCurrentCell();
+            InvalidateAll();
+        }
+
+        /// <summary>
+        /// Gives the grid a row for each row the view shows; SelectAll asks for it even while the view is locked for
+        /// update, as DevExpress selects the view's rows, not those last painted.
+        /// </summary>
+        internal void SyncRowCount()
+        {
             int count = Grid.ColumnCount == 0 ? 0 : _view.ShownRowCount;
             if (Grid.RowCount != count)
             {
@@ -250,10 +263,6 @@ namespace DevExpress.XtraGrid
                     _gridControl.UpdateDetails();
                 }
             }
-            ApplyColumnWidths();
-            LayoutDetails();
-            SyncCurrentCell();
-            InvalidateAll();
         }
 
         /// <summary>The presenters of the detail views shown under the rows.</summary>

@@ -625,6 +625,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (Presenter != null)
             {
+                Presenter.SyncRowCount();
                 Presenter.Grid.SelectAll();
             }
         }
