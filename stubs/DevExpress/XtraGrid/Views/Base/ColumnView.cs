@@ -664,11 +664,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
         #region Columns
 
-        /// <summary>The visible columns in display order.</summary>
+        /// <summary>The visible columns in display order: as in DevExpress, those fixed left first, those fixed right last.</summary>
         internal virtual List<GridColumn> GetVisibleColumns()
         {
             var columns = _columns.Cast<GridColumn>().ToList();
-            return columns.Where(c => c.Visible).OrderBy(c => c.RawVisibleIndex).ThenBy(c => columns.IndexOf(c)).ToList();
+            return columns.Where(c => c.Visible).OrderBy(FixedPlace).ThenBy(c => c.RawVisibleIndex).ThenBy(c => columns.IndexOf(c)).ToList();
+        }
+
+        /// <summary>Where Fixed keeps a column: 0 left, 1 among the others, 2 right.</summary>
+        private static int FixedPlace(GridColumn column)
+        {
+            return column.Fixed == FixedStyle.Left ? 0 : column.Fixed == FixedStyle.Right ? 2 : 1;
         }
 
         /// <summary>Moves the column to the place among the visible ones (-1 hides it); others close up.</summary>
@@ -690,6 +696,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (index >= 0)
             {
                 visible.Insert(Math.Min(index, visible.Count), column);
+                visible = visible.OrderBy(FixedPlace).ToList(); // a fixed column keeps its fixed place
             }
             for (int i = 0; i < visible.Count; i++)
             {
