@@ -134,9 +134,10 @@ namespace AnalyzerHost
             return panel;
         }
 
-        private MarketDataSpreadCalculator NewCalculator()
+        /// <summary>a calculator whose field properties (Column Properties) are kept in NameHandlers.bin beside the exe</summary>
+        private MarketDataSpreadCalculator NewCalculator(string name)
         {
-            return new MarketDataSpreadCalculator(true, _volStrategy) { Engine = _engine };
+            return new MarketDataSpreadCalculator(true, _volStrategy) { Engine = _engine, HandlersFile = Path.Combine(Dir, name + "Handlers.bin") };
         }
 
         #region Printing the events
@@ -325,8 +326,8 @@ namespace AnalyzerHost
             vm.OxDataSet = _data.Ox;
             vm.InstrumentsSet = _data.Cache;
             vm.PositionsFile = Path.Combine(Dir, "RealPositions.xml");
-            vm.SpreadDataCalculator = NewCalculator();
-            vm.LegDataCalculator = NewCalculator();
+            vm.SpreadDataCalculator = NewCalculator("RealPositions");
+            vm.LegDataCalculator = NewCalculator("RealPositionLegs");
             _real.Initialize();
             vm.SetConnected(true, "C1", true);
             PositionEventsPrinted(vm);
@@ -354,8 +355,8 @@ namespace AnalyzerHost
             vm.PositionsDataSet = _real.ViewModel.PositionsDataSet;
             vm.OxDataSet = _data.Ox;
             vm.InstrumentsSet = _data.Cache;
-            vm.SpreadDataCalculator = NewCalculator();
-            vm.LegDataCalculator = NewCalculator();
+            vm.SpreadDataCalculator = NewCalculator("TheoPositions");
+            vm.LegDataCalculator = NewCalculator("TheoPositionLegs");
             _theo.Initialize();
             vm.SetConnected(true, "C1", true);
             PositionEventsPrinted(vm);
@@ -430,7 +431,7 @@ namespace AnalyzerHost
             bar.Controls.Add(_spreadType);
             bar.Controls.Add(_filter);
 
-            _matrix.DataCalculator = NewCalculator();
+            _matrix.DataCalculator = NewCalculator("Matrix");
             _matrix.Initialize(_data.Cache, _data, _data, _data, _spreads);
             _matrix.SelectedSpreadProvider = _data;
             _matrix.SpreadClick += (s, e) => AnalyzeSpread("SpreadClick", s, e.Spread, e.Keys);
@@ -467,7 +468,7 @@ namespace AnalyzerHost
 
         private Control UnderlierPanel()
         {
-            _underlier.DataCalculator = NewCalculator();
+            _underlier.DataCalculator = NewCalculator("Underlier");
             _underlier.Initialize(_data.Cache, _data);
             _underlier.SetSymbols(new[] { "XYZ", "ABC" });
             _underlier.SpreadClick += (s, e) => AnalyzeSpread("SpreadClick", s, e.Spread, e.Keys);
@@ -493,7 +494,7 @@ namespace AnalyzerHost
 
         private Control SearchPanel()
         {
-            var strategySearch = new StrategySearch(_search.DataModel, _builder, NewCalculator(), _analysis);
+            var strategySearch = new StrategySearch(_search.DataModel, _builder, NewCalculator("Search"), _analysis);
             // the proximities and the model come from the settings
             ISearchSettings settings = _search.DataModel.Settings;
             settings.StrikeProximity = (int)_settings.SettingsRow["ProximityOnStrikes"];
@@ -518,7 +519,7 @@ namespace AnalyzerHost
 
         private Control OrdersPanel()
         {
-            _orders.DataCalculator = NewCalculator();
+            _orders.DataCalculator = NewCalculator("Orders");
             _orders.Initialize(_data.Cache, _data.Ox);
             _orders.SetDisplayAccountFilter("ALL");
             _orders.OnCancelOrder += (s, e) => Program.Print("OnCancelOrder: order \"{0}\" account \"{1}\" includeGtc={2}", e.OrderId, e.Account, e.IncludeGtc);
