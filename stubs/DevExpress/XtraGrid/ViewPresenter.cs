@@ -45,6 +45,7 @@ namespace DevExpress.XtraGrid
         private object _editRow;
         private GridColumn _editColumn;
         private bool _editReadOnly;
+        private object _editValue; // the cell's value when its editor opened
 
         public ViewPresenter(GridControl gridControl)
         {
@@ -232,6 +233,19 @@ namespace DevExpress.XtraGrid
             {
                 CloseEditor(false); // its row is gone or moved
             }
+            SyncRowCount();
+            ApplyColumnWidths();
+            LayoutDetails();
+            SyncCurrentCell();
+            InvalidateAll();
+        }
+
+        /// <summary>
+        /// Gives the grid a row for each row the view shows; SelectAll asks for it even while the view is locked for
+        /// update, as DevExpress selects the view's rows, not those last painted.
+        /// </summary>
+        internal void SyncRowCount()
+        {
             int count = Grid.ColumnCount == 0 ? 0 : _view.ShownRowCount;
             if (Grid.RowCount != count)
             {
@@ -249,10 +263,6 @@ namespace DevExpress.XtraGrid
                     _gridControl.UpdateDetails();
                 }
             }
-            ApplyColumnWidths();
-            LayoutDetails();
-            SyncCurrentCell();
-            InvalidateAll();
         }
 
         /// <summary>The presenters of the detail views shown under the rows.</summary>
@@ -1081,6 +1091,7 @@ namespace DevExpress.XtraGrid
             editor.Bounds = cell;
             _editor = editor;
             _editRowHandle = rowHandle;
+            _editValue = value;
             _editRow = _view.GetDataRow(rowHandle) ?? _view.GetRow(rowHandle);
             _editColumn = column;
             Grid.Controls.Add(editor);
@@ -1136,7 +1147,11 @@ namespace DevExpress.XtraGrid
             });
         }
 
-        /// <summary>Writes the editor's value to its cell (after ValidatingEditor) if it changed.</summary>
+        /// <summary>
+        /// Writes the editor's value to its cell (after ValidatingEditor) if it changed. As in DevExpress, a modified
+        /// editor is validated even when its value already reached the cell (a CellValueChanging handler wrote it); a
+        /// value refused gives the cell back its value from before the edit.
+        /// </summary>
         internal void PostEditor()
         {
             if (_editor != null)
@@ -1158,14 +1173,15 @@ namespace DevExpress.XtraGrid
             }
             object value = _view.ConvertToFieldType(column, editor.EditValue), old = _view.GetRowCellValue(rowHandle, column);
             bool bothEmpty = (value == null || value is DBNull) && (old == null || old is DBNull);
-            if (!_view.IsValidRowHandle(rowHandle) || bothEmpty || Equals(value, old))
+            if (!_view.IsValidRowHandle(rowHandle) || bothEmpty || Equals(value, old) && Equals(value, _editValue))
             {
                 return;
             }
             var e = new BaseContainerValidateEditorEventArgs(value);
-            if (_view.RaiseValidatingEditor(e))
+            value = _view.RaiseValidatingEditor(e) ? e.Value : _editValue;
+            if (!Equals(value, old))
             {
-                _view.SetRowCellValue(rowHandle, column, e.Value);
+                _view.SetRowCellValue(rowHandle, column, value);
             }
         }
 
