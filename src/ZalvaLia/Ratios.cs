@@ -207,8 +207,8 @@ namespace EvleLin
             int sign = bLong ? 1 : -1;
 
             var res = new Spread(SpreadName);
-            res.Legs.Add(new Spread.Leg(optionsGroup[first], -Math.Abs(LegRatios[0]) * sign));
-            res.Legs.Add(new Spread.Leg(optionsGroup[other], +Math.Abs(LegRatios[1]) * sign));
+            res.Legs.Add(new Spread.Leg(optionsGroup[first], LegRatios[0] * sign));
+            res.Legs.Add(new Spread.Leg(optionsGroup[other], LegRatios[1] * sign));
             res.Side = bLong ? AnalyzerInterface.Side.Debit : AnalyzerInterface.Side.Credit;
 
             return res;
@@ -234,10 +234,10 @@ namespace EvleLin
                     int i4cBody = i4pBody + 1;
                     int i4cWing = i4pWing + 1;
 
-                    pcs.Put.Legs.Add(new Spread.Leg(optArray[i4pWing], -Math.Abs(LegRatios[0])* sign));
-                    pcs.Call.Legs.Add(new Spread.Leg(optArray[i4cBody], -Math.Abs(LegRatios[0]) * sign));
-                    pcs.Put.Legs.Add(new Spread.Leg(optArray[i4pBody], +Math.Abs(LegRatios[1]) * sign));
-                    pcs.Call.Legs.Add(new Spread.Leg(optArray[i4cWing], +Math.Abs(LegRatios[1]) * sign));
+                    pcs.Put.Legs.Add(new Spread.Leg(optArray[i4pWing], LegRatios[0] * sign));
+                    pcs.Call.Legs.Add(new Spread.Leg(optArray[i4cBody], LegRatios[0] * sign));
+                    pcs.Put.Legs.Add(new Spread.Leg(optArray[i4pBody], LegRatios[1] * sign));
+                    pcs.Call.Legs.Add(new Spread.Leg(optArray[i4cWing], LegRatios[1] * sign));
 
                     pcs.Put.Name = pcs.Call.Name = SpreadName;
                     pcs.Put.Side = pcs.Call.Side = bLong ? AnalyzerInterface.Side.Debit : AnalyzerInterface.Side.Credit;
@@ -251,7 +251,7 @@ namespace EvleLin
 
         public override string HandlerName
         {
-            get { return string.Format("{0};{1}x{2}", StandardSpreads.Ratios.Name, Math.Abs(LegRatios[0]), Math.Abs(LegRatios[1])); }
+            get { return string.Format("{0};{1}", StandardSpreads.Ratios.Name, SpreadName); }
         }
     }
 }

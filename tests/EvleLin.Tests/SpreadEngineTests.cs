@@ -37,7 +37,8 @@ namespace EvleLin.Tests
         [InlineData("Single", "1", "1")]
         [InlineData("Vertical", "-1,1", "1,-1")]
         [InlineData("Ratio Back 1x2", "-1,2", "-1,2")]
-        [InlineData("Ratio 2x3", "-2,3", "-2,3")]
+        [InlineData("Ratio 1x2", "1,-2", "1,-2")]
+        [InlineData("Ratio 2x3", "2,-3", "2,-3")]
         [InlineData("Calendar", "1,-1", "1,-1")]
         [InlineData("Diagonal", "1,-1", "1,-1")]
         [InlineData("Straddle", "1,1", "1,1")]
@@ -110,7 +111,9 @@ namespace EvleLin.Tests
 
             Assert.Equal(manager.GetSupportedSpreads().Select(l => l.LinkName), links.Select(l => l.LinkName));
             Assert.Equal(21, links.Length);
-            Assert.Equal(2, links.Count(l => l.LinkName == "Ratios;1x2"));
+            // a ratio sells its bigger leg, a back ratio buys it; each has its own link
+            Assert.Equal("Ratio 1x2", SpreadHelper.GetSpreadName((ISpread)links.Single(l => l.LinkName == "Ratios;Ratio 1x2").Tag));
+            Assert.Equal("Ratio Back 1x2", SpreadHelper.GetSpreadName((ISpread)links.Single(l => l.LinkName == "Ratios;Ratio Back 1x2").Tag));
             Assert.DoesNotContain(links, l => l.LinkName == "Custom");
             Assert.Equal(new[] { "Equity", "Future" }, links.Where(l => l.Tag == null).Select(l => l.LinkName));
             Assert.All(links.Select(l => l.Tag).OfType<ISpread>(), s => Assert.Contains(s.Legs, leg => leg.DataRow == option));

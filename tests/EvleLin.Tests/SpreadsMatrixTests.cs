@@ -167,7 +167,7 @@ namespace EvleLin.Tests
 
             foreach (string type in new[] { "Single", "Vertical", "Calendar", "Straddle", "Butterfly", "Condor" })
                 Assert.True(GridInput.MenuItem("Analyze Buy", type).Enabled, type);
-            Assert.True(GridInput.MenuItem("Sell", "Ratios", "1x2").Enabled);
+            Assert.True(GridInput.MenuItem("Sell", "Ratios", "Ratio 1x2").Enabled);
             // around an option there is no equity or future spread
             Assert.False(GridInput.MenuItem("Buy", "Equity").Enabled);
             Assert.False(GridInput.MenuItem("Buy", "Future").Enabled);
