@@ -13,6 +13,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Drawing;
+using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -137,6 +138,7 @@ namespace DevExpress.XtraGrid
                     shown.Resizable = resizable ? DataGridViewTriState.True : DataGridViewTriState.False;
                 }
                 Grid.ColumnHeadersVisible = _view.OptionsView.ShowColumnHeaders;
+                Grid.ColumnHeadersHeight = ViewGrid.HeaderHeight + BandPanelHeight;
                 Grid.RowHeadersVisible = _view.OptionsView.ShowIndicator;
                 Grid.RowHeadersWidth = Math.Max(_view.IndicatorWidth > 4 ? _view.IndicatorWidth : 0, _view.LevelNode != null && _view.LevelNode.Nodes.Count > 0 ? 26 : 18);
                 bool cells = _view.OptionsSelection.MultiSelect && _view.OptionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect;
@@ -471,7 +473,23 @@ namespace DevExpress.XtraGrid
         internal Rectangle GetHeaderBounds(GridColumn column)
         {
             int index = _columns.IndexOf(column);
-            return index < 0 || !Grid.ColumnHeadersVisible ? Rectangle.Empty : ToGridControl(Grid.GetCellDisplayRectangle(index, -1, false));
+            return index < 0 || !Grid.ColumnHeadersVisible ? Rectangle.Empty : ToGridControl(HeaderPart(Grid.GetCellDisplayRectangle(index, -1, false)));
+        }
+
+        /// <summary>The height of the band panel over the column headers: a banded view's bands show there.</summary>
+        private int BandPanelHeight
+        {
+            get
+            {
+                var banded = _view as BandedGridView;
+                return banded != null && banded.Bands.Count > 0 ? ViewGrid.HeaderHeight : 0;
+            }
+        }
+
+        /// <summary>The part of a column header cell the column's header takes (the band panel lies over it).</summary>
+        private Rectangle HeaderPart(Rectangle bounds)
+        {
+            return new Rectangle(bounds.Left, bounds.Top + BandPanelHeight, bounds.Width, bounds.Height - BandPanelHeight);
         }
 
         /// <summary>The part of a row's bounds its cells take (a master row's detail lies under it).</summary>
@@ -577,16 +595,18 @@ namespace DevExpress.XtraGrid
         private void PaintHeader(DataGridViewCellPaintingEventArgs e, GraphicsCache cache)
         {
             GridColumn column = _columns[e.ColumnIndex];
+            PaintBandPart(e, cache, column as BandedGridColumn);
             var appearance = new AppearanceObject();
             GridView.CopyAppearance(_view.Appearance.HeaderPanel, appearance);
             GridView.CopyAppearance(column.AppearanceHeader, appearance);
             string caption = column.OptionsColumn.ShowCaption ? column.GetCaption() : "";
+            Rectangle bounds = HeaderPart(e.CellBounds);
             var info = new GridColumnInfoArgs(column)
             {
-                Bounds = e.CellBounds,
+                Bounds = bounds,
                 Cache = cache,
                 Caption = _view.OptionsView.AllowHtmlDrawHeaders ? GridPainters.StripHtml(caption) : caption,
-                CaptionRect = Rectangle.Inflate(e.CellBounds, -4, 0),
+                CaptionRect = Rectangle.Inflate(bounds, -4, 0),
                 Appearance = appearance
             };
             Data.ColumnSortOrder order = _view.SortInfo.GetSortOrder(column);
@@ -602,6 +622,44 @@ namespace DevExpress.XtraGrid
                 GridPainters.Header.DrawObject(info);
             }
             e.Handled = true;
+        }
+
+        /// <summary>
+        /// Paints the part of the band panel over a column header: the column's band spans the shown columns of the
+        /// band, its caption centred over them.
+        /// </summary>
+        private void PaintBandPart(DataGridViewCellPaintingEventArgs e, GraphicsCache cache, BandedGridColumn column)
+        {
+            if (BandPanelHeight == 0 || column == null || column.OwnerBand == null)
+            {
+                return;
+            }
+            GridBand band = column.OwnerBand;
+            Rectangle bounds = Rectangle.Empty;
+            for (int i = 0; i < _columns.Count; i++)
+            {
+                Rectangle shown = Grid.GetColumnDisplayRectangle(i, false);
+                if ((_columns[i] as BandedGridColumn)?.OwnerBand == band && !shown.IsEmpty)
+                {
+                    bounds = bounds.IsEmpty ? shown : Rectangle.Union(bounds, shown);
+                }
+            }
+            bounds = new Rectangle(bounds.Left, e.CellBounds.Top, bounds.Width, BandPanelHeight);
+            var appearance = new AppearanceObject();
+            GridView.CopyAppearance(_view.Appearance.HeaderPanel, appearance);
+            GridView.CopyAppearance(band.AppearanceHeader, appearance);
+            var info = new GridColumnInfoArgs(column)
+            {
+                Bounds = bounds,
+                Cache = cache,
+                Caption = band.OptionsBand.ShowCaption ? band.Caption : "",
+                CaptionRect = Rectangle.Inflate(bounds, -4, 0),
+                Appearance = appearance
+            };
+            Region clip = e.Graphics.Clip;
+            e.Graphics.SetClip(new Rectangle(e.CellBounds.Left, bounds.Top, e.CellBounds.Width, bounds.Height), System.Drawing.Drawing2D.CombineMode.Intersect);
+            GridPainters.Header.DrawObject(info);
+            e.Graphics.Clip = clip;
         }
 
         private void PaintIndicator(DataGridViewCellPaintingEventArgs e, Rectangle bounds, GraphicsCache cache)
@@ -636,6 +694,11 @@ namespace DevExpress.XtraGrid
             string text = item is RepositoryItemCheckEdit ? "" : _view.GetRowCellDisplayText(rowHandle, column);
             var info = new ObjectInfoArgs { Bounds = bounds, Cache = cache };
             var args = new RowCellCustomDrawEventArgs(cache, rowHandle, column, value, text, GridPainters.None, info, appearance);
+            // the background is painted first: what a CustomDrawCell handler paints stays
+            using (var brush = new SolidBrush(appearance.BackColor.IsEmpty ? SystemColors.Window : appearance.BackColor))
+            {
+                cache.Graphics.FillRectangle(brush, bounds);
+            }
             _view.RaiseCustomDrawCell(args);
             if (!args.Handled)
             {
@@ -661,10 +724,6 @@ namespace DevExpress.XtraGrid
         private void DrawCell(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance, string text, RepositoryItem item, object value, bool showButtons)
         {
             Graphics g = cache.Graphics;
-            using (var brush = new SolidBrush(appearance.BackColor.IsEmpty ? SystemColors.Window : appearance.BackColor))
-            {
-                g.FillRectangle(brush, bounds);
-            }
             using (var pen = new Pen(Grid.GridColor))
             {
                 g.DrawLine(pen, bounds.Left, bounds.Bottom - 1, bounds.Right - 1, bounds.Bottom - 1);
@@ -1205,6 +1264,8 @@ namespace DevExpress.XtraGrid
     /// <summary>The DataGridView of a ViewPresenter: hands its painting and input to the presenter.</summary>
     internal sealed class ViewGrid : DataGridView
     {
+        internal const int HeaderHeight = 22;
+
         private readonly ViewPresenter _presenter;
 
         public ViewGrid(ViewPresenter presenter)
@@ -1218,12 +1279,13 @@ namespace DevExpress.XtraGrid
             EditMode = DataGridViewEditMode.EditProgrammatically;
             RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            ColumnHeadersHeight = 22;
+            ColumnHeadersHeight = HeaderHeight;
             BackgroundColor = SystemColors.Window;
             BorderStyle = BorderStyle.None;
             ShowCellToolTips = false;
             StandardTab = true;
             DoubleBuffered = true;
+            VerticalScrollBar.VisibleChanged += (s, e) => _presenter.ApplyColumnWidths();
         }
 
         /// <summary>Enter and Escape go to the cell's editor, which closes (the grid does not move to the next row).</summary>
@@ -1311,6 +1373,16 @@ namespace DevExpress.XtraGrid
         internal bool VerticalScrollBarVisible
         {
             get { return VerticalScrollBar.Visible; }
+        }
+
+        /// <summary>Rows that all fit show from the first (Mono keeps them scrolled as they were in a smaller grid).</summary>
+        protected override void OnResize(EventArgs e)
+        {
+            if (Rows.GetRowsHeight(DataGridViewElementStates.Visible) + (ColumnHeadersVisible ? ColumnHeadersHeight : 0) <= ClientSize.Height)
+            {
+                VerticalScrollBar.Value = 0;
+            }
+            base.OnResize(e);
         }
 
         protected override void OnClientSizeChanged(EventArgs e)
