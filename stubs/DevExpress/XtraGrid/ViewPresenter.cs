@@ -40,6 +40,7 @@ namespace DevExpress.XtraGrid
         private bool _widthFromGrid;
         private bool _refreshPosted;
         private bool _mouseDownHandled;
+        private GridHitInfo _mouseDownHit;
         private bool _layingOutDetails;
         private BaseEdit _editor;
         private int _editRowHandle;
@@ -921,6 +922,7 @@ namespace DevExpress.XtraGrid
             _gridControl.RaiseMouseDown(args);
             _view.RaiseMouseDown(args);
             _mouseDownHandled = args.Handled;
+            _mouseDownHit = CalcHitInfo(args.Location);
             if (!args.Handled)
             {
                 CloseEditor(true);
@@ -968,7 +970,8 @@ namespace DevExpress.XtraGrid
             _gridControl.RaiseClick(args);
             _view.RaiseClick(args);
             GridHitInfo hit = CalcHitInfo(args.Location);
-            if (hit.InRowCell)
+            // a press released on another cell clicks neither
+            if (hit.InRowCell && hit.RowHandle == _mouseDownHit.RowHandle && hit.Column == _mouseDownHit.Column)
             {
                 // a click that edits the cell goes to its editor, not to RowCellClick
                 if (e.Button != MouseButtons.Left || !ShowEditor(hit.RowHandle, hit.Column, e.Location))
