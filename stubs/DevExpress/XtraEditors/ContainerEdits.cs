@@ -14,7 +14,8 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// Drops down Properties.PopupControl; when it closes, QueryResultValue gives the new EditValue.
+    /// Drops down Properties.PopupControl; when ClosePopup closes it, QueryResultValue gives the new EditValue (closed
+    /// otherwise, by Escape or a click outside, it leaves EditValue as it was).
     /// </summary>
     public class PopupContainerEdit : PopupBaseEdit
     {
@@ -40,8 +41,12 @@ namespace DevExpress.XtraEditors
             return Properties.PopupControl;
         }
 
-        internal override void OnPopupClosed(Control popup)
+        internal override void OnPopupClosed(Control popup, bool accepted)
         {
+            if (!accepted)
+            {
+                return;
+            }
             var e = new QueryResultValueEventArgs(EditValue);
             QueryResultValue?.Invoke(this, e);
             EditValue = e.Value;
@@ -64,6 +69,7 @@ namespace DevExpress.XtraEditors
         internal override Control CreatePopupControl()
         {
             var list = new CheckedListBox { CheckOnClick = true, IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle, Font = Font };
+            LayOutWhenShown(list);
             list.ItemCheck += (s, e) =>
             {
                 if (!Updating)
@@ -87,7 +93,7 @@ namespace DevExpress.XtraEditors
             list.Size = new Size(Width, Math.Max(list.Items.Count, 1) * list.ItemHeight + 6);
         }
 
-        internal override void OnPopupClosed(Control popup)
+        internal override void OnPopupClosed(Control popup, bool accepted)
         {
             var values = new List<string>();
             foreach (CheckedListBoxItem item in Properties.Items)

@@ -68,8 +68,8 @@ namespace DevExpress.XtraEditors
         {
         }
 
-        /// <summary>Takes the value chosen in the drop-down.</summary>
-        internal virtual void OnPopupClosed(Control popup)
+        /// <summary>Takes the value chosen in the drop-down; accepted: closed by ClosePopup (not by Escape or a click outside).</summary>
+        internal virtual void OnPopupClosed(Control popup, bool accepted)
         {
         }
 
@@ -126,7 +126,7 @@ namespace DevExpress.XtraEditors
         {
             _openPopups.Remove(this);
             _openPopups.FindAll(p => _host.Control.Contains(p)).ForEach(p => p.ClosePopup());
-            OnPopupClosed(_host.Control);
+            OnPopupClosed(_host.Control, e.CloseReason == ToolStripDropDownCloseReason.CloseCalled);
         }
 
         internal override void OnButtonClick(EditorButton button)
@@ -145,15 +145,7 @@ namespace DevExpress.XtraEditors
         internal ListBox CreateList(Action<int> choose)
         {
             var list = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle, Font = Font };
-            // Mono's ListBox lays its items out only when resized while shown
-            list.VisibleChanged += (s, e) =>
-            {
-                if (list.Visible)
-                {
-                    list.Height--;
-                    list.Height++;
-                }
-            };
+            LayOutWhenShown(list);
             list.MouseClick += (s, e) =>
             {
                 int index = list.IndexFromPoint(e.Location);
@@ -164,6 +156,19 @@ namespace DevExpress.XtraEditors
                 }
             };
             return list;
+        }
+
+        /// <summary>Mono's ListBox lays its items out only when resized while shown.</summary>
+        internal static void LayOutWhenShown(ListBox list)
+        {
+            list.VisibleChanged += (s, e) =>
+            {
+                if (list.Visible)
+                {
+                    list.Height--;
+                    list.Height++;
+                }
+            };
         }
 
         internal void SizeList(ListBox list)
