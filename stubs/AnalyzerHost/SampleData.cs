@@ -22,7 +22,7 @@ namespace AnalyzerHost
         public SampleData(string dir)
         {
             _dir = dir;
-            // Symbol,Type,Underlying,Description,Days,OptType,Strike,Last,Bid,Ask,IV,PrevClose,High,Low,Volume
+            // Symbol,Type,Underlying,Description,Days,OptType,Strike,Last,Bid,Ask,IV,PrevClose,High,Low,Volume[,ExpType]
             foreach (string[] f in ReadCsv(Path.Combine(dir, "instruments.csv")))
             {
                 var i = new Instrument(f[0], (InstrumentType)Enum.Parse(typeof(InstrumentType), f[1]));
@@ -35,7 +35,7 @@ namespace AnalyzerHost
                     i.UnderlyingSymbol.Value = i.Root.Value = f[2];
                     i.Expiration.Value = DateTime.Today.AddDays(int.Parse(f[4]));
                     i.EndTradingTime.Value = i.Expiration.Value.AddHours(16);
-                    i.ExpirType.Value = ExpiryType.Monthly;
+                    i.ExpirType.Value = f.Length > 15 ? (ExpiryType)Enum.Parse(typeof(ExpiryType), f[15]) : ExpiryType.Monthly;
                     i.OptType.Value = (OptionType)Enum.Parse(typeof(OptionType), f[5]);
                     i.Strike.Value = Number(f[6]);
                     i.ContractSize.Value = 100;
