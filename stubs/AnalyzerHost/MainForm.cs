@@ -469,7 +469,9 @@ namespace AnalyzerHost
         {
             _underlier.DataCalculator = NewCalculator();
             _underlier.Initialize(_data.Cache, _data);
-            _underlier.SetSymbols(new[] { "XYZ", "ABC" });
+            // the sample's stocks and indexes, as the data lists them
+            _underlier.SetSymbols(_data.Cache.Instruments.Values.Where(i => i.Type.Value == InstrumentType.Stock || i.Type.Value == InstrumentType.Index)
+                .Select(i => i.Symbol.Value).ToArray());
             _underlier.SpreadClick += (s, e) => AnalyzeSpread("SpreadClick", s, e.Spread, e.Keys);
             _underlier.SendOrder += (s, e) => PrintSpread("SendOrder", s, e.Spread, e.Keys);
             _underlier.ClosePosition += (s, e) => PrintPosition("ClosePosition", s, e.Spread, e.Keys);
