@@ -542,6 +542,10 @@ namespace DevExpress.XtraGrid
                     info.Column = groupRow ? null : GetColumn(hit.ColumnIndex);
                     break;
                 case DataGridViewHitTestType.ColumnHeader:
+                    if (p.Y < BandPanelHeight)
+                    {
+                        break; // a band, not a column
+                    }
                     info.HitTest = GridHitTest.Column;
                     info.Column = GetColumn(hit.ColumnIndex);
                     break;
@@ -1015,7 +1019,7 @@ namespace DevExpress.XtraGrid
         internal void HandleHeaderClick(DataGridViewCellMouseEventArgs e)
         {
             GridColumn column = GetColumn(e.ColumnIndex);
-            if (_view != null && column != null && e.Button == MouseButtons.Left && _view.OptionsCustomization.AllowSort)
+            if (_view != null && column != null && e.Button == MouseButtons.Left && _view.OptionsCustomization.AllowSort && e.Y >= BandPanelHeight)
             {
                 _view.SortByUser(column);
             }
