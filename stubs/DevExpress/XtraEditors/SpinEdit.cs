@@ -2,8 +2,10 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -44,6 +46,15 @@ namespace DevExpress.XtraEditors
             get { return false; }
         }
 
+        /// <summary>
+        /// Typed in unless read-only or DisableTextEditor: EvleLin's chain filter hides its spin editors' text editor
+        /// and yet checks their typed input with a RegEx mask.
+        /// </summary>
+        internal override bool TextEditable
+        {
+            get { return !Properties.ReadOnly && Properties.TextEditStyle != TextEditStyles.DisableTextEditor; }
+        }
+
         public decimal Value
         {
             get { return EditValue is decimal ? (decimal)EditValue : 0m; }
@@ -64,7 +75,7 @@ namespace DevExpress.XtraEditors
             return value is IConvertible ? Convert.ToDecimal(value, CultureInfo.CurrentCulture) : value;
         }
 
-        /// <summary>Typed text as a number (the display text of the current value keeps it).</summary>
+        /// <summary>Typed text as a number, unless its RegEx mask refuses it (the display text of the current value keeps it).</summary>
         internal override object ParseText(string text)
         {
             if (text == Text)
@@ -72,7 +83,8 @@ namespace DevExpress.XtraEditors
                 return EditValue;
             }
             decimal number;
-            if (!decimal.TryParse(text.Replace("%", ""), NumberStyles.Any, CultureInfo.CurrentCulture, out number))
+            bool refused = Properties.Mask.MaskType == MaskType.RegEx && !Regex.IsMatch(text, "^(?:" + Properties.Mask.EditMask + ")$");
+            if (refused || !decimal.TryParse(text.Replace("%", ""), NumberStyles.Any, CultureInfo.CurrentCulture, out number))
             {
                 return EditValue;
             }
