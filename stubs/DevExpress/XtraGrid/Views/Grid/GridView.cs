@@ -229,6 +229,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>The visible columns, less those grouped unless OptionsView.ShowGroupedColumns (as in DevExpress).</summary>
+        internal override List<GridColumn> GetVisibleColumns()
+        {
+            return base.GetVisibleColumns().Where(c => c.GroupIndex < 0 || OptionsView.ShowGroupedColumns).ToList();
+        }
+
         /// <summary>Sizes the visible columns to their header and cell texts.</summary>
         public void BestFitColumns()
         {
