@@ -75,7 +75,10 @@ namespace DevExpress.XtraEditors
             return value is IConvertible ? Convert.ToDecimal(value, CultureInfo.CurrentCulture) : value;
         }
 
-        /// <summary>Typed text as a number, unless its RegEx mask refuses it (the display text of the current value keeps it).</summary>
+        /// <summary>
+        /// Typed text as a number, unless its RegEx mask or the editor's range refuses it (the display text of the current
+        /// value keeps it).
+        /// </summary>
         internal override object ParseText(string text)
         {
             if (text == Text)
@@ -84,11 +87,12 @@ namespace DevExpress.XtraEditors
             }
             decimal number;
             bool refused = Properties.Mask.MaskType == MaskType.RegEx && !Regex.IsMatch(text, "^(?:" + Properties.Mask.EditMask + ")$");
-            if (refused || !decimal.TryParse(text.Replace("%", ""), NumberStyles.Any, CultureInfo.CurrentCulture, out number))
+            if (refused || !decimal.TryParse(text.Replace("%", ""), NumberStyles.Any, CultureInfo.CurrentCulture, out number)
+                || Properties.Clamp(number) != number)
             {
                 return EditValue;
             }
-            return Properties.Clamp(Properties.IsFloatValue ? number : Math.Round(number));
+            return Properties.IsFloatValue ? number : Math.Round(number);
         }
 
         internal void Spin(bool up)

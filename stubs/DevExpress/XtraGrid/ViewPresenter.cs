@@ -48,6 +48,7 @@ namespace DevExpress.XtraGrid
         private GridColumn _editColumn;
         private bool _editReadOnly;
         private object _editValue; // the cell's value when its editor opened
+        private object _editorValue; // the editor's value then, as the field's type
 
         public ViewPresenter(GridControl gridControl)
         {
@@ -1158,6 +1159,7 @@ namespace DevExpress.XtraGrid
             _editor = editor;
             _editRowHandle = rowHandle;
             _editValue = value;
+            _editorValue = _view.ConvertToFieldType(column, editor.EditValue);
             _editRow = _view.GetDataRow(rowHandle) ?? _view.GetRow(rowHandle);
             _editColumn = column;
             Grid.Controls.Add(editor);
@@ -1239,7 +1241,9 @@ namespace DevExpress.XtraGrid
             }
             object value = _view.ConvertToFieldType(column, editor.EditValue), old = _view.GetRowCellValue(rowHandle, column);
             bool bothEmpty = (value == null || value is DBNull) && (old == null || old is DBNull);
-            if (!_view.IsValidRowHandle(rowHandle) || bothEmpty || Equals(value, old) && Equals(value, _editValue))
+            // unchanged: the editor's value as the cell's, or as it opened on the cell left as it was
+            if (!_view.IsValidRowHandle(rowHandle) || bothEmpty || Equals(value, old) && Equals(value, _editValue)
+                || Equals(value, _editorValue) && Equals(old, _editValue))
             {
                 return;
             }
