@@ -111,7 +111,7 @@ namespace DevExpress.XtraGrid
             try
             {
                 List<GridColumn> columns = _view == null ? new List<GridColumn>()
-                    : _view.GetVisibleColumns().OrderBy(c => c.Fixed == FixedStyle.Left ? 0 : c.Fixed == FixedStyle.Right ? 2 : 1).ToList();
+                    : _view.GetVisibleColumns().OrderBy(ColumnView.FixedPlace).ToList();
                 if (!columns.SequenceEqual(_columns))
                 {
                     CloseEditor(true);

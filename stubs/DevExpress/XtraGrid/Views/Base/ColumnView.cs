@@ -672,7 +672,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Where Fixed keeps a column: 0 left, 1 among the others, 2 right.</summary>
-        private static int FixedPlace(GridColumn column)
+        internal static int FixedPlace(GridColumn column)
         {
             return column.Fixed == FixedStyle.Left ? 0 : column.Fixed == FixedStyle.Right ? 2 : 1;
         }
