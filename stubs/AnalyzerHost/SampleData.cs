@@ -35,13 +35,15 @@ namespace AnalyzerHost
                     i.UnderlyingSymbol.Value = i.Root.Value = f[2];
                     i.Expiration.Value = DateTime.Today.AddDays(int.Parse(f[4]));
                     i.EndTradingTime.Value = i.Expiration.Value.AddHours(16);
-                    i.ExpirType.Value = f.Length > 15 ? (ExpiryType)Enum.Parse(typeof(ExpiryType), f[15]) : ExpiryType.Monthly;
+                    i.ExpirType.Value = f.Length > 15 && f[15].Length > 0 ? (ExpiryType)Enum.Parse(typeof(ExpiryType), f[15]) : ExpiryType.Monthly;
                     i.OptType.Value = (OptionType)Enum.Parse(typeof(OptionType), f[5]);
                     i.Strike.Value = Number(f[6]);
                     i.ContractSize.Value = 100;
                     i.Deliverable.Value = "";
                     i.ExpirStyle.Value = "American";
                     double last = Cache.Instruments.BySymbol(f[2]).Last.Value;
+                    // the Historical volatility source values an option with its underlying's historical volatility
+                    i.ApproximatedIV.Value = Cache.Instruments.BySymbol(f[2]).HstVolatility.Value.Data;
                     i.Intrinsic.Value = Math.Max(0, i.OptType.Value == OptionType.Call ? last - i.Strike.Value : i.Strike.Value - last);
                     i.Volatility.Value = i.IVOnMid.Value = new DataWithStatus<double, IVStatus>(Number(f[10]), IVStatus.Success);
                 }

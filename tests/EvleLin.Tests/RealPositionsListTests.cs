@@ -244,6 +244,23 @@ namespace EvleLin.Tests
             Assert.Equal("2", Qty(spread));
         }
 
+        // the flat legs removed are gone from the data set: switching accounts filters the list again after it
+        [Fact]
+        public void AfterRemoveFlatLegsTheAccountFilterStillNarrowsTheList()
+        {
+            Connect();
+            var spread = Holding("A1", call100).Single();
+            Vm.SplitLegRow(Legs(spread), 0);
+            spread.GetLegsRows()[1].QTY = 0;
+            HeaderMenu();
+            GridInput.Choose("Remove Flat Legs");
+
+            Vm.SetDisplayAccountFilter("A2");
+            Assert.Equal(new[] { "A2" }, Enumerable.Range(0, Spreads.RowCount).Select(h => Spreads.GetRowCellValue(h, "ACCOUNT")));
+            Vm.SetCurrentUnderlying("XYZ");
+            Assert.Equal(1, Spreads.RowCount);
+        }
+
         [Fact]
         public void DroppedSpreadMergesIntoAnUnlockedOneAndResetAllSplitsItOnceConfirmed()
         {

@@ -1649,8 +1649,8 @@ namespace EvleLin.Controls.RealPositionsControl
                 if (prow.GetLegsRows().Length == 0)
                 {
                     prow.Table.Rows.Remove(prow);
-                    PosDataSet.AcceptChanges();
                 }
+                PosDataSet.AcceptChanges();
             }
             ExpansionHelper.LoadExpandedMasterRows();
         }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
@@ -143,6 +144,8 @@ namespace DevExpress.XtraGrid
                 Grid.ColumnHeadersVisible = _view.OptionsView.ShowColumnHeaders;
                 Grid.ColumnHeadersHeight = ViewGrid.HeaderHeight + BandPanelHeight;
                 Grid.RowHeadersVisible = _view.OptionsView.ShowIndicator;
+                Grid.ScrollBars = (_view.HorzScrollVisibility == ScrollVisibility.Never ? ScrollBars.None : ScrollBars.Horizontal)
+                    | (_view.VertScrollVisibility == ScrollVisibility.Never ? ScrollBars.None : ScrollBars.Vertical);
                 Grid.RowHeadersWidth = Math.Max(_view.IndicatorWidth > 4 ? _view.IndicatorWidth : 0, _view.LevelNode != null && _view.LevelNode.Nodes.Count > 0 ? 26 : 18);
                 bool cells = _view.OptionsSelection.MultiSelect && _view.OptionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect;
                 Grid.SelectionMode = cells ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
@@ -1396,6 +1399,14 @@ namespace DevExpress.XtraGrid
         {
             base.OnCurrentCellChanged(e);
             _presenter.HandleCurrentCellChanged();
+        }
+
+        /// <summary>Scrolls to a horizontal offset (Mono's grid scrolls only from its scroll bar's Scroll event, which this raises).</summary>
+        internal void ScrollHorizontally(int offset)
+        {
+            HorizontalScrollingOffset = offset;
+            typeof(DataGridView).GetMethod("OnHScrollBarScroll", BindingFlags.Instance | BindingFlags.NonPublic)?
+                .Invoke(this, new object[] { HorizontalScrollBar, new ScrollEventArgs(ScrollEventType.ThumbPosition, offset) });
         }
 
         internal bool VerticalScrollBarVisible

@@ -104,8 +104,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int FooterPanelHeight { get; set; }
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
         public string GroupFormat { get; set; }
-        public ScrollVisibility HorzScrollVisibility { get; set; }
-        public ScrollVisibility VertScrollVisibility { get; set; }
+        public ScrollVisibility HorzScrollVisibility { get; set; } = ScrollVisibility.Auto;
+        public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
         public int IndicatorWidth { get; set; }
 
         /// <summary>The level of the LevelTree this view shows (its nodes are the detail levels).</summary>
@@ -162,7 +162,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (Presenter != null && Presenter.Grid.ColumnCount > 0)
                 {
-                    Presenter.Grid.HorizontalScrollingOffset = Math.Max(0, value);
+                    Presenter.Grid.ScrollHorizontally(Math.Max(0, value));
                 }
             }
         }
@@ -191,6 +191,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             IndicatorWidth = source.IndicatorWidth;
             FooterPanelHeight = source.FooterPanelHeight;
+            HorzScrollVisibility = source.HorzScrollVisibility;
+            VertScrollVisibility = source.VertScrollVisibility;
             if (copyEvents)
             {
                 CopyEvents(source);
@@ -621,12 +623,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             Hashtable values;
             if (!_groupSummaries.TryGetValue(rowHandle, out values))
             {
-                values = new Hashtable();
+                // stored first: a custom summary that asks for its group's values meanwhile gets those computed before it
+                values = _groupSummaries[rowHandle] = new Hashtable();
                 foreach (GridSummaryItem item in GroupSummary)
                 {
                     values[item] = CalcSummary(item, Columns.ColumnByFieldName(item.FieldName), group.FirstRow, group.RowCount, rowHandle, group.Level);
                 }
-                _groupSummaries[rowHandle] = values;
             }
             return values;
         }
