@@ -41,9 +41,10 @@ namespace AnalyzerHost
                     i.ContractSize.Value = 100;
                     i.Deliverable.Value = "";
                     i.ExpirStyle.Value = "American";
-                    double last = Cache.Instruments.BySymbol(f[2]).Last.Value;
+                    var underlying = Cache.Instruments.BySymbol(f[2]);
+                    double last = underlying.Last.Value;
                     // the Historical volatility source values an option with its underlying's historical volatility
-                    i.ApproximatedIV.Value = Cache.Instruments.BySymbol(f[2]).HstVolatility.Value.Data;
+                    i.ApproximatedIV.Value = underlying.HstVolatility.Value.Data;
                     i.Intrinsic.Value = Math.Max(0, i.OptType.Value == OptionType.Call ? last - i.Strike.Value : i.Strike.Value - last);
                     i.Volatility.Value = i.IVOnMid.Value = new DataWithStatus<double, IVStatus>(Number(f[10]), IVStatus.Success);
                 }
