@@ -611,7 +611,7 @@ namespace EvleLin
             // Symbol
             // 
             this.Symbol.Caption = global::EvleLin.Properties.Resources.Symbol;
-            this.Symbol.FieldName = global::EvleLin.Properties.Resources.Symbol;
+            this.Symbol.FieldName = "Symbol";
             this.Symbol.Name = "Symbol";
             this.Symbol.OptionsColumn.AllowEdit = false;
             this.Symbol.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
