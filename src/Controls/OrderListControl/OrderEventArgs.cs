@@ -40,6 +40,7 @@ namespace EvleLin.Controls.OrderControl
         public string Duration { get; set; }
         public string Account { get; set; }
         public DateTime? ActivationTime { get; set; }
+        public DateTime? ActivationEndTime { get; set; }
         public string ActivationCondition { get; set; }
     }
 }

@@ -872,7 +872,7 @@ namespace EvleLin
             if (!sor.IsActivationTimeNull())
                 cea.ActivationTime = sor.ActivationTime;
             if (!sor.IsActivationEndTimeNull())
-                cea.ActivationTime = sor.ActivationEndTime;
+                cea.ActivationEndTime = sor.ActivationEndTime;
             if (!sor.IsActivationConditionNull())
                 cea.ActivationCondition = sor.ActivationCondition;
 
@@ -964,7 +964,7 @@ namespace EvleLin
             {
                 var symbols = (dr as OrdersRow).GetOrder_LegsRows().Select(lr => lr.Symbol).ToArray();
                 if (symbols.Length == 0)
-                    return;
+                    symbols = new[] { (dr as OrdersRow).Symbol };
 
                 sSymbol = string.Join(",", symbols);
             }
