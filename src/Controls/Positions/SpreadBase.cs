@@ -183,7 +183,7 @@ namespace EvleLin
                 sr.Description = String.Format("{0} {1}", quantity, GetSpreadDescription(sr));
             else
                 sr.Description = GetSpreadDescription(sr);
-            sr.ShortDesc = GetSpreadDescription(sr);
+            sr.ShortDesc = GetShortDescription(sr);
         }
 
 		public bool EqualSides(PositionsControlDataSet.LegsRow[] PositionLegRows)
