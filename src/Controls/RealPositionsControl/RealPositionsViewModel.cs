@@ -722,7 +722,7 @@ namespace EvleLin.Controls.RealPositionsControl
                     
                 }
             }
-            else if (e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor.Name == OxDataSet.RealPositions.RP_QuantityColumn.ColumnName)
+            else if (e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor != null && e.PropertyDescriptor.Name == OxDataSet.RealPositions.RP_QuantityColumn.ColumnName)
             {
                 if (row != null)
                 {
