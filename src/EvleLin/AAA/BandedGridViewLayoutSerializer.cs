@@ -54,11 +54,10 @@ namespace EvleLin
 
                     if (gc != null && gc.OptionsColumn.ShowInCustomizationForm && gc.OptionsColumn.AllowShowHide)
                     {
-                        GridBandColumnCollection bandColumnCollection = gc.OwnerBand.Columns;
                         gc.Visible = ci.Visible;
 
                         if (ci.Visible)
-                            bandColumnCollection.MoveTo(ci.VisibleIndex, gc);
+                            gc.ColVIndex = ci.VisibleIndex;
 
                         if (RestoreColumnWidth)
                             gc.Width = ci.Width;

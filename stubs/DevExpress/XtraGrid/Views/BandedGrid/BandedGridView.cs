@@ -55,10 +55,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         public GridBand OwnerBand { get; internal set; }
 
-        /// <summary>The place of the column among the visible columns of its band.</summary>
+        /// <summary>The place of the column among the visible columns of its band; set, it moves the column there.</summary>
         public int ColVIndex
         {
             get { return OwnerBand == null || !Visible ? -1 : OwnerBand.Columns.Cast<GridColumn>().Where(c => c.Visible).ToList().IndexOf(this); }
+            set { OwnerBand.Columns.MoveTo(value, this); }
         }
     }
 
