@@ -10,7 +10,7 @@ namespace EvleLin.Utils
             using (var e = other.GetEnumerator())
                 return source.SkipWhile(i =>
                 {
-                    e.MoveNext();
+                    if (!e.MoveNext()) return false;
                     return e.Current != null && e.Current.Equals(i);
                 }).ToArray();
         }
