@@ -314,6 +314,8 @@ namespace EvleLin.Controls.SpreadsMtxControl
                     {
                         if (!SetSpreadEnabled(item as DXSubMenuItem))
                             item.Enabled = false;
+                        else
+                            anyEnabled = true;
                     }
                     else
                     {
