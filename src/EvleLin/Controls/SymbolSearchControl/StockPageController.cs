@@ -18,6 +18,7 @@ namespace EvleLin.Controls.SymbolSearchControl
         private string _selectedSymbol;
         private string _status = "";
         private BackgroundWorker backgroundWorker;
+        private string _pendingSearchText;
         private bool _optionsButtonEnabled;
         private int _searchFieldIndex;
         private bool _searchEnabled;
@@ -168,6 +169,10 @@ namespace EvleLin.Controls.SymbolSearchControl
             {
                 backgroundWorker.RunWorkerAsync((object)searchText);
             }
+            else
+            {
+                _pendingSearchText = searchText;
+            }
         }
 
         public override void SetSelectedRow(object row)
@@ -220,6 +225,14 @@ namespace EvleLin.Controls.SymbolSearchControl
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (_pendingSearchText != null)
+            {
+                string pending = _pendingSearchText;
+                _pendingSearchText = null;
+                _results.Clear();
+                backgroundWorker.RunWorkerAsync((object)pending);
+                return;
+            }
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message);
