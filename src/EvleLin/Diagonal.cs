@@ -129,7 +129,7 @@ namespace EvleLin {
 				var strikes = unit.Select(g => g.Strike.Value).Intersect(nextExpGroup.Select(g => g.Strike.Value)).ToArray();
 				int putPos = 0;
 				int callPos = 0;
-				for (int j = 0; j + SpreadWidth < strikes.Length - 1; j++) {
+				for (int j = 0; j + SpreadWidth < strikes.Length; j++) {
 					var putStrikeL = strikes[j];
 					var callStrikeH = strikes[j + SpreadWidth];
 					putPos = Array.FindIndex(unitAr, putPos, s => s.Strike.Value == putStrikeL && s.OptType.Value == OptionType.Put);
