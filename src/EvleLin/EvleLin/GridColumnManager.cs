@@ -158,7 +158,7 @@ namespace EvleLin
                             binaryFormatter.Serialize(memoryStream, dictArr.ToArray());
                             memoryStream.Position = 0;
                             byte[] b = memoryStream.ToArray();
-                            string s = Encoding.Default.GetString(b);
+                            string s = Convert.ToBase64String(b);
                             HandlersNode.InnerText = s;
                         }
                     }
@@ -198,7 +198,7 @@ namespace EvleLin
             if (handlerNode == null)
                 return;
             IDictionary<string, object>[] dictArr;
-            using (MemoryStream stream = new MemoryStream(Encoding.Default.GetBytes(handlerNode.InnerText)))
+            using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(handlerNode.InnerText)))
             {
                 BinaryFormatter formatter = new BinaryFormatter();
                 dictArr = formatter.Deserialize(stream) as IDictionary<string, object>[];
