@@ -188,7 +188,7 @@ namespace EvleLin {
             var left = new List<object>();
             var right = new List<object>();
             if (allItems is not null) {
-                var currentItemsList = currentItems.ToList();
+                var currentItemsList = currentItems?.ToList() ?? new List<object>();
                 foreach (var item in allItems)
                     if (!currentItemsList.Exists(o => o.ToString() == item.ToString()))
                         left.Add(item);
@@ -203,7 +203,8 @@ namespace EvleLin {
             var dr = f.ShowDialog(View.GridControl);
             if (dr == DialogResult.OK && currentItems != null)
                 Apply(f.GetRightList(), new List<object>(currentItems));
-            EnsureColumnNamesCorrect(allItems);
+            if (allItems is not null)
+                EnsureColumnNamesCorrect(allItems);
             return dr;
         }
 
