@@ -81,7 +81,7 @@ namespace EvleLin
 
         private static Button CreateButton(string text, EventHandler click)
         {
-            var button = new SimpleButton { Text = text, Width = 80 };
+            var button = new Button { Text = text, Width = 80 };
             button.Click += click;
             return button;
         }
