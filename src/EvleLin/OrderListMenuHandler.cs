@@ -80,7 +80,6 @@ namespace EvleLin
                 isDayEnd = !row.IsExpirationDateNull() ? row.ExpirationDate.Date == DateTime.Now.Date && DateTime.Now.TimeOfDay < endTime.TimeOfDay : false;
                 
                 isOption = true;
-                isDayEnd = true;
             }
 
             return isOption && isDayEnd;
@@ -219,7 +218,7 @@ namespace EvleLin
 
         void DrawSummaryValues2(RowObjectCustomDrawEventArgs e, GridView view, ArrayList items)
         {
-            if (e.RowHandle == -1)
+            if (e.RowHandle == -1 || items.Cast<GridGroupSummaryItem>().Any(i => !_sumWidthMap.ContainsKey(i)))
                 CalculateSumWidth(e, view, items);
             Hashtable table = view.GetGroupSummaryValues(e.RowHandle);
             int eventWidth = e.Bounds.Width;

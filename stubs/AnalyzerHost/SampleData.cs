@@ -56,6 +56,7 @@ namespace AnalyzerHost
                     i.Low.Value = Number(f[13]);
                     i.Volume.Value = long.Parse(f[14]);
                     i.HstVolatility.Value = new DataWithStatus<double, CalcStatus>(Number(f[10]), CalcStatus.Success);
+                    i.Session1Close.Value = DateTime.Today.AddHours(16);
                 }
                 Cache.Add(i);
             }

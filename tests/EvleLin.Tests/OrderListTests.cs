@@ -32,10 +32,15 @@ namespace EvleLin.Tests
                 row.SideInt = 1;
                 row.Quantity = 100;
                 row["EnteredTime"] = DateTime.Today;
+                if (o.Length > 3)
+                    row.ExpirationDate = (DateTime)o[3];
                 ox.Orders.Rows.Add(row);
             }
             var blotter = new OrderListControl { DataCalculator = new MarketDataSpreadCalculator(false) };
-            blotter.Initialize(SampleChain.Build(false), ox);
+            var chain = SampleChain.Build(false);
+            // the session, with the half hour after it, lasts the whole day, so an order expiring today is in it
+            chain.Instruments["XYZ"].Session1Close.Value = DateTime.Today.AddDays(1).AddMinutes(-30).AddTicks(-1);
+            blotter.Initialize(chain, ox);
             GridInput.Show(blotter, 1400);
             view = (GridView)blotter.Controls.OfType<GridControl>().Single().MainView;
             return blotter;
@@ -66,7 +71,8 @@ namespace EvleLin.Tests
             OrderListControl blotter = Blotter(out GridView view,
                 new object[] { "sent", (int)OrderStatusId.Sent, "" },
                 new object[] { "filled", (int)OrderStatusId.Filled, "" },
-                new object[] { "exercise", (int)OrderStatusId.Received, "EXO=1" });
+                new object[] { "exercise", (int)OrderStatusId.Received, "EXO=1", DateTime.Today },
+                new object[] { "expired exercise", (int)OrderStatusId.Received, "EXO=1", DateTime.Today.AddDays(-1) });
             blotter.OnCancelOrder += (s, e) => { };
             blotter.OnCanReplace += (s, id) => true;
             string[] items = { "Modify Order", "Cancel Order", "Cancel Exercise" };
@@ -82,6 +88,8 @@ namespace EvleLin.Tests
             // a filled order can't be cancelled; an exercise is cancelled only as an exercise
             Assert.Equal(new[] { true, false, false }, enabled("filled"));
             Assert.Equal(new[] { false, false, true }, enabled("exercise"));
+            // past its expiration day it is an order as any other
+            Assert.Equal(new[] { true, true, false }, enabled("expired exercise"));
             blotter.FindForm().Close();
         }
 
