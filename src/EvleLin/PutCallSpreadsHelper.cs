@@ -29,6 +29,8 @@ namespace EvleLin
                 if (InstrumentHelper.IsOption(leg.DataRow))
                 {
                     lst.Add(leg.DataRow.Expiration.Value);
+                    if (tmp.Info == null)
+                        tmp.Info = leg.DataRow as IInstrument;
                 }
             }
             tmp.Add(lst.Distinct());
@@ -171,7 +173,7 @@ namespace EvleLin
         }
         public override int GetHashCode()
         {
-            return lst.GetHashCode();
+            return sum.GetHashCode();
         }
 
         private void buildsum()
@@ -329,7 +331,7 @@ namespace EvleLin
         }
         public override int GetHashCode()
         {
-            return lst.GetHashCode();
+            return sum.GetHashCode();
         }
         private void buildname()
         {
