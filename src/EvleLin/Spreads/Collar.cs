@@ -207,7 +207,7 @@ namespace EvleLin
             foreach (var oneGroup in groups)
             {
                 var data = oneGroup.ToArray();
-                for (int i = 0; i + 3 + (SpreadWidth - 1) * 2 < data.Length; i += 4)
+                for (int i = 0; i + 3 + (SpreadWidth - 1) * 2 < data.Length; i += 2)
                 {
                     if (stock == null)
                     {
