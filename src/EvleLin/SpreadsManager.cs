@@ -101,6 +101,13 @@ namespace EvleLin
             // try to find the first option leg
             var baseOptionLegs = BaseSpread.Legs.Select(l => l.DataRow).Where(i => i.IsOption()).ToArray();
 
+            if (baseOptionLegs.Length == 0)
+            {
+                GroupIndex = -1;
+                LegIndex = -1;
+                return false;
+            }
+
             if (baseOptionLegs.Length <= 2)
             {
                 BaseLeg = baseOptionLegs[0];
