@@ -534,6 +534,7 @@ gridControl1.GiveFeedback += gridControl1_GiveFeedback;
         public bool CanRollPosition(int RowHandle, GridColumn col)
         {
             if (RowHandle < 0 || col == null) { return false; }
+            if (_posProvider == null) { return false; }
             if (!_singles) { return false; }
             string symbol = "";
             if (col.FieldName == "CALL_Position") {
@@ -553,6 +554,7 @@ gridControl1.GiveFeedback += gridControl1_GiveFeedback;
         public bool CanClosePosition(int RowHandle, GridColumn col)
         {
             if (RowHandle < 0 || col == null) { return false; }
+            if (_posProvider == null) { return false; }
             if (!_singles) { return false; }
             string symbol = "";
             if (col.FieldName == "CALL_Position") {
@@ -597,7 +599,7 @@ gridControl1.GiveFeedback += gridControl1_GiveFeedback;
         private string GetRowPositionText(string[] symbols)
         {
             string positions = "";
-            if (symbols.Length == 0) { return positions; }
+            if (symbols.Length == 0 || _posProvider == null) { return positions; }
             if (_singles) {
                 PositionQuantity q = _posProvider.GetPositionQuantity(symbols[0]);
                 if (!q.HasValue) { return positions; }
@@ -790,9 +792,9 @@ gridControl1.GiveFeedback += gridControl1_GiveFeedback;
                         if (opCall != null && opPut != null) {
                             mr["CALL_Symbol"].ValueAsObject = opCall.Symbol.Value ;
                             mr["PUT_Symbol"].ValueAsObject = opPut.Symbol.Value ;
+                            _symbolKey.Add(opCall.Symbol.Value, iSpreadKey);
+                            _symbolKey.Add(opPut.Symbol.Value, iSpreadKey);
                         }
-                        _symbolKey.Add(opCall.Symbol.Value, iSpreadKey);
-                        _symbolKey.Add(opPut.Symbol.Value, iSpreadKey);
                         iSpreadKey++;
                     } else {
                         mr["CALL_Symbol"].ValueAsObject = "N/A";
@@ -1283,6 +1285,7 @@ gridControl1.GiveFeedback += gridControl1_GiveFeedback;
 
         private RealPositionSpread GetRealPositionSpread(int RowHandle, GridColumn col)
         {
+            if (_posProvider == null) { return null; }
             ISpread spread = GetSpreadAtRowCol(gridView1, RowHandle, col);
             RealPositionSpread rps = _posProvider.CreateRealSpread(spread) ;
             if(rps == null) { return null; } 
