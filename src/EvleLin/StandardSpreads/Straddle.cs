@@ -195,9 +195,7 @@ namespace EvleLin
             foreach (var instruments in group)
             {
                 // sort by bottom option
-                instruments.OrderBy(x => x, new StrikeComparer());
-
-                var arr = instruments.ToArray();
+                var arr = instruments.OrderBy(x => x, new StrikeComparer()).ToArray();
                 
                 for (var i = 0; i + 1 < arr.Length; i += 2)
                 {
