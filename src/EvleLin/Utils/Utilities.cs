@@ -25,6 +25,8 @@ namespace EvleLin.Utils {
                 return false;
             } catch (IOException) {
                 return true;
+            } catch (UnauthorizedAccessException) {
+                return true;
             }
         }
 
@@ -74,6 +76,7 @@ namespace EvleLin.Utils {
                     BarButtonItem n = new BarButtonItem();
                     n.Caption = Enums.GetDescription(item as Enum);
                     n.Tag = item;
+                    n.ItemClick += (s, e) => handler(e.Item, e);
                     menu.AddItem(n);
                 }
             }
