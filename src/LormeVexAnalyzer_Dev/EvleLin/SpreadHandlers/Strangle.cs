@@ -159,7 +159,7 @@ namespace EvleLin
             foreach(var group in groups)
             {
                 var list = group.OrderBy(x => x, new StrikeComparer());
-                var arr = group.ToArray();
+                var arr = list.ToArray();
                 for (int i = 0; i + 3 + (SpreadWidth - 1) * 2 < arr.Length; i+=2)
                 {
                    IPutCallSpreads ps = new PutCallSpreads();
