@@ -93,6 +93,13 @@ namespace OptionsCache.BindingTypedList
             base.InsertItem(index, item);
         }
 
+        protected override void SetItem(int index, TRecord item)
+        {
+            _records.Remove(this[index].Id);
+            _records[item.Id] = item;
+            base.SetItem(index, item);
+        }
+
         protected override void RemoveItem(int index)
         {
             _records.Remove(this[index].Id);
