@@ -29,7 +29,7 @@ namespace EvleLin.Controls.RealPositionsControl
         public override GridColumn AddColumn(string FieldName, string caption, bool visible, int visibleIndex = -1)
         {
             AddColumnToDataset(FieldName);
-            return base.AddColumn(FieldName, caption, visible);
+            return base.AddColumn(FieldName, caption, visible, visibleIndex);
         }
 
         public void AddColumnToDataset(string FieldName)
