@@ -13,7 +13,7 @@ namespace EvleLin.Controls.UnderlierControl
         #region Declarations
         private GridView _GridView;
         private string _radioGroupColumn = "";
-        private int _checkedRowHandle;
+        private int _checkedRowHandle = -1;
         #endregion
         #region Event Handlers
         public event EventHandler SelectedRowChanged;
