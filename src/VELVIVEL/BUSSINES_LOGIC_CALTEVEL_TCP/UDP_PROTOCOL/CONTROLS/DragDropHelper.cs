@@ -581,6 +581,9 @@ namespace EvleLin
                 Size dragSize = SystemInformation.DragSize;
                 Rectangle r = new Rectangle(new Point(_DragDropInfo.downHitInfo.HitPoint.X - dragSize.Width / 2, _DragDropInfo.downHitInfo.HitPoint.Y - dragSize.Height / 2), dragSize);
 
+                if (r.Contains(e.Location))
+                    return;
+
                 _DragDropInfo.dropSourceView = view;
 
                 if (UseRowImageCursor)
