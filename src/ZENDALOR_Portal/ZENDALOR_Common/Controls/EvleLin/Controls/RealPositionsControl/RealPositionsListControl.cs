@@ -710,7 +710,7 @@ namespace EvleLin.Controls.RealPositionsControl
                         }
                         else if (e.FieldValue is string)
                         {
-                            e.TotalValue = (((NVP)e.FieldValue).Value).ToString();
+                            e.TotalValue = (string)e.FieldValue;
                             break;
                         }
                         break;
@@ -766,14 +766,14 @@ namespace EvleLin.Controls.RealPositionsControl
                 if (isPL == null)
                     continue;
 
-                if (isPL.Value == null && !(isPL.Value is decimal))
+                if (!(isPL.Value is decimal) && !(isPL.Value is double))
                     continue;
 
                 NVP isCost = dr["TradeCost"] as NVP;
                 if (isCost == null)
                     continue;
 
-                if (isCost.Value == null && !(isCost.Value is decimal))
+                if (!(isCost.Value is decimal) && !(isCost.Value is double))
                     continue;
                 estClosingPL += Convert.ToDouble(isPL.Value);
                 tradeCost += Convert.ToDouble(isCost.Value);
