@@ -222,8 +222,7 @@ namespace EvleLin
 
             foreach (var l in expGroups)
             {
-                l.OrderBy(x => x, new StrikeComparer());
-                var optArray = l.ToArray();
+                var optArray = l.OrderBy(x => x, new StrikeComparer()).ToArray();
 
                 for (int i = 0; i + 2 * SpreadWidth + 1 < optArray.Length; i += 2)
                 {
