@@ -145,8 +145,7 @@ namespace EvleLin
 
             foreach (IEnumerable<IInstrument> sortedLeg in SortedGroups)
             {
-                sortedLeg.OrderBy(x => x, new OptionsCache.StrikeComparer());
-                IInstrument[] sortedLegArr = sortedLeg.ToArray();
+                IInstrument[] sortedLegArr = sortedLeg.OrderBy(x => x, new OptionsCache.StrikeComparer()).ToArray();
                 for (int i = 0; i + 1 < sortedLegArr.Length; i += 2)
                 {
                     IPutCallSpreads PCS = new PutCallSpreads();
