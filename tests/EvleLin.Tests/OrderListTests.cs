@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using AnalyzerInterface;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using EvleLin.Controls.OrderControl;
 using MarketDataEngine;
 using OXDoc;
 using Xunit;
@@ -29,6 +30,8 @@ namespace EvleLin.Tests
                 row.Category = "Stock";
                 row.OrderType = "MKT";
                 row.Duration = "DAY";
+                row.Route = "AUTO";
+                row.UniqueID = ox.Orders.Rows.Count;
                 row.SideInt = 1;
                 row.Quantity = 100;
                 row["EnteredTime"] = DateTime.Today;
@@ -61,6 +64,28 @@ namespace EvleLin.Tests
             GridInput.Click(view, 0, "");
             GridInput.Choose("Cancel Order");
             Assert.Equal(new[] { "1001" }, cancelled);
+            blotter.FindForm().Close();
+        }
+
+        [Fact]
+        public void DuplicateOrderKeepsTheActivationWindowAndCopySymbolCopiesASingleLegOrdersSymbol()
+        {
+            OrderListControl blotter = Blotter(out GridView view, new object[] { "1001", (int)OrderStatusId.Sent, "" });
+            var order = (OXDataSet.OrdersRow)view.GetDataRow(0);
+            order.ActivationTime = DateTime.Today.AddHours(10);
+            order.ActivationEndTime = DateTime.Today.AddHours(11);
+            CancelReplaceEventArg duplicate = null;
+            blotter.OnCreateDuplicateOrder += (s, e) => duplicate = e;
+
+            GridInput.Click(view, 0, "");
+            GridInput.Choose("Create Duplicate Order");
+            Assert.Equal(DateTime.Today.AddHours(10), duplicate.ActivationTime);
+            Assert.Equal(DateTime.Today.AddHours(11), duplicate.ActivationEndTime);
+
+            Clipboard.Clear();
+            GridInput.Click(view, 0, "");
+            GridInput.Choose("Copy Symbol");
+            Assert.Equal("XYZ", Clipboard.GetText());
             blotter.FindForm().Close();
         }
 

@@ -64,6 +64,15 @@ namespace EvleLin.Tests
             });
         }
 
+        // five strikes at each of two expirations: a spread starts at each strike with a strike one step above
+        [Theory]
+        [InlineData("Diagonal", 4)]
+        [InlineData("Collar", 8)]
+        public void QuerySpreadsStartsASpreadAtEveryStrike(string name, int count)
+        {
+            Assert.Equal(count, Builder.QuerySpreads(true, 1, name, "XYZ", new EmptyFilter(), 1, 10, 10, 2).Count());
+        }
+
         [Fact]
         public void ProximityKeepsStrikesAroundTheLastInTheFirstExpirations()
         {

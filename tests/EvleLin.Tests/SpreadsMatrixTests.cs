@@ -176,6 +176,19 @@ namespace EvleLin.Tests
         }
 
         [Fact]
+        public void WithoutAPositionProviderThePositionCellsAreEmptyAndOfferNoPositionAction()
+        {
+            GridView view = Matrix(null).GetGridView();
+            Assert.Equal("", view.GetRowCellDisplayText(1, view.Columns["CALL_Position"]).Trim());
+
+            GridInput.Click(view, 1, "CALL_Position");
+            GridInput.Click(view, 1, "CALL_Position", MouseButtons.Right);
+            ToolStrip menu = GridInput.MenuItem("Buy").Owner;
+            Assert.DoesNotContain("Close Position", menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            menu.Hide();
+        }
+
+        [Fact]
         public void PositionCellMenuClosesRollsAndAnalyzesThePosition()
         {
             GridView view = Matrix(new TestPositions(cache, (call100, 2))).GetGridView();
