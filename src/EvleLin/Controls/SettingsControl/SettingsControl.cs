@@ -1,558 +1,544 @@
-#region using
-
-using DevExpress.XtraVerticalGrid.Rows;
-using AnalyzerInterface;
 using System;
-using System.Linq;
+using System.Data;
 using System.Windows.Forms;
-using DevExpress.Utils;
+using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Events;
-using EvleLin.Properties;
-
-#endregion
-
+using DevExpress.XtraVerticalGrid.Rows;
+using EvleLin.Utils;
+using AnalyzerInterface;
+using System.ComponentModel;
+using System.Collections.Generic;
+using System.Linq;
+using log4net;
 namespace EvleLin.Controls.SettingsControl
 {
-    public partial class SettingsControl : XtraUserControl
+  /// <summary>
+  /// Implements UserControl that allows PriceTransparentAnalyzer user work with graph/matrix settings in comfortable way.
+  /// </summary>
+  public partial class SettingsControl : XtraUserControl
+  {
+    #region delegates
+
+    /// <summary>
+    ///     Called when click on help button.
+    /// </summary>
+    /// <param name="sender">
+    /// </param>
+    /// <param name="e">
+    ///     Not used.
+    /// </param>
+
+    /// <summary/>
+
+    #endregion
+
+    #region fields
+
+    /// <summary>
+    ///     Indicates that settings control manipulates with settings right now and dataSed events should be ignored.
+    /// </summary>
+    bool inChangeEvent;
+
+    private SettingsGridControl vGridControl1;
+    private RepositoryItemSpinEdit ri_spinOptVolatilityFixedValue;
+    private EditorRow rowOptVolatilityType;
+    private EditorRow rowOptVolatilityFixedValue;
+    private EditorRow rowOptVolatilityTrimSlider;
+    private EditorRow rowOptVolatilitySliderRange;
+    private EditorRow rowStockVolatilityType;
+    private EditorRow rowStockVolatilityFixedValue;
+    private EditorRow rowStockVolatilitySliderRange;
+    private RepositoryItemSpinEdit ri_spinStockVolatilityFixedValue;
+    private RepositoryItemCheckEdit ri_chkStockVolatilityAllowTrim;
+    private EditorRow rowInterestRateFixedValue;
+    private RepositoryItemSpinEdit ri_spinInterestRateFixedValue;
+    private MultiEditorRowProperties meInterestRateFrom;
+    private MultiEditorRowProperties meInterestRateTo;
+    private EditorRow rowPricingModel;
+    private MultiEditorRowProperties edInterestRateFrom;
+    private MultiEditorRowProperties edInterestRateTo;
+    private RepositoryItemZoomTrackBar ri_trackOptVolatilityTrimValue;
+    private MultiEditorRow merowInterestRateAllowTrim;
+    private RepositoryItemZoomTrackBar ri_trackInterestRate;
+    private EditorRow rowInterestRateTrimSlider;
+    private RepositoryItemZoomTrackBar ri_trackStockVolatility;
+    private EditorRow rowStockVolatilityTrimSlider;
+    private MultiEditorRow merowOptVolatilityAllowTrim;
+    private MultiEditorRowProperties meOptVolatilityAllowTrim0;
+    private MultiEditorRowProperties meInterestRateAllowTrim0;
+    private MultiEditorRow merowStockVolatilityAllowTrim;
+    private MultiEditorRowProperties merowStockVolatilityAllowTrim0;
+    private MultiEditorRowProperties meStockVolatilityAllowTrim0;
+    private MultiEditorRowProperties meStockVolatilityTrimLabel;
+    private MultiEditorRowProperties meStockVolatilityAllowTrim1;
+    private MultiEditorRowProperties meOptVolatilityAllowTrim1;
+    private MultiEditorRowProperties meInterestRateFrom0;
+    private MultiEditorRowProperties meInterestRateTo0;
+    private MultiEditorRowProperties meInterestRateAllowTrim1;
+    private MultiEditorRowProperties meInterestRateAllowTrimLabel;
+    private RepositoryItemSpinEdit repositoryItemSpinEdit1;
+    private RepositoryItemSpinEdit ri_iRateFromTo;
+    private MultiEditorRow merowInterestRateFromTo;
+    private EditorRow rowGraphType;
+    private EditorRow rowShowProbabilityCone;
+    private EditorRow rowShowCrossPoints;
+    private CategoryRow catGraph;
+    private CategoryRow cat2DGraph;
+    private CategoryRow cat3DGraph;
+    private EditorRow rowDateRangeType;
+    private EditorRow rowNumPlots;
+    private RepositoryItemSpinEdit ri_NumPlots;
+    private EditorRow rowPlot1;
+    private EditorRow rowPlot1Date;
+    private EditorRow rowPlot1Color;
+    private RepositoryItemDateEdit ri_PlotDate;
+    private RepositoryItemColorEdit ri_PlotColor;
+    private RepositoryItemImageComboBox ri_cbGraphType;
+    private RepositoryItemImageComboBox ri_cbDateRangeType;
+    private RepositoryItemImageComboBox ri_cbPricingModel;
+    private RepositoryItemImageComboBox ri_cbOptVolatilitySliderRange;
+    private RepositoryItemImageComboBox ri_cbStockVolatilitySliderRange;
+    private EditorRow rowPlot2;
+    private EditorRow rowPlot3;
+    private EditorRow rowPlot4;
+    private EditorRow rowPlot2date;
+    private EditorRow rowPlot3Date;
+    private EditorRow rowPlot4Date;
+    private EditorRow rowPlot2Color;
+    private EditorRow rowPlot3Color;
+    private EditorRow rowPlot4Color;
+    private RepositoryItemTrackBar ri_trackPlotDate1;
+    private RepositoryItemZoomTrackBar ri_trackPlotDate;
+    private CategoryRow catSpreadMatrix;
+    private EditorRow rowShowWeeklys;
+    private EditorRow rowShowQuarterlys;
+    private RepositoryItemCheckEdit ri_CheckBox;
+    private RepositoryItemZoomTrackBar ri_trackXZoom;
+    private RepositoryItemDateEdit riDateEdit;
+    private MultiEditorRow meRowDateRange;
+    private MultiEditorRowProperties meDateFrom;
+    private MultiEditorRowProperties meDateTo;
+    private CategoryRow catRealPositions;
+    private EditorRow rowGraphPositionsType;
+    private RepositoryItemLookUpEdit ri_cbEquityAccounts;
+    private RepositoryItemLookUpEdit ri_cbFutureAccounts;
+    private RepositoryItemImageComboBox ri_cbStockVolatilityType;
+    private SettingsDataSet settingsDataSet1;
+    private RepositoryItemImageComboBox ri_cbGraphPositionsType;
+    private CategoryRow catOrderSettings;
+    private EditorRow rowOrderEntryAccount;
+    private RepositoryItemImageComboBox ri_icbStrikes;
+    private EditorRow rowNumStrikes;
+    private RepositoryItemImageComboBox ri_icbNumExpirations;
+    private EditorRow rowNumExpirations;
+    private RepositoryItemImageComboBox ri_icbUpdateRate;
+    private EditorRow rowUpdateRate;
+    private MultiEditorRowProperties multiEditorRowPropertiesDateFrom;
+    private MultiEditorRowProperties multiEditorRowPropertiesDateTo;
+    private MultiEditorRowProperties multiEditorRowPropertiesOptVolAllowTrim;
+    private MultiEditorRowProperties multiEditorRowPropertiesInterestRateFrom;
+    private MultiEditorRowProperties multiEditorRowPropertiesInterestRateTo;
+    private RepositoryItemSpinEdit ri_SpinEditStdDeviations;
+    private EditorRow rowStandardDeviations;
+    private EditorRow rowShowNonStandard;
+    private EditorRow rowUseMidAsPrice;
+    private LabelControl lblColumn;
+    private SplitContainer splitContainer1;
+    private PanelControl panelBottom;
+    private RepositoryItemImageComboBox ri_cbOptVolatilityType;
+    private CategoryRow catCommon;
+    private RepositoryItemImageComboBox ri_cbInterestRateType;
+    private EditorRow rowInterestRateType;
+    private MultiEditorRow merowInterestRateType;
+    private MultiEditorRowProperties merowIType;
+    private MultiEditorRowProperties merowRate;
+    private SimpleButton btnHelp;
+    private EditorRow rowShowMiniOptions;
+    private XtraScrollableControl xtraScrollableControl1;
+    private LabelControl lblHelp;
+    private RepositoryItemSpinEdit ri_HistVolBarsBack;
+    private EditorRow rowHistVolatilityBarsBack;
+    private MultiEditorRowProperties multiEditorRowPropertiesStockVolAllowTrim;
+    private EditorRow rowSingleSymbolMode;
+    private EditorRow rowNumFutures;
+    private EditorRow rowStockVolatilityAdjustment_old;
+    private RepositoryItemSpinEdit repositoryItemSpinEdit2;
+    private RepositoryItemSpinEdit repositoryItemSpinEdit3;
+    private MultiEditorRow rowStockVolatilityAdjustment;
+    private RepositoryItemButtonEdit ri_buttonStockVolAdjustment;
+    private RepositoryItemSpinEdit ri_spinStockVolAdjustment;
+    private MultiEditorRowProperties merowStockVolAdj;
+    private MultiEditorRowProperties ri_StockVolAdjustment;
+    private EditorRow rowFormatFractions;
+    private RepositoryItemImageComboBox ri_cbPriceFromat;
+    private EditorRow rowFuturesAccount;
+    private RepositoryItemSpinEdit ri_MaxMruSymbols;
+    private EditorRow rowMaxMruSymbols;
+    private EditorRow rowQuickTradingMode;
+    private EditorRow rowPositionsAllAccounts;
+    private RepositoryItemComboBox ri_cbDecimals;
+    private EditorRow rowGreeksDigits;
+    private EditorRow rowProbDecimals;
+    private EditorRow rowLongTips;
+    private RepositoryItemImageComboBox ri_icbExpMoveMode;
+    private EditorRow rowExpectedMoveCalculation;
+    private RepositoryItemImageComboBox ri_icbNumPlots;
+
+    #endregion fields
+
+    #region EventHandlers
+
+
+
+    private void LookAndFeel_StyleChanged(object sender, EventArgs e)
     {
-        private void vGridControl1_CustomUnboundData(object sender, CustomDataEventArgs e)
-        {
-            if (e.Row == merowOptVolatilityAllowTrim.PropertiesCollection[1].Row && e.IsGetData)
-            {
-                e.Value = formatOptVolatilityTrimValue();
-            }
-            else if (e.Row == merowStockVolatilityAllowTrim.PropertiesCollection[1].Row && e.IsGetData)
-            {
-                e.Value = formatStockVolatilityTrimValue();
-            }
-        }
-
-        private void vGridControl1_ShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            // this causes the read-only editors for these vgrid cells to show nothing
-            // the values are drawn by our event above
-            if (vGridControl1.FocusedRow == merowStockVolatilityAllowTrim && vGridControl1.FocusedRecordCellIndex == 1)
-            {
-                e.Cancel = true;
-            }
-            else if (vGridControl1.FocusedRow == merowOptVolatilityAllowTrim && vGridControl1.FocusedRecordCellIndex == 1)
-            {
-                e.Cancel = true;
-            }
-            else if (vGridControl1.FocusedRow == merowInterestRateAllowTrim && vGridControl1.FocusedRecordCellIndex == 1)
-            {
-                e.Cancel = true;
-            }
-        }
-
-        private void ri_trackOptVolatilityTrimValue_BeforeShowValueToolTip(object sender, TrackBarValueToolTipEventArgs e)
-        {
-            e.ShowArgs.ToolTip = formatOptVolatilityTrimValue();
-        }
-
-        private void ri_trackStockVolatility_BeforeShowValueToolTip(object sender, TrackBarValueToolTipEventArgs e)
-        {
-            e.ShowArgs.ToolTip = formatStockVolatilityTrimValue();
-        }
-        private string formatOptVolatilityTrimValue()
-        {
-            object chk = vGridControl1.GetCellValue(merowOptVolatilityAllowTrim, 0, 0);
-            if (chk == null || chk == DBNull.Value)
-            {
-                return "";
-            }
-
-            if ((bool)chk == false)
-            {
-                return "";
-            }
-
-            string fx = Enums.GetDescription((OptionVolatilityTypeId)vGridControl1.GetCellValue(rowOptVolatilityType, 0));
-            double val = GetOptVolatilityTrimValue();
-            if (val == 0)
-            {
-                return fx;
-            }
-
-            return string.Format(Resources.PctOfValue, 100 + val, fx);
-        }
-        private string formatStockVolatilityTrimValue()
-        {
-            object chk = vGridControl1.GetCellValue(merowStockVolatilityAllowTrim, 0, 0);
-            if (chk == null || chk == DBNull.Value)
-            {
-                return "";
-            }
-
-            if ((bool)chk == false)
-            {
-                return "";
-            }
-
-            string fx = Enums.GetDescription((StockVolatilityTypeId)vGridControl1.GetCellValue(rowStockVolatilityType, 0));
-            double val = GetStockVolatilityTrimValue();
-            if (val == 0)
-            {
-                return fx;
-            }
-
-            return string.Format(Resources.PctOfValue, 100 + val, fx);
-        }
-
-        /// <summary>
-        /// This code is used to scrub vgrid editor values to fall within their min/max bounds
-        /// </summary>
-        private void vGridControl1_CellValueChanging(object sender, CellValueChangedEventArgs e)
-        {
-            try
-            {
-                vGridControl1.CellValueChanging -= vGridControl1_CellValueChanging; // avoid recurrsion
-
-                if (e.Row.Properties.RowEdit == ri_HistVolBarsBack || e.Row.Properties.RowEdit == ri_MaxMruSymbols)
-                {
-                    vGridControl1.BreakPost = false;
-                    return;
-                }
-                
-                vGridControl1.BreakPost = true;
-
-                if (e.Row is MultiEditorRow)
-                {
-                    var ropts = (e.Row as MultiEditorRow).PropertiesCollection[e.CellIndex];
-                    if (ropts != null)
-                    {
-                        // is it a number?
-                        if (ropts.RowEdit == ri_spinInterestRateFixedValue || ropts.RowEdit == ri_spinStockVolAdjustment)
-                        {
-                            // scale value to fall within min/max constraints
-                            HandleSpinEdits(ropts.RowEdit as RepositoryItemSpinEdit, e.Row, e.RecordIndex, e.CellIndex, e.Value);
-                            return;
-                        }
-                    }
-
-                    // not a number, do nothing for now
-                    vGridControl1.SetCellValue(e.Row as MultiEditorRow, e.RecordIndex, e.CellIndex, e.Value);
-                }
-                else
-                {
-                    // is it a number?
-                    if (e.Row.Properties.RowEdit == ri_spinStockVolatilityFixedValue ||
-                        e.Row.Properties.RowEdit == ri_spinOptVolatilityFixedValue ||
-                        e.Row.Properties.RowEdit == ri_spinInterestRateFixedValue ||
-                        e.Row.Properties.RowEdit == ri_SpinEditStdDeviations)
-                    {
-                        // scale value to fall within min/max constraints
-                        HandleSpinEdits(e.Row.Properties.RowEdit as RepositoryItemSpinEdit, e.Row, e.RecordIndex, e.CellIndex, e.Value);
-                        return;
-                    }
-
-                    // not a number, do nothing for now
-                    vGridControl1.SetCellValue(e.Row, e.RecordIndex, e.Value);
-                }
-            } 
-            finally
-            {
-                vGridControl1.CellValueChanging += vGridControl1_CellValueChanging;
-            }
-        }
-
-        private void HandleSpinEdits(RepositoryItemSpinEdit ctrl, BaseRow row, int rowIndex, int cellIndex, object value)
-        {
-            // is it a number?
-            if (value != null && !string.IsNullOrEmpty(value.ToString()))
-            {
-                // scale value to fall within min/max constraints
-                decimal max = ctrl.MaxValue;
-                decimal min = ctrl.MinValue;
-                decimal dvalue = Convert.ToDecimal(value);
-
-                if (dvalue > max)
-                {
-                    dvalue = max;
-                }
-                else if (dvalue < min)
-                {
-                    dvalue = min;
-                }
-
-                if (row is MultiEditorRow)
-                {
-                    vGridControl1.SetCellValue(row as MultiEditorRow, rowIndex, cellIndex, dvalue);
-                }
-                else
-                {
-                    vGridControl1.SetCellValue(row, rowIndex, dvalue);
-                }
-            }
-
-        }
-
-        private void vGridControl1_CellValueChanged(object sender, CellValueChangedEventArgs e)
-        {
-            handleRowDependancies(e.Row, e.Value, e.CellIndex);
-
-            vGridControl1.Refresh(); // show new value picked up from dataset
-        }
-
-        // this function needed to handle an initialization related problem when changing user settings
-        // removing it does not cause another AV - but caused a "flashing" effect that was visible
-        // and confusing on startup. This call "pokes" the correct state to the UI before the visible event.
-        private void preInitDependantControls()
-        {
-            RowInitOperation operation = new RowInitOperation(this);
-            vGridControl1.RowsIterator.DoOperation(operation);
-        }
-
-        // put rules in here that determine controls state based on other control's values
-        private void handleRowDependancies(BaseRow Row, object Value, int cellIndex)
-        {
-            if (Value == DBNull.Value)
-            {
-                return;
-            }
-            
-            try
-            {
-                if (inChangeEvent)
-                {
-                    return;
-                }
-
-                inChangeEvent = true;
-
-                if (rowOptVolatilityType == Row)
-                {
-                    // in english this line means the following - apply these rules if:
-                    // this is for the rowOptVolatilityType control AND
-                    // the value is not null (a bug in DevEx means these events get fired with null) AND
-                    // the value changed to (0) - CONST
-                    if (Value != null && (int)Value == (int)OptionVolatilityTypeId.Const)
-                    {
-                        rowOptVolatilityFixedValue.Visible = true;
-                        rowOptVolatilityFixedValue.OptionsRow.AllowFocus = true;
-                    }
-                    else
-                    {
-                        rowOptVolatilityFixedValue.Visible = false;
-                        rowOptVolatilityFixedValue.OptionsRow.AllowFocus = false;
-                    }
-                    // in english this line means the following - apply these rules if:
-                    // this is for the merowOptVolatilityAllowTrim control AND
-                    // the value changed to false/true (the check box)
-                }
-                else if (merowOptVolatilityAllowTrim == Row && cellIndex == 0) // checkbox cell
-                {
-                    if (Value != null && (bool)Value)
-                    {
-                        rowOptVolatilityTrimSlider.Enabled = true;
-                        rowOptVolatilityTrimSlider.OptionsRow.AllowFocus = true;
-                        rowOptVolatilitySliderRange.Enabled = true;
-                        rowOptVolatilitySliderRange.OptionsRow.AllowFocus = true;
-                    }
-                    else
-                    {
-                        rowOptVolatilityTrimSlider.Enabled = false;
-                        rowOptVolatilityTrimSlider.OptionsRow.AllowFocus = false;
-                        rowOptVolatilitySliderRange.Enabled = false;
-                        rowOptVolatilitySliderRange.OptionsRow.AllowFocus = false;
-                    }
-                }
-                else if (rowStockVolatilityType == Row)
-                {
-                    // in english this line means the following - apply these rules if:
-                    // this is for the rowStockVolatilityType control AND
-                    // the value is not null (a bug in DevEx means these events get fired with null) AND
-                    // the value changed to (0) - CONST
-                    if (Value != null && (int)Value == (int)StockVolatilityTypeId.Const)
-                    {
-                        rowStockVolatilityFixedValue.Visible = true;
-                        rowStockVolatilityFixedValue.OptionsRow.AllowFocus = true;
-                    }
-                    else
-                    {
-                        rowStockVolatilityFixedValue.Visible = false;
-                        rowStockVolatilityFixedValue.OptionsRow.AllowFocus = false;
-                    }
-                    // in english this line means the following - apply these rules if:
-                    // this is for the merowStockVolatilityAllowTrim control AND
-                    // the value changed to false/true (the check box)
-                }
-                else if (merowStockVolatilityAllowTrim == Row && cellIndex == 0) // checkbox is column firstone, index zero
-                {
-                    if (Value != null && (bool)Value)
-                    {
-                        rowStockVolatilityTrimSlider.Enabled = true;
-                        rowStockVolatilityTrimSlider.OptionsRow.AllowFocus = true;
-                        rowStockVolatilitySliderRange.Enabled = true;
-                        rowStockVolatilitySliderRange.OptionsRow.AllowFocus = true;
-                    }
-                    else
-                    {
-                        rowStockVolatilityTrimSlider.Enabled = false;
-                        rowStockVolatilityTrimSlider.OptionsRow.AllowFocus = false;
-                        rowStockVolatilitySliderRange.Enabled = false;
-                        rowStockVolatilitySliderRange.OptionsRow.AllowFocus = false;
-                    }
-                }
-                else if (rowShowProbabilityCone == Row && cellIndex == 0)
-                {
-                    if (Value != null && (bool)Value)
-                    {
-                        rowStandardDeviations.Enabled = true;
-                        rowStandardDeviations.OptionsRow.AllowFocus = true;
-                        rowShowCrossPoints.Enabled = true;
-                        rowShowCrossPoints.OptionsRow.AllowFocus = true;
-                    }
-                    else
-                    {
-                        rowStandardDeviations.Enabled = false;
-                        rowStandardDeviations.OptionsRow.AllowFocus = false;
-                        rowShowCrossPoints.Enabled = false;
-                        rowShowCrossPoints.OptionsRow.AllowFocus = false;
-                    }
-                }
-                else if (rowNumPlots == Row && Value != null && Value != DBNull.Value)
-                {
-                    int val = 1;
-                    if (Value is int)
-                    {
-                        val = (int)Value;
-                    }
-                    else if (Value is decimal)
-                    {
-                        val = decimal.ToInt32((decimal)Value);
-                    }
-                    rowPlot2.Visible = val > 1;
-                    rowPlot3.Visible = val > 2;
-                    rowPlot4.Visible = val > 3;
-                }
-                else if (rowDateRangeType == Row) // this is in reverse, since this is a combo box the editor is readonly, and the selection is editable
-                {
-                    if (Value != null && (int)Value == (int)XDateRange.Custom)
-                    {
-                        // turn on editing for following field group
-                        meRowDateRange.Enabled = true;
-                        meDateFrom.RowEdit.ReadOnly = false;
-                        meDateTo.RowEdit.ReadOnly = false;
-                    }
-                    else
-                    {
-                        meRowDateRange.Enabled = false;
-                        meDateFrom.RowEdit.ReadOnly = true;
-                        meDateTo.RowEdit.ReadOnly = true;
-                    }
-                }
-                else if (merowInterestRateType == Row && cellIndex == 0)
-                {
-                    if (Value != null && (InterestRateTypeId)Value == InterestRateTypeId.Const)
-                    {
-                        merowRate.FieldName =
-                            settingsDataSet1.Settings.InterestRateFixedValueColumn.ColumnName;
-                        merowRate.ReadOnly = false;
-                        merowRate.RowEdit = ri_spinInterestRateFixedValue;
-                    }
-                    else if (Value != null && (InterestRateTypeId)Value == InterestRateTypeId.Automatic)
-                    {
-                        merowRate.FieldName =
-                            settingsDataSet1.Settings.InterestRateAutoValueColumn.ColumnName;
-                        merowRate.ReadOnly = true;
-                        merowRate.RowEdit = null;
-                    }
-                }
-
-                if (rowOptVolatilityType == Row || rowOptVolatilityFixedValue == Row || merowOptVolatilityAllowTrim == Row && (cellIndex == 0) ||
-                    rowOptVolatilitySliderRange == Row || rowOptVolatilityTrimSlider == Row)
-                {
-                    double trimval = GetOptVolatilityTrimValue();
-                    SettingsDataSet.SettingsRow settingsRow = settingsDataSet1.Settings[0];
-                    if (settingsRow != null)
-                    {
-                        settingsRow.OptVolatilityTrimValue = trimval;
-                    }
-                }
-                else if (rowStockVolatilityType == Row || rowStockVolatilityFixedValue == Row || merowStockVolatilityAllowTrim == Row && (cellIndex == 0) ||
-                    rowStockVolatilitySliderRange == Row || rowStockVolatilityTrimSlider == Row)
-                {
-                    double trimval = GetStockVolatilityTrimValue();
-                    SettingsDataSet.SettingsRow settingsRow = settingsDataSet1.Settings[0];
-                    if (settingsRow != null)
-                    {
-                        settingsRow.StockVolatilityTrimValue = trimval;
-                    }
-                }
-            }
-            finally
-            {
-                inChangeEvent = false;
-            }
-        }
-
-        // returns the actual percent for the trim value control
-        public double GetOptVolatilityTrimValue()
-        {
-            // now set the trim min/max values
-            OptVolSliderRangeId sliderRange = (OptVolSliderRangeId)settingsDataSet1.Settings[0].OptVolatilitySliderRange;
-            int sliderval = getSliderPos(rowOptVolatilityTrimSlider);
-            if (sliderval == int.MinValue)
-            {
-                return 0;
-            }
-
-            int max = 0;
-            int min = 0;
-
-            switch (sliderRange)
-            {
-                case OptVolSliderRangeId.Pct10:
-                    max = 10;
-                    min = -10;
-                    break;
-                case OptVolSliderRangeId.Pct50:
-                    max = 50;
-                    min = -50;
-                    break;
-                case OptVolSliderRangeId.Pct100:
-                    max = 100;
-                    min = -100;
-                    break;
-            }
-
-            return translateTrackBarPosToValue(ri_trackOptVolatilityTrimValue, max, min, sliderval);
-        }
-
-        public double GetStockVolatilityTrimValue()
-        {
-            // now set the trim min/max values
-            StockVolSliderRangeId sliderRange = (StockVolSliderRangeId)settingsDataSet1.Settings[0].StockVolatilitySliderRange;
-            int sliderval = getSliderPos(rowStockVolatilityTrimSlider);
-            if (sliderval == int.MinValue)
-            {
-                return 0;
-            }
-
-            int max = 0;
-            int min = 0;
-
-            switch (sliderRange)
-            {
-                case StockVolSliderRangeId.Pct10:
-                    max = 10;
-                    min = -10;
-                    break;
-                case StockVolSliderRangeId.Pct50:
-                    max = 50;
-                    min = -50;
-                    break;
-                case StockVolSliderRangeId.Pct100:
-                    max = 100;
-                    min = -100;
-                    break;
-            }
-
-            return translateTrackBarPosToValue(ri_trackStockVolatility, max, min, sliderval);
-        }
-
-        public double GetInterestRateForSliderPos()
-        {
-            int sliderval = getSliderPos(rowInterestRateTrimSlider);
-            if (sliderval == int.MinValue)
-            {
-                return 0;
-            }
-
-            object oval = vGridControl1.GetCellValue(merowInterestRateFromTo, 0, 0);
-            object omin = vGridControl1.GetCellValue(merowInterestRateFromTo, 0, 1);
-            if (oval == null || omin == null)
-            {
-                return 0;
-            }
-
-            double max = (double)omin;
-            double min = (double)oval;
-            return translateTrackBarPosToValue(ri_trackInterestRate, max, min, sliderval);
-        }
-
-        public int GetSliderPosForInterestRate(double val)
-        {
-            object oval = vGridControl1.GetCellValue(merowInterestRateFromTo, 0, 0);
-            object omin = vGridControl1.GetCellValue(merowInterestRateFromTo, 0, 1);
-            if (oval == null || omin == null)
-            {
-                return 0;
-            }
-
-            double max = (double)omin;
-            double min = (double)oval;
-
-            return translateValueToTrackBarPos(ri_trackInterestRate, max, min, val);
-        }
-
-        private double translateTrackBarPosToValue(RepositoryItemTrackBar tbar, double max, double min, int sliderval)
-        {
-            double per = (double)(sliderval - tbar.Minimum)/(double)(tbar.Maximum - tbar.Minimum);
-            return (max - min)*per + min;
-        }
-        private int translateValueToTrackBarPos(RepositoryItemTrackBar tbar, double max, double min, double val)
-        {
-            double per = (double)(val - min)/(double)(max - min);
-            return (int)((tbar.Maximum - tbar.Minimum)*per + tbar.Minimum);
-        }
-
-        private int getComboSelectedIndex(EditorRow r)
-        {
-            RepositoryItemComboBox ri = r.Properties.RowEdit as RepositoryItemComboBox;
-            if (ri == null)
-            {
-                return -1;
-            }
-
-            object val = vGridControl1.GetCellValue(r, 0);      
-            return ri.Items.IndexOf(val);
-        }
-
-        // in the case of a trackbar, this value is also the same as the user set value
-        private int getSliderPos(EditorRow r)
-        {
-            if (!(r.Properties.RowEdit is RepositoryItemTrackBar))
-            {
-                return int.MinValue;
-            }
-
-            object val = vGridControl1.GetCellValue(r, 0);
-            if (val == null)
-            {
-                return int.MinValue;
-            }
-            return (int)val;
-        }
-        private void vGridControl1_Click(object sender, EventArgs e)
-        {
-        }
-
-        // render help for the row that has focus
-        private void VGridControl1FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
-        {
-            if (e.Row == null) // this happens routenly when drag/dropping columns
-            {
-                return;
-            }
-
-            string fn = Resources.ResourceManager.GetString(e.Row.Properties.FieldName);
-            lblColumn.Text = e.Row.Properties.Caption;
-            lblHelp.Text = !string.IsNullOrEmpty(fn) ? fn : "";
-        }
-
-        private void btnHelp_Click(object sender, EventArgs e)
-        {
-            OnHelp.Invoke();
-        }
-
-        private void ri_buttonStockVolAdjustment_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
-        {
-            settingsDataSet1.Settings[0].StockVolatilityAdjustment = 0;
-        }
+      adjustVisualElementsToSkin();
     }
+
+    private void adjustVisualElementsToSkin()
+    {
+      var grRowBkColor = SkinsHelper.GetGridRowBackColor(LookAndFeel);
+      var grRowForeColor = SkinsHelper.GetGridRowForeColor(LookAndFeel);
+      vGridControl1.Appearance.Empty.BackColor = grRowBkColor;
+      vGridControl1.Appearance.Empty.ForeColor = grRowForeColor;
+      vGridControl1.Appearance.RecordValue.BackColor = grRowBkColor;
+      vGridControl1.Appearance.RecordValue.ForeColor = grRowForeColor;
+    }
+
+
+    #endregion EventHandlers
+
+    #region ctors
+
+    /// <summary>
+    ///     Initializes new instance of class.
+    /// </summary>
+    public SettingsControl()
+    {
+      InitializeComponent();
+
+      if (DesignMode) return;
+
+      //let's hide futures setting related UI until we implement them...
+
+      //do not show futures settings until we have futures pricing in options mining
+      rowNumFutures.Visible = false;
+      rowFormatFractions.Visible = false; 
+      rowFuturesAccount.Visible = false;
+
+      ri_trackOptVolatilityTrimValue.BeforeShowValueToolTip += ri_trackOptVolatilityTrimValue_BeforeShowValueToolTip;
+      ri_trackStockVolatility.BeforeShowValueToolTip += ri_trackStockVolatility_BeforeShowValueToolTip;
+      ri_buttonStockVolAdjustment.ButtonClick += ri_buttonStockVolAdjustment_ButtonClick;
+      vGridControl1.CellValueChanged += vGridControl1_CellValueChanged;
+      vGridControl1.CellValueChanging += vGridControl1_CellValueChanging;
+      vGridControl1.ShowingEditor += vGridControl1_ShowingEditor;
+      vGridControl1.CustomUnboundData += vGridControl1_CustomUnboundData;
+
+      Utilities.FillComboWithEnum<OptVolSliderRangeId>(ri_cbOptVolatilitySliderRange);
+      Utilities.FillComboWithEnum<StockVolSliderRangeId>(ri_cbStockVolatilitySliderRange);
+
+      Utilities.FillComboWithEnum<ChartTypeId>(ri_cbGraphType);
+      Utilities.FillComboWithEnum<PricingModelId>(ri_cbPricingModel);
+      Utilities.FillComboWithEnum<DateRangeTypeId>(ri_cbDateRangeType);
+      Utilities.FillComboWithEnum<StockVolatilityTypeId>(ri_cbStockVolatilityType);
+      Utilities.FillComboWithEnum<OptionVolatilityTypeId>(ri_cbOptVolatilityType);
+      Utilities.FillComboWithEnum<GraphPositionsType>(ri_cbGraphPositionsType);
+      Utilities.FillComboWithEnum<NumStrikes>(ri_icbStrikes);
+      Utilities.FillComboWithEnum<NumExpirations>(ri_icbNumExpirations);
+      Utilities.FillComboWithEnum<UpdateRate>(ri_icbUpdateRate);
+      Utilities.FillComboWithEnum<InterestRateTypeId>(ri_cbInterestRateType);
+      Utilities.FillComboWithEnum<PriceFormatType>(ri_cbPriceFromat);
+      Utilities.FillComboWithEnum<ExpectedMoveCalculation>(ri_icbExpMoveMode);
+      Utilities.FillComboWithEnum<NumPlotsType>(ri_icbNumPlots);
+      ri_cbDecimals.Items.AddRange(new object[] {
+                                                  2,
+                                                  3,
+                                                  4});
+
+      riDateEdit.MinValue = DateTime.Now.AddYears(-10);
+      riDateEdit.MaxValue = DateTime.Now.AddYears(10);
+
+      LoadDefaultSettings();
+
+      DataSet.Settings.ColumnChanged += Settings_ColumnChanged;
+      DataSet.Settings.OnBatch += Settings_OnBatch;
+      LookAndFeel.StyleChanged += LookAndFeel_StyleChanged;
+    }
+
+    #endregion ctors
+
+    #region Properties
+
+    /// <summary>
+    ///     Gets underlying data set.
+    /// </summary>
+    [Browsable(false)]
+    public SettingsDataSet DataSet
+    {
+      get
+      {
+        return this.settingsDataSet1;
+      }
+    }
+
+    #endregion Properties
+
+    #region Events
+
+    /// <summary>
+    ///     Occurs when help button is pressed.
+    /// </summary>
+    public event OnHelpEvent OnHelp;
+
+    /// <summary>
+    ///     Occurs when one of settings is changed.
+    /// </summary>
+    public event SettingsChangedEventHandler SettingsChanged;
+
+    #endregion Events
+
+    private readonly BindingList<AccountData> _blstEquityAccounts = new BindingList<AccountData>();
+    private readonly BindingList<AccountData> _blstFuturesAccounts = new BindingList<AccountData>();
+
+    private void SettingsControl_Load(object sender, EventArgs e)
+    {
+      preInitDependantControls();
+      adjustVisualElementsToSkin();
+    }
+
+    private void Settings_OnBatch()
+    {
+      if (SettingsChanged != null) SettingsChanged(this, null);
+    }
+
+    public void InitRealtimeData(OXDoc.OXDataSet dataSet)
+    {
+      FillAccountCombos(dataSet);
+      dataSet.Accounts.TableCleared -= Accounts_TableCleared;
+      dataSet.Accounts.DataEvents.OnDataReady -= Accounts_OnDataReady;
+      dataSet.Accounts.TableCleared += Accounts_TableCleared;
+      dataSet.Accounts.DataEvents.OnDataReady += Accounts_OnDataReady;
+    }
+
+    private void Accounts_OnDataReady(object sender, bool ready)
+    {
+      if (ready)
+      {
+        OXDoc.OXDataSet oxSet = sender as OXDoc.OXDataSet;
+        if (oxSet != null) FillAccountCombos(oxSet);
+      }
+    }
+
+    private void Accounts_TableCleared(object sender, DataTableClearEventArgs e)
+    {
+      _blstEquityAccounts.Clear();
+      _blstFuturesAccounts.Clear();
+    }
+
+    private void FillAccountCombos(OXDoc.OXDataSet oxSet)
+    {
+      _blstEquityAccounts.Clear();
+      _blstFuturesAccounts.Clear();
+      foreach(var acctRow in oxSet.Accounts)
+      {
+        var acct = new AccountData
+        {
+          Account = acctRow.AC_AccountName,
+          Alias = acctRow.AC_Alias,
+          ShowAlias = acctRow.AC_ShowAlias,
+          Type = (InstrumentType)acctRow.AC_Type
+        };
+        if (acct.Type == InstrumentType.Stock) _blstEquityAccounts.Add(acct);
+        else if (acct.Type == InstrumentType.Future) _blstFuturesAccounts.Add(acct);
+      }
+
+      ri_cbEquityAccounts.DataSource = _blstEquityAccounts;
+      ri_cbEquityAccounts.DisplayMember = "Account";
+      ri_cbEquityAccounts.ValueMember = "Account";
+
+      ri_cbFutureAccounts.DataSource = _blstFuturesAccounts;
+      ri_cbFutureAccounts.DisplayMember = "Account";
+      ri_cbFutureAccounts.ValueMember = "Account";
+
+      // Set default Equity account to the first one from the list (if not assigned yet)
+      var defAcct = settingsDataSet1.Settings[0].OrderEntryAccount;
+      if (_blstEquityAccounts.Count > 0)
+      {
+        if (string.IsNullOrEmpty(defAcct) || !_blstEquityAccounts.Any(ad => ad.Account == defAcct))
+        {
+          settingsDataSet1.Settings[0].OrderEntryAccount = _blstEquityAccounts[0].Account;
+        }
+      }
+
+      // Set default Futures account to the first one from the list (if not assigned yet)
+      defAcct = settingsDataSet1.Settings[0].FuturesOrderEntryAccount;
+      if (_blstFuturesAccounts.Count > 0)
+      {
+        if (string.IsNullOrEmpty(defAcct) || !_blstFuturesAccounts.Any(ad => ad.Account == defAcct))
+        {
+          settingsDataSet1.Settings[0].FuturesOrderEntryAccount = _blstFuturesAccounts[0].Account;
+        }
+      }
+
+
+    }
+
+    /// <summary>
+    ///     Loads default parameters from settings dataset.
+    /// </summary>
+    public void LoadDefaultSettings()
+    {
+      try
+      {
+        settingsDataSet1.Settings.BeginLoadData();
+        if (settingsDataSet1.Settings.Rows.Count == 0) settingsDataSet1.Settings.Rows.Add(settingsDataSet1.Settings.NewSettingsRow());
+        string acct = settingsDataSet1.Settings[0].OrderEntryAccount;
+
+        foreach (DataColumn col in settingsDataSet1.Settings.Columns)
+        {
+          settingsDataSet1.Settings[0][col] = col.DefaultValue;
+        }
+
+        SettingsDataSet.SettingsRow row = this.settingsDataSet1.Settings[0];
+
+        row.PlotsDateSliderSteps = ri_trackPlotDate1.Maximum;
+        row.Plot1Date = ri_trackPlotDate1.Minimum;
+        row.Plot2Date = ri_trackPlotDate1.Maximum;
+        row.Plot3Date = (ri_trackPlotDate1.Maximum - ri_trackPlotDate1.Minimum)/3;
+        row.Plot4Date = (ri_trackPlotDate1.Maximum - ri_trackPlotDate1.Minimum) * 2 / 3;
+        row.Plot1Color = System.Drawing.Color.FromArgb(248, 231, 28).ToArgb();
+        row.Plot2Color = System.Drawing.Color.FromArgb(30, 127, 241).ToArgb();
+        row.Plot3Color = System.Drawing.Color.FromArgb(73, 140, 0).ToArgb();
+        row.Plot4Color = System.Drawing.Color.FromArgb(184, 6, 126).ToArgb();
+        row.DateFrom = DateTime.Now;
+        row.DateTo = DateTime.Now.AddDays(30);
+        row.OrderEntryAccount = acct;
+
+        preInitDependantControls();
+      }
+      finally
+      {
+        settingsDataSet1.Settings.EndLoadData();
+      }
+
+      if (SettingsChanged != null) SettingsChanged(this, null);
+    }
+
+    /// <summary>
+    ///     Loads parameters values from settings file.
+    /// </summary>
+    /// <param name="SettingsFile">
+    ///     Settings file (including path).
+    /// </param>
+    public void LoadSettings(string SettingsFile)
+    {
+      try
+      {
+        settingsDataSet1.Settings.BeginLoadData();
+        try
+        {
+          settingsDataSet1.Clear();
+          settingsDataSet1.ReadXml(SettingsFile);
+        }
+        catch (Exception e)
+        {
+          LogHelper.For(this).Error("Exception Loading Settings. Will use defaults", e);
+          LoadDefaultSettings();
+          throw e;
+        }
+        handleVersionUpgradeScenario();
+        checkForMissingValues();
+        preInitDependantControls();
+      }
+      finally
+      {
+        settingsDataSet1.Settings.EndLoadData();
+      }
+
+      if (SettingsChanged != null) SettingsChanged(this, null);
+    }
+
+    /// <summary>
+    ///     Upgrades settings values loaded from an older settings version.
+    /// </summary>
+    private void handleVersionUpgradeScenario()
+    {
+      int newVersion = (int)settingsDataSet1.Settings.VersionColumn.DefaultValue;
+
+      object curVersionValue = settingsDataSet1.Settings[0][settingsDataSet1.Settings.VersionColumn];
+      int oldVersion = curVersionValue == DBNull.Value ? -1 : (int)curVersionValue;
+      settingsDataSet1.Settings[0].Version = newVersion;
+
+      //cange scale (% changed to c.u.)
+      if (oldVersion < newVersion)//do not change values on server restart
+      {
+        if (oldVersion == -1)
+        {
+          settingsDataSet1.Settings[0].StockVolatilityFixedValue *= 100;
+          settingsDataSet1.Settings[0].OptVolatilityFixedValue *= 100; 
+          settingsDataSet1.Settings[0].InterestRateFixedValue *= 100;
+          settingsDataSet1.Settings[0].OptVolatilityType = 1;
+        }
+        if (oldVersion == 0) //Added MQ version 2.0.3
+          settingsDataSet1.Settings[0].ProximityOnExpirations =
+            (int)settingsDataSet1.Settings.ProximityOnExpirationsColumn.DefaultValue;
+        if ( oldVersion < 3 ) //Added MQ version 2.0.6
+          settingsDataSet1.Settings[0].OptVolatilityTrimValue = 0;
+      }
+    }
+
+    private void checkForMissingValues()
+    {
+      foreach (DataColumn col in settingsDataSet1.Settings.Columns)
+        if (settingsDataSet1.Settings[0][col] == DBNull.Value) settingsDataSet1.Settings[0][col] = col.DefaultValue;
+    }
+
+    /// <summary>
+    ///     Saves parameters values to settings file.
+    /// </summary>
+    /// <param name="SettingsFile">
+    ///     Settings file (including path).
+    /// </param>
+    public void SaveSettings(string SettingsFile)
+    {
+      try
+      {
+        settingsDataSet1.WriteXml(SettingsFile);
+      }
+      catch (Exception e)
+      {
+        LogHelper.For(this).Error("Exception Saving Settings.", e);
+      }
+    }
+
+    /// <summary>
+    ///     Refreshes control elements.
+    /// </summary>
+    public override void Refresh()
+    {
+      vGridControl1.Refresh();
+      base.Refresh();
+    }
+
+    private void Settings_ColumnChanged(object sender, DataColumnChangeEventArgs e)
+    {
+      if (SettingsChanged != null)
+      {
+        if (inChangeEvent) return;
+        SettingsChanged(sender, e.Column);
+
+        if (e.Column == DataSet.Settings.QuickTradingModeColumn)
+        { // Close editor and apply selected combo value.
+          vGridControl1.CloseEditor();
+        }
+        if (e.Column == DataSet.Settings.NumPlotsColumn)
+        {
+          handleRowDependancies(rowNumPlots, e.ProposedValue, 0);
+        }
+      }
+    }
+  }
 }
