@@ -12,7 +12,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J16 (P&L chart) and J17 (bar chart).
+    // The P&L chart and the bar chart.
     public class ChartTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J21: the chain filter's caption and change detection.
+    // The chain filter's caption and change detection.
     public class FilterResultTests
     {
         [Fact]

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J23: column layouts saved and restored (a matrix field in its place in the bands).
+    // Column layouts saved and restored (a matrix field in its place in the bands).
     public class GridTests
     {
         [Fact]

@@ -12,8 +12,8 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J13: the orders blotter's action menu raises the order's events; its items follow the order's status. J23: the
-    // legs' columns follow the orders' columns.
+    // The orders blotter's action menu raises the order's events; its items follow the order's status. The legs'
+    // columns follow the orders' columns.
     public class OrderListTests
     {
         private static OrderListControl Blotter(out GridView view, params object[][] orders)

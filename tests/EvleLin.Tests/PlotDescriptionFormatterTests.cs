@@ -6,7 +6,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J16: the legend of the P&L chart.
+    // The legend of the P&L chart.
     public class PlotDescriptionFormatterTests
     {
         public PlotDescriptionFormatterTests()

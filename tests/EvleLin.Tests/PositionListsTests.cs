@@ -18,7 +18,7 @@ using static EvleLin.Tests.SampleChain;
 
 namespace EvleLin.Tests
 {
-    // J6-J7 (real positions) and J11-J12 (theoretical positions) through the lists' view models.
+    // The real and the theoretical positions through the lists' view models.
     public class PositionListsTests
     {
         private readonly InstrumentsCache cache = Build();
@@ -107,7 +107,7 @@ namespace EvleLin.Tests
             return (GridView)control.Controls.OfType<GridControl>().Single().MainView;
         }
 
-        // J11: the spread shows expanded with its legs under the real positions; a leg edited in its cell editor carries
+        // The spread shows expanded with its legs under the real positions; a leg edited in its cell editor carries
         // the linked legs along
         [Fact]
         public void TheoreticalSpreadShowsItsLegsAndALegEditCarriesTheOthers()
@@ -144,7 +144,7 @@ namespace EvleLin.Tests
             }
         }
 
-        // J11: after a leg edit the spread reads as its legs now are: its type changed, or a strike picked for a leg left "???"
+        // After a leg edit the spread reads as its legs now are: its type changed, or a strike picked for a leg left "???"
         [Fact]
         public void ALegEditLeavesTheSpreadAsItsLegsNowAre()
         {
@@ -175,7 +175,7 @@ namespace EvleLin.Tests
             return string.Join(",", row.GetLegsRows().Select(l => l.QTY));
         }
 
-        // J12: a theoretical spread's row menu (its action button's): Trade, Analyze Duplicate / Opposite, Delete Spread
+        // A theoretical spread's row menu (its action button's): Trade, Analyze Duplicate / Opposite, Delete Spread
         [Fact]
         public void RowMenuTradesAnalyzesAndDeletesTheSpread()
         {
@@ -251,7 +251,7 @@ namespace EvleLin.Tests
             menu.Show(Point.Empty);
         }
 
-        // J12: Delete All, once confirmed, deletes every spread shown
+        // Delete All, once confirmed, deletes every spread shown
         [Fact]
         public void HeaderMenuDeletesAllTheoreticalSpreadsOnceConfirmed()
         {
@@ -291,7 +291,7 @@ namespace EvleLin.Tests
             Assert.Equal("Ratio 1x2 -2,1", butterfly.SPREADTYPE + " " + Quantities(butterfly));
         }
 
-        // J12: the header menu closes, or analyzes closing, the real positions selected
+        // The header menu closes, or analyzes closing, the real positions selected
         [Fact]
         public void HeaderMenuClosesOrAnalyzesClosingTheSelectedRealPositions()
         {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J10: real positions kept per account (FDCN) and environment.
+    // Real positions kept per account (FDCN) and environment.
     public class RealPositionsFileManagerTests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -18,7 +18,7 @@ using static EvleLin.Tests.SampleChain;
 
 namespace EvleLin.Tests
 {
-    // J6-J10: the real positions list as the host joins it: the accounts' spreads, their menus, edits and drops, the file.
+    // The real positions list as the host joins it: the accounts' spreads, their menus, edits and drops, the file.
     public class RealPositionsListTests : IDisposable
     {
         private readonly InstrumentsCache cache = Build();

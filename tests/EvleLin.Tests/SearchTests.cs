@@ -13,7 +13,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J19: the strategy search's parameter texts and its run requests.
+    // The strategy search's parameter texts and its run requests.
     public class SearchTests
     {
         private static readonly Instrument Xyz = new Instrument("XYZ", InstrumentType.Stock);

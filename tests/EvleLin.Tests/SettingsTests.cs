@@ -12,7 +12,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J18: the settings model (file upgrade, save and load) and the dialog's dependent fields.
+    // The settings model (file upgrade, save and load) and the dialog's dependent fields.
     public class SettingsTests
     {
         private static string WriteFile(string xml)

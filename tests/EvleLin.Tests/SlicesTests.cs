@@ -12,7 +12,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J14 (slices table) and J15 (slices kept per symbol).
+    // The slices table and the slices kept per symbol.
     public class SlicesTests
     {
         private static readonly double[] ExpectedMoves = { 90, 80, 70, 110, 120, 130 };

@@ -11,7 +11,7 @@ using static EvleLin.Tests.SampleChain;
 
 namespace EvleLin.Tests
 {
-    // J22: the spread engine behind the matrix, the strategy search and the position lists.
+    // The spread engine behind the matrix, the strategy search and the position lists.
     public class SpreadEngineTests
     {
         private readonly PositionsControlDataSet ds = new PositionsControlDataSet();

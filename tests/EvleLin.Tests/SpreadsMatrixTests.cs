@@ -12,7 +12,7 @@ using static EvleLin.Tests.SampleChain;
 
 namespace EvleLin.Tests
 {
-    // J1-J4: the spreads matrix as the host joins it, used with the mouse.
+    // The spreads matrix as the host joins it, used with the mouse.
     public class SpreadsMatrixTests
     {
         private readonly InstrumentsCache cache = Build();

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J20: the symbol search dialog over the host's symbol directory, and its options filter.
+    // The symbol search dialog over the host's symbol directory, and its options filter.
     public class SymbolSearchTests
     {
         private class Provider : ISymbolSearchProvider

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace EvleLin.Tests
 {
-    // J5: the underlier quote bar as the host joins it, used with the mouse.
+    // The underlier quote bar as the host joins it, used with the mouse.
     public class UnderlierTests
     {
         private static string Legs(ISpread spread)

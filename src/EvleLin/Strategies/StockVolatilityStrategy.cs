@@ -34,7 +34,7 @@ namespace EvleLin
                 case StockVolatilityTypeId.vix:
                     if (stock.VIXVolatility.Empty == false)
                     {
-                        // issue 290: VIX is eod. user want to use VIX as soon as it is avaialble so adding to VIX feature requested by support
+                        // VIX is eod. user want to use VIX as soon as it is avaialble so adding to VIX feature requested by support
                         if (stock.VIXVolatility.Value.Status == CalcStatus.Success && stock.LiveDataStatus.Has(DataStatusBit.stockGreeks))
                         {
                             return StockVolatilityTypeId.vix;
