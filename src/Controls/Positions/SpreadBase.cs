@@ -67,10 +67,10 @@ namespace EvleLin
 		{
 			if(col == dataSet.Legs.QTYColumn)
 			{
-				int m1 = 1;
-				int z0 = 0;
-				int p1 = 0;
-				return new object[] {p1,z0,m1};
+				int increment = 1;
+				int maxValue = 0;
+				int minValue = 0;
+				return new object[] {minValue,maxValue,increment};
 			}
 
 			if(col == dataSet.Positions.SPREADTYPEColumn)

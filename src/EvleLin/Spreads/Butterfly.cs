@@ -106,12 +106,12 @@ namespace EvleLin
             {
                 PositionsControlDataSet.LegsRow[] Legs;
                 int index = GetLegsSortedByStrikeAsc(Row as PositionsControlDataSet.LegsRow, out Legs);
-                int last = 1;
-                int middle = 0;
-                int first = 0;
+                int increment = 1;
+                int maxValue = 0;
+                int minValue = 0;
                 if (index == 1)
-                    last = 2;
-                return new object[] {first,middle,last};
+                    increment = 2;
+                return new object[] {minValue,maxValue,increment};
             }
 
             if (col == dataSet.Legs.STRIKEColumn)
