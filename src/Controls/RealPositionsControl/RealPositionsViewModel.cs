@@ -1222,11 +1222,11 @@ namespace EvleLin.Controls.RealPositionsControl
         {
             if (pr == null) return false;
             if (pr.Status != (int)ActivityStatus.Active) return false;
-            var sgrrr = pr.GetLegsRows().GroupBy(lr => lr.LegSymbol).ToArray();
-            if (sgrrr.Length == 0) return false;
-            if (sgrrr.Length > 4) return false;
-            if (sgrrr.Any(g => g.Sum(l => l.QTY) == 0)) return false;
-            if ((sgrrr.Length > 1) && Constants.DisableSpreadsTrading) return false;
+            var symbolGroups = pr.GetLegsRows().GroupBy(lr => lr.LegSymbol).ToArray();
+            if (symbolGroups.Length == 0) return false;
+            if (symbolGroups.Length > 4) return false;
+            if (symbolGroups.Any(g => g.Sum(l => l.QTY) == 0)) return false;
+            if ((symbolGroups.Length > 1) && Constants.DisableSpreadsTrading) return false;
 
             return true;
         }

@@ -278,8 +278,8 @@ namespace EvleLin.Controls.SpreadsMtxControl
 
             private DXMenuItem BuildSpreadsMenu(Slink[] links, string TopItemName, bool bLong, TreePopupMenu.MenuItemClickEventHandler handler)
             {
-                Slink[] clknks = new Slink[links.Length];
-                links.CopyTo(clknks, 0);
+                Slink[] copiedLinks = new Slink[links.Length];
+                links.CopyTo(copiedLinks, 0);
                 for (int i = 0; i < links.Length; i++)
                 {
 
@@ -294,11 +294,11 @@ namespace EvleLin.Controls.SpreadsMtxControl
                         link.Tag = SpreadHelper.GetInvertedCopy((ISpread)link.Tag);
                     }
 
-                    clknks[i] = link;
+                    copiedLinks[i] = link;
                 }
 
                 TreePopupMenu tree = new TreePopupMenu(null);
-                tree.CreateMenu(clknks);
+                tree.CreateMenu(copiedLinks);
                 tree.MenuItemClick += handler;
                 DXSubMenuItem ret = tree.Menu.Items[0] as DXSubMenuItem;
                 SetSpreadEnabled(ret);
