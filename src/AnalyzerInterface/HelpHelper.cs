@@ -5,7 +5,7 @@ namespace AnalyzerInterface
 {
     public static class HelpHelper
     {
-        private const int WM_RIGHTCLICK_HELP = 1026;
+        public const int WM_RIGHTCLICK_HELP = 1026;
 
         /// <summary>The application's main window, which shows the help; set by the application.</summary>
         public static IntPtr AppWindowHandle { get; set; }

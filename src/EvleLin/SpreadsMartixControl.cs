@@ -1635,7 +1635,7 @@ gridControl1.GiveFeedback += gridControl1_GiveFeedback;
                     CopySymbolToClipboard(col);
                     break;
                 case RightClickMenuAction.Help:
-                    AnalyzerInterface.Utils.NativeInterops.PostMessage(AppWindowHandle, 1026, (IntPtr)(int)HelpConstants.ActivePanelEnum.SpreadsOptionsChain, IntPtr.Zero);
+                    AnalyzerInterface.Utils.NativeInterops.PostMessage(AppWindowHandle, HelpHelper.WM_RIGHTCLICK_HELP, (IntPtr)(int)HelpConstants.ActivePanelEnum.SpreadsOptionsChain, IntPtr.Zero);
                     break;
                 case RightClickMenuAction.ClosePosition:
                     RaiseClosePosition(col, row, Keys.None);

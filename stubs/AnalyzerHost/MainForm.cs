@@ -28,7 +28,6 @@ namespace AnalyzerHost
 {
     internal class MainForm : Form
     {
-        private const int WM_HELP_REQUEST = 1026;
         private const double MarketInterestRate = 4.25;
         private static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string SettingsFile = Path.Combine(Dir, "Settings.xml");
@@ -208,7 +207,7 @@ namespace AnalyzerHost
 
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == WM_HELP_REQUEST)
+            if (m.Msg == HelpHelper.WM_RIGHTCLICK_HELP)
                 Program.Print("help request (message 1026): {0}", (HelpConstants.ActivePanelEnum)(int)m.WParam);
             base.WndProc(ref m);
         }

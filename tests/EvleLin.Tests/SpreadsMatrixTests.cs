@@ -26,7 +26,7 @@ namespace EvleLin.Tests
 
             protected override void WndProc(ref Message m)
             {
-                if (m.Msg == 1026)
+                if (m.Msg == HelpHelper.WM_RIGHTCLICK_HELP)
                     HelpPanels.Add((int)m.WParam);
                 base.WndProc(ref m);
             }

@@ -486,11 +486,11 @@ namespace EvleLin.Controls.SearchControl
                 // Call help system
                 if (e.Column == null || e.Column.Tag == null || e.Column.Tag is int == false)
                 {
-                    AnalyzerInterface.Utils.NativeInterops.PostMessage(this.AppWindowHandle, 1026, (IntPtr)(int)this.HelpID, IntPtr.Zero);      
+                    AnalyzerInterface.Utils.NativeInterops.PostMessage(this.AppWindowHandle, HelpHelper.WM_RIGHTCLICK_HELP, (IntPtr)(int)this.HelpID, IntPtr.Zero);      
                 }
                 else
                 {
-                    AnalyzerInterface.Utils.NativeInterops.PostMessage(this.AppWindowHandle, 1026, (IntPtr)(int)e.Column.Tag, IntPtr.Zero);
+                    AnalyzerInterface.Utils.NativeInterops.PostMessage(this.AppWindowHandle, HelpHelper.WM_RIGHTCLICK_HELP, (IntPtr)(int)e.Column.Tag, IntPtr.Zero);
                 }
 
             }

@@ -803,7 +803,7 @@ namespace EvleLin.Controls.UnderlierControl
 				    RaiseSpreadClick(aspread_s, Keys.None);
                     break;
                 case RightClickMenuAction.Help:
-                    AnalyzerInterface.Utils.NativeInterops.PostMessage(AppWindowHandle, 1026,
+                    AnalyzerInterface.Utils.NativeInterops.PostMessage(AppWindowHandle, HelpHelper.WM_RIGHTCLICK_HELP,
                         new IntPtr(71000), IntPtr.Zero);
                     break;
                 case RightClickMenuAction.ClosePosition:
