@@ -101,12 +101,11 @@ namespace EvleLin
             // try to find the first option leg
             var baseOptionLegs = BaseSpread.Legs.Select(l => l.DataRow).Where(i => i.IsOption()).ToArray();
 
+            GroupIndex = -1;
+            LegIndex = -1;
+
             if (baseOptionLegs.Length == 0)
-            {
-                GroupIndex = -1;
-                LegIndex = -1;
                 return false;
-            }
 
             if (baseOptionLegs.Length <= 2)
             {
@@ -116,9 +115,6 @@ namespace EvleLin
             {
                 BaseLeg = baseOptionLegs[1];
             }
-
-            GroupIndex = -1;
-            LegIndex = -1;
 
             for (int i = 0; i < SortedCache.Length; i++)
             {

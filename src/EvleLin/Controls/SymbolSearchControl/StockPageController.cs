@@ -229,7 +229,6 @@ namespace EvleLin.Controls.SymbolSearchControl
             {
                 string pending = _pendingSearchText;
                 _pendingSearchText = null;
-                _results.Clear();
                 backgroundWorker.RunWorkerAsync((object)pending);
                 return;
             }
