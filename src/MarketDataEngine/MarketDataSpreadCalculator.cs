@@ -246,7 +246,7 @@ namespace MarketDataEngine
                 Dictionary<string, object>[] overrides;
                 using (FileStream stream = File.OpenRead(file))
                 {
-                    overrides = (Dictionary<string, object>[])new BinaryFormatter().Deserialize(stream);
+                    overrides = (Dictionary<string, object>[])new BinaryFormatter { Binder = new OverridesBinder() }.Deserialize(stream);
                 }
                 foreach (Dictionary<string, object> d in overrides)
                 {

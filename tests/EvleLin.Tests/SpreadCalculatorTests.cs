@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using AnalyzerInterface;
 using MarketDataEngine;
 using OptionsCache;
@@ -168,11 +170,21 @@ namespace EvleLin.Tests
             {
                 var calc = new MarketDataSpreadCalculator(false) { HandlersFile = file };
                 calc.GetIndicator("PosDeltaBW").Caption = "Delta (SPY)";
+                calc.GetIndicator("PosDeltaBW").CaptionForeColor = Color.Red;
                 calc.Serialize();
 
                 var restored = new MarketDataSpreadCalculator(false) { HandlersFile = file };
                 Assert.Equal("Delta (SPY)", restored.GetCaption("PosDeltaBW"));
+                Assert.Equal(Color.Red, restored.GetIndicator("PosDeltaBW").CaptionForeColor);
                 Assert.Equal("Delta", restored.GetCaption("PosDelta"));
+
+                // a file holding any other type is refused whole
+                using (FileStream stream = File.Create(file))
+                    new BinaryFormatter().Serialize(stream, new[] { new Dictionary<string, object>
+                        { { "FieldName", "PosDelta" }, { "Caption", "Delta (file)" }, { "Tag", new Version(1, 0) } } });
+                restored = new MarketDataSpreadCalculator(false) { HandlersFile = file };
+                Assert.Equal("Delta", restored.GetCaption("PosDelta"));
+                Assert.False(restored.GetIndicator("PosDelta").Overrides.ContainsKey("Tag"));
             }
             finally
             {

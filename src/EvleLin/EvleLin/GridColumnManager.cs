@@ -201,6 +201,7 @@ namespace EvleLin
             using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(handlerNode.InnerText)))
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new OverridesBinder();
                 dictArr = formatter.Deserialize(stream) as IDictionary<string, object>[];
             }
             foreach (var d in dictArr)
